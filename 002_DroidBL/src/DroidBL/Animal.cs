@@ -1,0 +1,9 @@
+namespace DroidBL
+{
+    public class Animal
+    {
+        public string Name { get; set; }
+        public string Value { get; set; }
+       
+    }
+}

@@ -1,0 +1,11 @@
+namespace Phal.Model
+{
+    using System.Data;
+
+    /// <summary>
+    /// Adds no members beyond DataTable.
+    /// </summary>
+    public class UthiTable : DataTable
+    {
+    }
+}
