@@ -253,7 +253,7 @@ namespace AstroLiteGold
             string name = string.Empty;
             // Finish does not stop OnCreate. The layout and handlers below are still set up even
             // when a licence is already present.
-            if (licCheck.getLicenceState(deviceID, licPath, ref name))
+            if (licCheck.getLicenceState(deviceID, licPath, out name))
             {
                 Intent returnIntent = new Intent();
                 returnIntent.PutExtra("Name", name);

@@ -14,7 +14,6 @@ using HoroScope.Model;
 using MelaMeli;
 using MelaMeli.Model;
 using System.Data;
-using MelaMeli.DAL;
 using DroidBL.Model;
 using Android.Content.Res;
 using Android.Graphics;
@@ -184,7 +183,7 @@ namespace AstroLiteGold
                 // Columns 1 to 10 are the ten kutas, 11 is the total, 13 and 14 are dosha text,
                 // and 15 and 16 are Varna and Naadi. Column 12 is not read here. g1 receives a
                 // grade that getFinal uses later.
-                string[,] strTemp = melaMeliBL.getDashaKuta(rashyadi, melaMeliModelFemale, melaMeliModelMale, ref g1);
+                string[,] strTemp = melaMeliBL.getDashaKuta(rashyadi, melaMeliModelFemale, melaMeliModelMale, out g1);
                 dr["DinaKuta"] = strTemp[0, 1];
                 dr["DinaKutaGuna"] = strTemp[1, 1];
                 dr["GanaKuta"] = strTemp[0, 2];
@@ -271,7 +270,7 @@ namespace AstroLiteGold
                 // either of them.
                 int df = melaMeliBL.getPapaSamyateGrade(htFemale, htMale);                
                 string ShasthSaptemaDosha = string.Empty;
-                int hc = melaMeliBL.getSapthamaShtamaGrade(htFemale, htMale, df, ref ShasthSaptemaDosha);
+                int hc = melaMeliBL.getSapthamaShtamaGrade(htFemale, htMale, df, out ShasthSaptemaDosha);
                 dr["78Dosha"] = ShasthSaptemaDosha;
 
 
@@ -281,8 +280,8 @@ namespace AstroLiteGold
                 // Both calls share s as a scratch value; only the per-person remainder (sFemale or
                 // sMale) is kept. The tables have to be filled before checkEkaKalaSandhi reads
                 // them.
-                melaDS.Tables["DashaFemale"].Merge(melaMeliBL.getDashaTable(melaMeliModelFemale, primaryID, ref s, ref sFemale));
-                melaDS.Tables["DashaMale"].Merge(melaMeliBL.getDashaTable(melaMeliModelMale, primaryID, ref s, ref sMale));
+                melaDS.Tables["DashaFemale"].Merge(melaMeliBL.getDashaTable(melaMeliModelFemale, primaryID, out s, out sFemale));
+                melaDS.Tables["DashaMale"].Merge(melaMeliBL.getDashaTable(melaMeliModelMale, primaryID, out s, out sMale));
 
                 dr["ShishtaMale"] = sMale;
                 dr["ShishtaFemale"] = sFemale;
@@ -296,13 +295,13 @@ namespace AstroLiteGold
                 // overall comparison.
                 dr["EkaKalaSandhi"] = melaMeliBL.checkEkaKalaSandhi(melaDS.Tables["DashaFemale"], melaDS.Tables["DashaMale"]
                                      , primaryID, melaMeliModelFemale.dob, melaMeliModelFemale.personHoro.varga
-                                     , melaMeliModelMale.personHoro.varga, ref DalpatyaMgt);
+                                     , melaMeliModelMale.personHoro.varga, out DalpatyaMgt);
 
                 //Overall Comparison
                 int g2 = 0; string g3 = string.Empty;
                 // The final grade combines g1 from the kuta scoring, df, hc and DalpatyaMgt, so
                 // every step above has to run first.
-                dr["Final"] = melaMeliBL.getFinal(g1, df, hc, DalpatyaMgt, ref g2, ref g3);
+                dr["Final"] = melaMeliBL.getFinal(g1, df, hc, DalpatyaMgt, out g2, out g3);
                 dr["FinalGrade"] = g2;
                 dr["Compatibility"] = g3;
 

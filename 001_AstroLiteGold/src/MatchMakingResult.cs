@@ -14,8 +14,6 @@ using System.Data;
 using System.Text;
 using HoroCommon;
 using HoroScope;
-using HoroScope.DashaDetails;
-using HoroScope.MatchPorutha;
 using DroidBL;
 using Android.Util;
 using System.Collections;

@@ -183,7 +183,6 @@ namespace AstroLiteGold
 
             DateTime ds = new DateTime();
             DroidHelper droidHelper = new DroidHelper();
-            DroidModel.droidFields horoFields = new DroidModel.droidFields();
             // The date is always a midnight value (today or the picker's date), so adding the hour
             // and minute gives the chosen moment. For example, 14 h and 5 min give that day at
             // 14:05.

@@ -12,7 +12,7 @@ using Java.Util;
 using Android.Provider;
 using HoroCommon;
 using HoroCommon.Model;
-using Horoscope;
+using HoroScope;
 
 namespace PrashnaMarga
 {

@@ -45,7 +45,7 @@ namespace PrashnaMarga
                 {
                     row["Drekana"] = hashTable["AyudhaPakshi"].ToString();
                 }
-                else if (grahaCollections[i].EnumDrekana == GrahaCollections.EnumDrekana.No)
+                else if (grahaCollections[i].EnumDrekana == GrahaCollections.EnumDrekana.None)
                 {
                     row["Drekana"] = hashTable["No"].ToString();
                 }

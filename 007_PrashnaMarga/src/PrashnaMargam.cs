@@ -691,7 +691,7 @@ namespace PrashnaMarga
             {
                 prashnaModel.trayodashiStr = yesNo[2];
             }
-            if (grahaCollections[10].Yuthi == GrahaCollections.EnumYuthi.SubhaYuthi)
+            if (grahaCollections[10].Yuthi == GrahaCollections.EnumYuthi.Shubha)
             {
                 prashnaModel.shubhodayaStr = yesNo[1] + sloka["Atma"];
             }
@@ -1487,7 +1487,7 @@ namespace PrashnaMarga
 
         private bool getPapaUdaya(GrahaCollections grahaCollections)
         {
-            if (grahaCollections[10].Yuthi == GrahaCollections.EnumYuthi.PapaYuthi)
+            if (grahaCollections[10].Yuthi == GrahaCollections.EnumYuthi.Papa)
             {
                 return true;
             }

@@ -1498,10 +1498,14 @@ namespace ShadBalas
             int hrI = (int)(udayadiGhati / 2.5 + 1) % 7;
             int tmp5 = tmp3 + (hrI - 1);
             // Index 7 stays valid because the string holds eight digits. If hrI is 0, tmp5 can
-            // drop to -1 and Substring throws.
+            // drop to the pad at index 0, so it wraps to 7.
             if (tmp5 > 7)
             {
                 tmp5 = tmp5 - 7;
+            }
+            else if (tmp5 < 1)
+            {
+                tmp5 = tmp5 + 7;
             }
             int savanaVal = int.Parse(val.Substring(tmp5, 1));
             drHR["SubBala"] = "Hora Bala";

@@ -6,6 +6,11 @@ namespace DroidBL
 {
     public partial class BMPFactory
     {
+        // Each row is an {x, y} pixel pair for the top-left table. The positions fit one
+        // background image size and do not scale with bm.Width or bm.Height.
+        internal static readonly int[,] n1 = new int[,] { { 0, 0 }, { 94, 47 }, { 150, 47 },{ 209, 47 }, { 209, 104 }, { 209, 167 }, { 209, 225 },
+            { 150, 225 }, { 94, 225 }, { 35, 225 }, { 35, 167 }, { 35, 108 }, { 35, 47 } };
+
         /// <summary>
         /// Returns null when the type matches none of the cases; matching ignores case. The font is
         /// not passed to the eight-part point tables.
@@ -48,11 +53,6 @@ namespace DroidBL
         /// </summary>
         private Bitmap getAVKundali(Bitmap bm, string type)
         {
-            // Each row is an {x, y} pixel pair for the top-left table. The positions fit one
-            // background image size and do not scale with bm.Width or bm.Height.
-            int[,] n1 = new int[,] { { 0, 0 }, { 94, 47 }, { 150, 47 },{ 209, 47 }, { 209, 104 }, { 209, 167 }, { 209, 225 },
-                { 150, 225 }, { 94, 225 }, { 35, 225 }, { 35, 167 }, { 35, 108 }, { 35, 47 } };
-
             int[,] n2 = new int[,] { { 0, 0}, { 334, 47 }, { 389, 47 }, { 448, 47 }, { 447, 104 }, { 447, 167 }, { 447, 225 },
                 { 393, 225 }, { 335, 225 }, { 275, 225 }, { 275, 167 }, { 275, 108 }, { 275, 47 } };
 

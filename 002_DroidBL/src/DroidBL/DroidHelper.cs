@@ -82,7 +82,7 @@ namespace DroidBL
             int nakNo = panchanga.nakNo;
             int tithiNo = panchanga.tithiNo;
             int karNo = panchanga.karanaNo;
-            int yogNo = panchanga.yogaNo;
+            double yogNo = panchanga.yogaNo;
             DroidModel.ayanaName = panchanga.ayanaName;
             DroidModel.karanaName = panchanga.karanaName;
             DroidModel.nityaPaksha = panchanga.model.nityaPaksha;
@@ -140,10 +140,10 @@ namespace DroidBL
             // The start dates of the samvathsara and the soura month are captured here only to be
             // passed on to ShadBala.
             DateTime samvathAdyantaDt = new DateTime(); 
-            h.getSamvathsara(savanaDt, ref DroidModel.samvathsara, ref DroidModel.shakaVarsha, ref samvathAdyantaDt,
+            h.getSamvathsara(savanaDt, out DroidModel.samvathsara, out DroidModel.shakaVarsha, out samvathAdyantaDt,
                 zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW);
             DateTime souraMonthAdyantaDt = new DateTime();
-            h.getSouraMasa(savanaDt, ref DroidModel.souraMasa, ref DroidModel.souraDina, ref souraMonthAdyantaDt, zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW);
+            h.getSouraMasa(savanaDt, out DroidModel.souraMasa, out DroidModel.souraDina, out souraMonthAdyantaDt, zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW);
             DroidModel.chandraMasa = h.getChandraMasa(dob, (int)zHour, (int)zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, DroidModel.personHoro.udayadi.udayaHours);
             DroidModel.grahaNames = p.grahaNameList();
             DroidModel.prashnaGrahaNames = p.prashnaGrahaNameList();
@@ -162,7 +162,7 @@ namespace DroidBL
             {
                 //Here Udaya happens after the day light , because time zone is changed
                 h.getRectifidUdayastha(DroidModel.personHoro.udayadi.udayaHours, DroidModel.personHoro.udayadi.asthaHours,
-                    timeFormat.ToUpper(), ref udayaHrs, ref asthaHrs);
+                    timeFormat.ToUpper(), out udayaHrs, out asthaHrs);
             }
             else
             {
@@ -251,8 +251,8 @@ namespace DroidBL
             DroidModel.sprushtangaRasiStr = pm.getSprushtanga(DroidModel.spurushtangaRashi);
             DroidModel.chandrarisRashi = pm.getChandrarist(DroidModel.personHoro.varga[1, 2]);
             // getTambulaRashi also writes the tambula number back into DroidModel.tambulaNo
-            // through the ref argument.
-            DroidModel.tambulaRashi = pm.getTambulaRashi(DroidModel.personHoro.varga, DroidModel.tambula, ref DroidModel.tambulaNo);
+            // through the out argument.
+            DroidModel.tambulaRashi = pm.getTambulaRashi(DroidModel.personHoro.varga, DroidModel.tambula, out DroidModel.tambulaNo);
             PrashnaMarga.KrooraDrekana kd = new PrashnaMarga.KrooraDrekana();
             DroidModel.krooraDrekana = kd.getTechReport(gc);
             DroidModel.shadaruda = p.shadaruda();
@@ -2044,7 +2044,7 @@ namespace DroidBL
             DataColumn[] pk = new DataColumn[1];
             pk[0] = ds.Tables[0].Columns["placecode"];
             ds.Tables[0].PrimaryKey = pk;
-            ds.WriteXml(path);
+            ds.WriteXml(path, XmlWriteMode.WriteSchema);
             return true;
         }
 

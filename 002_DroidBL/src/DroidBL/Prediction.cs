@@ -6,7 +6,6 @@ using HoroScope.Model;
 using PrashnaMarga;
 using Phal;
 using ShadBalas;
-using HoroCommon.Helper;
 using System.Security.Cryptography;
 using System.IO;
 
