@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Widget;
 using DroidBL;
 using DroidBL.Model;
-using HoroCommon;
 
 namespace AstroLiteGold
 {
@@ -65,8 +64,6 @@ namespace AstroLiteGold
         {
             string lang = spinLang.SelectedItem.ToString();
             user.updateLangSetting(lang, settFile);
-            // Applied at once, as EntryNew does at start.
-            ConfigValue.langCode = lang.Substring(0, 3);
             Toast.MakeText(this, "Succeeded!...", ToastLength.Short).Show();
         }
 

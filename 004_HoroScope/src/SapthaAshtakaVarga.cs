@@ -45,10 +45,10 @@ namespace HoroScope
                 varga[1, g] = s;
                 varga[2, g] = add(s, 4 * (int)(d / 10));
                 varga[3, g] = add(odd ? s : s + 6, (int)(d * 7 / 30));
-                // Navamsha runs on from Mesha through the zodiac, nine to a sign.
+                // Nine navamshas a sign, run on from Mesha: movable signs start at themselves, fixed at the 9th, dual at the 5th.
                 varga[4, g] = add(1, (s - 1) * 9 + (int)(d * 3 / 10));
-                int t = d < 5 ? 1 : d < 10 ? 2 : d < 18 ? 3 : d < 25 ? 4 : 5;
-                varga[5, g] = odd ? t : (d < 5 ? 5 : d < 12 ? 4 : d < 20 ? 3 : d < 25 ? 2 : 1);
+                varga[5, g] = odd ? (d < 5 ? 1 : d < 10 ? 2 : d < 18 ? 3 : d < 25 ? 4 : 5)
+                    : (d < 5 ? 5 : d < 12 ? 4 : d < 20 ? 3 : d < 25 ? 2 : 1);
                 varga[6, g] = add(s, (int)(d / 2.5));
                 varga[7, g] = (odd ? 1 : 3) + (d < 15 ? 0 : 1);
                 // Bhava chart: the house holding the graha, counted on from the lagna's sign.
