@@ -83,10 +83,11 @@ namespace AstroLiteGold
                 string plvalue = listAdapter.GetItemAtPosition(info.Position).Value;
                 if (plhelper.deleteFavPlace(plvalue, xmlPath))
                 {
+                    // The deleted place leaves the shown list too.
+                    Animal deleted = listAdapter.GetItemAtPosition(info.Position);
+                    listAdapter.items.Remove(deleted);
                     listAdapter.NotifyDataSetChanged();
-                    // The name is read from the adapter's in-memory items at the same position
-                    // after the file delete has succeeded.
-                    showMessage("Place " + listAdapter.GetItemAtPosition(info.Position).Name + " is deleted!");
+                    showMessage("Place " + deleted.Name + " is deleted!");
                 }
             }
             return base.OnContextItemSelected(item);
@@ -183,7 +184,7 @@ namespace AstroLiteGold
             public CustomListAdapter(Activity context,DataSet ds) : base()
             {
                 this.context = context;
-                items = DroidHelper.getFavoritePlace(ds,"*");
+                items = DroidHelper.getFavoritePlace(ds, "");
 
                 // These two entries are added after the stored places, so any list built from the
                 // file gets these same two trailing rows. Their Value strings are what

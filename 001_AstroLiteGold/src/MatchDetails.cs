@@ -368,32 +368,21 @@ namespace AstroLiteGold
 
         void btnMTime_Click(object sender, EventArgs e)
         {
-            // The picker is reset to the current clock time each time it opens, not to the time
-            // picked before.
-            mHour = DateTime.Now.Hour;
-            mMinute = DateTime.Now.Minute;
             ShowDialog(4);
         }
 
         void btnFTime_Click(object sender, EventArgs e)
         {
-            fHour = DateTime.Now.Hour;
-            fMinute = DateTime.Now.Minute;
             ShowDialog(1);
         }
 
         void btnMDate_Click(object sender, EventArgs e)
         {
-            // The picker opens at today's date each time, which overwrites any earlier choice
-            // before a new one is made. Note that OnCreateDialog may reuse a dialog that was
-            // already created.
-            mDate = System.DateTime.Today;
             ShowDialog(3);
         }
 
         void btnFDate_Click(object sender, EventArgs e)
         {
-            fDate = System.DateTime.Today;
             ShowDialog(0);
         }
 

@@ -82,10 +82,11 @@ namespace AstroLiteGold
                     DroidModel.placeFields.longDegree = Double.Parse(lblLongDeg.Text);
                     DroidModel.placeFields.longMinute = Double.Parse(lblLongMt.Text);
                     DroidModel.placeFields.eastWest = lblEW.Text;
-                    DroidModel.placeFields.zoneHour = Double.Parse(lblZH.Text);
-                    DroidModel.placeFields.zoneMinte = Double.Parse(lblZM.Text);
-                    DroidModel.placeFields.posNeg = lblPN.Text;
                 }
+                // The zone is taken for a listed place too, so a zone picked after the place counts.
+                DroidModel.placeFields.zoneHour = Double.Parse(lblZH.Text);
+                DroidModel.placeFields.zoneMinte = Double.Parse(lblZM.Text);
+                DroidModel.placeFields.posNeg = lblPN.Text;
                 var nextActivity = new Intent();
                 nextActivity.PutExtra("OK", "OK");
                 SetResult(Result.Ok, nextActivity);

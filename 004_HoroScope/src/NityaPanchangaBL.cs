@@ -73,11 +73,12 @@ namespace HoroScope
                 hUtil.getSamvathsara(dob, out yugaName, out prabhaka, out nextday6Am,zHour,zMinute,pN,nS,longdeg,longmt,latdeg,latmt,eW);
                 string ruthu = hUtil.getRuthu(dob, zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW);
                 // The out values from getSouraMasa and getSamvathsara are overwritten here:
-                // sunrise and sunset come from udayadi hours added to that day's midnight.
+                // sunrise and sunset come from udayadi hours added to that day's midnight
+                // (asthaHours is on a 12-hour clock).
                 nextday6Am = DateTime.Parse(dob.ToShortDateString());
                 nextday6Am = nextday6Am.AddHours(ph.udayadi.udayaHours);
                 nextday6Am1 = DateTime.Parse(dob.ToShortDateString());
-                nextday6Am1 = nextday6Am1.AddHours(ph.udayadi.asthaHours);
+                nextday6Am1 = nextday6Am1.AddHours(ph.udayadi.asthaHours + 12);
                 String cMonth = hUtil.getChandraMasa(dob, (int)zHour, (int)zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, ph.udayadi.udayaHours);
                 // Positions are recomputed at sunrise so the fortnight and solstice half reflect
                 // that moment rather than 11:00.

@@ -535,13 +535,13 @@ namespace MelaMeli
             if (femalePada > 0 && malePada > 0)
             {
                 // The pada index runs from 1 to 108 across the 27 nakshatras. Example: nak 1 pada
-                // 1 is 1 and nak 27 pada 4 is 108, which gives padaDiff = 108. Differences of 0,
-                // 88 or 108 force a zero score before the nakshatra checks.
+                // 1 is 1 and nak 27 pada 4 is 108, which gives padaDiff = 108. The 108th pada
+                // (0 or 108) and the 88th (88, or -20 counted past Revati) score zero.
                 int femaleDgNak = femaleNak * 4 + femalePada - 4;
                 int maleDgNak = maleNak * 4 + malePada - 4;
 
                 int padaDiff = maleDgNak - femaleDgNak + 1;
-                if (padaDiff == 0 || padaDiff == 108 || padaDiff == 88)
+                if (padaDiff == 0 || padaDiff == 108 || padaDiff == 88 || padaDiff == -20)
                 {
                     dinaKuta = 0;
                     dinaKutaGuna = 0;
@@ -974,7 +974,7 @@ namespace MelaMeli
                     ht.Add("S-8ASH", "{0} placed in 8th house from Venus.");
 
                     ht.Add("Stree", "Total strength of malefic planet in female Horoscope is {0}");
-                    ht.Add("Purusha", "Total strength of malefic planet in female Horoscope is {0}");
+                    ht.Add("Purusha", "Total strength of malefic planet in male Horoscope is {0}");
 
                     ht.Add("PapaEqual", "Total strength of malefic planets is equal in both horoscopes. ");
                     ht.Add("PapaFH", "Strength of malefic planet in female horoscope exceeds male horoscope by {0}");
