@@ -495,7 +495,7 @@ namespace DroidBL
             StringBuilder strHTML = new StringBuilder();
 
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 width=400");
+            strHTML.Append("<TABLE BORDER=2 width=400>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\" height=\"50\"> <TD colspan=2 ALIGN='CENTER' style= font-size:20pt ><B>||श्री उमामहॆश्वरौ प्रसीदताम्||</B></TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"30\"> <TD colspan=2>" + strTitle1 + "</TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"30\"> <TD colspan=2>" + strTitle2 + "</TD></TR>");
@@ -573,7 +573,7 @@ namespace DroidBL
             string[] strGroup = { "Ashtamangala", "Doomadi Pancha Sputa", "PanchaSuthra", "Prasne Samaya", "Shubhakala", "Special Prashna Part", "Trisputadi Ganitha" };
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strTitleFont + "> <TD colspan=2 ALIGN='CENTER'><B>" + htPrashnaGroup["PRASHNAGANITA"].ToString() + "</B></TD></TR>");
 
             string strBgcolor = string.Empty;
@@ -668,7 +668,7 @@ namespace DroidBL
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strFont + "> <TD colspan=6 ALIGN='CENTER'><B>" + htGrihaSputa["GRAHASPUTA"].ToString() + "</B></TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
             //For column names
@@ -773,7 +773,7 @@ namespace DroidBL
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strFont + "> <TD colspan=8 ALIGN='CENTER'><B>" + htSapthaVarga["SAPTHAVARGA"].ToString() + "</B></TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
             //For column names
@@ -885,7 +885,7 @@ namespace DroidBL
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strFont + "> <TD colspan=13 ALIGN='CENTER'><B>" + htAshtakaVarga["ASHTAKAVARGA"].ToString() + "</B></TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
             //For column names
@@ -972,7 +972,7 @@ namespace DroidBL
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strFont + "> <TD colspan=4 ALIGN='CENTER'><B>" + htBhavaSputa["BHAVASPUTA"].ToString() + "</B></TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=30> <TD colspan=4 VALIGN=BOTTOM><B><FONT COLOR=\"FF0033 \" SIZE=2>" + htBhavaSputa["AYANAMSHA"].ToString() + " : " + strAyanamsha + " </B></FONT></TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
@@ -1067,7 +1067,7 @@ namespace DroidBL
 
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style=font-size:" + strFont + "> <TD colspan=4 ALIGN='CENTER'><B>" + htKala["KALACHAKRA"].ToString() + "</B></TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
             //For column names
@@ -1182,7 +1182,7 @@ namespace DroidBL
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"30\" style=font-size:" + strTitleFont + "> <TD colspan=2 ALIGN='CENTER'><B>" + htPrashnaGroup["RASHMIGANITA"].ToString() + "</B></TD>");
             strHTML.Append("<TD bgcolor=White><font color=White >t</TD>");
             strHTML.Append("<TD colspan=2 ALIGN='CENTER'><B>" + htPrashnaGroup["RASHMIBALA"].ToString() + "</B></TD></TR>");
@@ -1316,7 +1316,7 @@ namespace DroidBL
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style=font-size:" + strTitleFont + "><TD colspan=9 ALIGN='CENTER'><B>" + htGrihaMitratva["GRAHAMITRATVA"].ToString() + "</B></TD></TR>");
 
             //For planet names
@@ -1428,7 +1428,7 @@ namespace DroidBL
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strTitleFont + "> <TD colspan=9 ALIGN='CENTER'><B>" + htBhavaShashtyamsha["BHAVASHASHTYAMSHA"].ToString() + "</B></TD></TR>");
 
             //For column names
@@ -1545,7 +1545,7 @@ namespace DroidBL
 
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strTitleFont + "> <TD colspan=8 ALIGN='CENTER'><B>" + htPlanets["SHADBALA"].ToString() + "</B></TD></TR>");
 
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
@@ -1661,7 +1661,7 @@ namespace DroidBL
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strTitleFont + "> <TD colspan=9 ALIGN='CENTER'><B>" + htBhavaBala["BHAVABALA"].ToString() + "</B></TD></TR>");
 
             //For column names
@@ -1779,7 +1779,7 @@ namespace DroidBL
             htCol.Add("horoid", "1");
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strTitleFont + "> <TD colspan=11 ALIGN='CENTER'><B>" + htBhavaDrikBala["BHAVADRIKBALA"].ToString() + "</B></TD></TR>");
 
             //For column names
@@ -1870,7 +1870,7 @@ namespace DroidBL
 
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strTitleFont + "> <TD colspan=5 ALIGN='CENTER'><B>" + htKk["TITLE"].ToString() + "</B></TD></TR>");
 
             //For column names
@@ -1952,7 +1952,7 @@ namespace DroidBL
             htCol.Add("horoid", "1");
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"60\" style= font-size:" + strTitleFont + "> <TD colspan=3 ALIGN='CENTER'><B>" + htTDasha["TITLE"].ToString() + "</B></TD></TR>");
 
             //For column names
@@ -2199,7 +2199,7 @@ namespace DroidBL
                 htTitle.Add("Title", "ഷഡാരൂഢങ്ങള്\u200D");
             }
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\" height=\"40\"> <TD colspan=4 ALIGN='CENTER' style= font-size:" + strTitleFont + " ><B></B>" + htTitle["Title"].ToString() + "</TD></TR>");
             string strBgcolor = string.Empty;
             bool isAltRow = false;
@@ -2482,7 +2482,7 @@ namespace DroidBL
 
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\" height=\"50\"> <TD colspan=9 ALIGN='CENTER' style= font-size:20pt ><B>||श्री उमामहॆश्वरौ प्रसीदताम्||</B></TD></TR>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\" height=\"30\"> <TD colspan=9 ALIGN='CENTER'><B>" + htTitle["Panchanga"].ToString() + " (" + DroidModel.placeFields.placeName + ")</B></TD></TR>");
             string strBgcolor;
@@ -2538,7 +2538,7 @@ namespace DroidBL
         {
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
-            strHTML.Append("<TABLE BORDER=2 ");
+            strHTML.Append("<TABLE BORDER=2>");
             strHTML.Append("<TR bgcolor=\"#FFBE28\" height=\"50\"> <TD>" + dataTable.Rows[0]["Remedy"].ToString() + "</TD></TR>");
             strHTML.Append("</TABLE>");
 
