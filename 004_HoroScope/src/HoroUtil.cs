@@ -243,7 +243,7 @@ namespace HoroScope
 
             // This is the same boundary handling as getSamvathsara, but a single sputa at the
             // season start decides it. Above 348 means the old season still holds, below 24 the
-            // new one. A value from 24 to 348 leaves ruthuStr empty.
+            // new one. At the start date a value from 24 to 348 leaves ruthuStr empty.
             if ((ztCrrn > 5.5 && (sVNDt.ToShortDateString() == ruthuStdt.ToShortDateString() 
                     || sVNDt.ToShortDateString() == ruthuStdt.AddDays(1).ToShortDateString()))
                 || (ztCrrn == 5.5 && (sVNDt.ToShortDateString() == ruthuStdt.ToShortDateString()
@@ -276,10 +276,9 @@ namespace HoroScope
                (ztCrrn == 5.5 && (sVNDt.ToShortDateString() == ruthuEnddt.ToShortDateString())))
             {
                 double ut = samvathRuthuPreCalc.getThithiSputaForRuthu(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, ruthuEnddt);
-                // At the end date the branches run the other way: above 348 keeps the current
-                // season, and below 24 moves four days on into the next one. Values in between
-                // return an empty string.
-                if (ut > 348)
+                // At the end date the branches run the other way: below 24 moves four days on
+                // into the next one, and anything else keeps the current season.
+                if (ut >= 24)
                 {
                     ruthuHash = int.Parse(dr[0]["rutu"].ToString());
                     ruthuStr = panchanga.ruthuNameList(ruthuHash);

@@ -15,6 +15,8 @@ namespace AstroLiteGold.Tests
 
         public CalendarDataTests()
         {
+            // The tables hold Lahiri (LH) dates, the default that setConfigValue sets.
+            new ConfigValue().setConfigValue();
             ConfigValue.langCode = "ENG";
         }
 
