@@ -29,6 +29,8 @@ namespace AstroLiteGold.Tests
             Assert.Equal(("Krodhi", "1946", new DateTime(2024, 4, 9)), (sam, shaka, start));
             Assert.Equal("Shishira", h.getRuthu(new DateTime(2024, 4, 8), 5, 30, "+", "N", 77, 35, 12, 58, "E"));
             Assert.Equal("Vasantha", h.getRuthu(new DateTime(2024, 4, 9), 5, 30, "+", "N", 77, 35, 12, 58, "E"));
+            // A season's last day whose sunrise falls before Amavasya (Ujjain, 1900-01-30) keeps its season.
+            Assert.Equal("Hemantha", h.getRuthu(new DateTime(1900, 1, 30), 5, 30, "+", "N", 75, 46, 23, 11, "E"));
         }
 
         [Fact]
