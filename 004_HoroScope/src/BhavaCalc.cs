@@ -75,6 +75,8 @@ namespace HoroScope
                 if (bhava.bhavaAdi[i] > 360) bhava.bhavaAdi[i] -= 360;
 
             }
+            // The thirteenth entry closes house 12 at the start of house 1.
+            bhava.bhavaAdi[12] = bhava.bhavaAdi[0];
 
             return bhava;
         }

@@ -111,6 +111,8 @@ namespace AstroLiteGold.Tests
             string varga = Page(host, "SapthaVarga");
             Assert.Contains("RAVI SHUKRA SHUKRA KUJA SHANI SHUKRA SHUKRA CHANDRA", varga);
             Assert.Contains("LAGNA CHANDRA CHANDRA SHANI RAVI SHUKRA RAVI CHANDRA", varga);
+            // Guru (Mithuna 16.12) is in the falling half of house 12 (mid 63.34, end 78.48 = start of house 1).
+            Assert.Contains("DWADASHA DASHAMA SAPTHAMA SAPTHAMA LAGNA 57.15 26.07 31.05 14.66 9.34 ", Page(host, "BhavaShashtyamsha"));
         }
 
         [Fact]
