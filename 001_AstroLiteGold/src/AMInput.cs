@@ -92,12 +92,13 @@ namespace AstroLiteGold
         /// <summary>
         /// Checks the fields in order and stops at the first failure, marking it with the error
         /// colour. A field is reset to white only once it passes, so marks on later fields can
-        /// remain from an earlier attempt. Text that is not a number makes int.Parse throw.
+        /// remain from an earlier attempt. Text that is not a number, or too long for one, marks
+        /// its field.
         /// </summary>
         private bool plValidate()
         {
             // Swarna
-            if (string.IsNullOrEmpty(txtSwarna.Text))
+            if (!int.TryParse(txtSwarna.Text, out _))
             {
                 txtSwarna.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ccffccff"));
                 return false;
@@ -113,7 +114,7 @@ namespace AstroLiteGold
              
             txtSwarna.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ffffffff"));
             //Pruchaka
-            if (string.IsNullOrEmpty(txtPruchaka.Text))
+            if (!int.TryParse(txtPruchaka.Text, out _))
             {
                 txtPruchaka.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ccffccff"));
                 return false;
@@ -130,7 +131,7 @@ namespace AstroLiteGold
             txtPruchaka.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ffffffff"));
 
             //Tambula
-            if (string.IsNullOrEmpty(txtTambula.Text))
+            if (!int.TryParse(txtTambula.Text, out _))
             {
                 txtTambula.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ccffccff"));
                 return false;
@@ -146,7 +147,7 @@ namespace AstroLiteGold
             txtTambula.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ffffffff"));
             
             //AMNo
-            if (string.IsNullOrEmpty(txtAMNo.Text) || txtAMNo.Text.Length != 3)
+            if (string.IsNullOrEmpty(txtAMNo.Text) || txtAMNo.Text.Length != 3 || !int.TryParse(txtAMNo.Text, System.Globalization.NumberStyles.None, null, out _))
             {
                 txtAMNo.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ccffccff"));                
                 return false;
@@ -165,7 +166,7 @@ namespace AstroLiteGold
                 case 12:
                 case 20:
                     txtAMNo.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ffffffff"));
-                    if (string.IsNullOrEmpty(txtJanmaRashi.Text) || txtJanmaRashi.Text.Length == 0)
+                    if (string.IsNullOrEmpty(txtJanmaRashi.Text) || !int.TryParse(txtJanmaRashi.Text, out _))
                     {
                         txtJanmaRashi.SetBackgroundColor(Android.Graphics.Color.ParseColor("#ccffccff"));
                         return false;
@@ -398,7 +399,7 @@ namespace AstroLiteGold
                     }
 
                     //Sprushtanga
-                    if (!string.IsNullOrEmpty(txtSprushtanga.Text))
+                    if (int.TryParse(txtSprushtanga.Text, out _))
                     {
                         if (int.Parse(txtSprushtanga.Text) <= 0 || int.Parse(txtSprushtanga.Text) > 12)
                         {

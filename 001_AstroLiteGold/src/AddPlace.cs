@@ -63,8 +63,8 @@ namespace AstroLiteGold
 
 		/// <summary>
 		/// Fills the coordinate fields from the last position the best enabled provider knows. It
-		/// registers for updates on every press, but the listener callbacks are empty, so only the
-		/// cached fix is used.
+		/// registers for updates on every press, until the screen closes, but the listener callbacks
+		/// are empty, so only the cached fix is used.
 		/// </summary>
 		private void btnGPS_Click(object sender, EventArgs e)
 		{
@@ -74,7 +74,10 @@ namespace AstroLiteGold
 			var criteria = new Criteria ();  
 			criteria.Accuracy = Accuracy.NoRequirement;  
 			var provider = locationManager.GetBestProvider (criteria, true);  
-			locationManager.RequestLocationUpdates(provider, 1000, 1, this);
+			// With every provider off there is none to ask, and the message below shows.
+			if (provider != null) {
+				locationManager.RequestLocationUpdates(provider, 1000, 1, this);
+			}
 
 			// Returns before reading any fix when the GPS provider is off, even if the chosen
 			// provider is a different one, so the fields stay as they were.
@@ -110,6 +113,14 @@ namespace AstroLiteGold
 				numLatMt.Text = Math.Abs ((int)diffLat).ToString ();
 				numLongMt.Text = Math.Abs ((int)diffLong).ToString ();
 			}
+		}
+
+		protected override void OnDestroy ()
+		{
+			if (locationManager != null) {
+				locationManager.RemoveUpdates (this);
+			}
+			base.OnDestroy ();
 		}
 
 		public void OnLocationChanged(Android.Locations.Location location)
@@ -186,8 +197,7 @@ namespace AstroLiteGold
 		/// <summary>
 		/// Resets every field to white, then stops at the first bad field, marks it with the error
 		/// colour and focuses it. Ranges are 0 to 90 for latitude degrees, 0 to 180 for longitude
-		/// degrees and 0 to 59 for minutes. Text that is not a number throws from int.Parse instead
-		/// of returning false.
+		/// degrees and 0 to 59 for minutes. Text that is not a number marks its field too.
 		/// </summary>
 		private bool plValidate ()
 		{
@@ -204,12 +214,12 @@ namespace AstroLiteGold
 				txtName.RequestFocusFromTouch ();
 				return false;
 			}
-			if (string.IsNullOrEmpty (numLatdeg.Text) || int.Parse (numLatdeg.Text.ToString ()) < 0 || int.Parse (numLatdeg.Text.ToString ()) > 90) {				
+			if (!int.TryParse (numLatdeg.Text, out _) || int.Parse (numLatdeg.Text.ToString ()) < 0 || int.Parse (numLatdeg.Text.ToString ()) > 90) {				
 				numLatdeg.SetBackgroundColor (Android.Graphics.Color.ParseColor ("#ccffccff"));
 				numLatdeg.RequestFocusFromTouch ();
 				return false;
 			}
-			if (string.IsNullOrEmpty (numLatMt.Text) || int.Parse (numLatMt.Text.ToString ()) < 0 || int.Parse (numLatMt.Text.ToString ()) > 59) {				
+			if (!int.TryParse (numLatMt.Text, out _) || int.Parse (numLatMt.Text.ToString ()) < 0 || int.Parse (numLatMt.Text.ToString ()) > 59) {				
 				numLatMt.SetBackgroundColor (Android.Graphics.Color.ParseColor ("#ccffccff"));
 				numLatMt.RequestFocusFromTouch ();
 				return false;
@@ -219,12 +229,12 @@ namespace AstroLiteGold
 				domainNS.RequestFocusFromTouch ();
 				return false;
 			}
-			if (string.IsNullOrEmpty (numLongDeg.Text) || int.Parse (numLongDeg.Text.ToString ()) < 0 || int.Parse (numLongDeg.Text.ToString ()) > 180) {				
+			if (!int.TryParse (numLongDeg.Text, out _) || int.Parse (numLongDeg.Text.ToString ()) < 0 || int.Parse (numLongDeg.Text.ToString ()) > 180) {				
 				numLongDeg.SetBackgroundColor (Android.Graphics.Color.ParseColor ("#ccffccff"));
 				numLongDeg.RequestFocusFromTouch ();
 				return false;
 			}
-			if (string.IsNullOrEmpty (numLongMt.Text) || int.Parse (numLongMt.Text.ToString ()) < 0 || int.Parse (numLongMt.Text.ToString ()) > 59) {				
+			if (!int.TryParse (numLongMt.Text, out _) || int.Parse (numLongMt.Text.ToString ()) < 0 || int.Parse (numLongMt.Text.ToString ()) > 59) {				
 				numLongMt.SetBackgroundColor (Android.Graphics.Color.ParseColor ("#ccffccff"));
 				numLongMt.RequestFocusFromTouch ();
 				return false;

@@ -50,6 +50,7 @@ namespace AstroLiteGold
             // The FAR drawable is decoded and handed to DayPanchanga as the base image it draws
             // on.
             Bitmap bmImg = BitmapFactory.DecodeStream(farlogo);
+            farlogo.Close();
 
             Typeface tfPanchanga = Typeface.CreateFromAsset(Assets, "DroidSansFallback.ttf");
 

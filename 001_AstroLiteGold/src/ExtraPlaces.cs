@@ -43,7 +43,8 @@ namespace AstroLiteGold
             string srcString = Intent.GetStringExtra("start");
 
             //readXml file into a DataSet
-            moreDs.ReadXml(this.Assets.Open("LATLON.xml", Android.Content.Res.Access.Streaming), System.Data.XmlReadMode.ReadSchema);
+            using (System.IO.Stream asset = this.Assets.Open("LATLON.xml", Android.Content.Res.Access.Streaming))
+                moreDs.ReadXml(asset, System.Data.XmlReadMode.ReadSchema);
             
             // Create your application here
             listAdapter = new CustomListAdapter(this, moreDs, srcString);

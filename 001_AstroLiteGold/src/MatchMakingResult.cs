@@ -87,6 +87,7 @@ namespace AstroLiteGold
             stream = this.Resources.OpenRawResource(Resource.Drawable.back);
             
             Bitmap back = BitmapFactory.DecodeStream(stream);
+            stream.Close();
               
 
             Bitmap bmp = getGeneralKundali(back, type);

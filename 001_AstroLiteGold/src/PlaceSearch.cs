@@ -75,7 +75,6 @@ namespace AstroLiteGold
                 if (isMapSelected)
                 {
                     DroidModel.placeFields.placeCode = txtPlaceSearched.Text;
-                    DroidModel.placeFields.placeName = txtPlaceSearched.Text;
                     DroidModel.placeFields.latDegree = Double.Parse(lblLatDeg.Text);
                     DroidModel.placeFields.latMinute = Double.Parse(lblLatMt.Text);
                     DroidModel.placeFields.northSouth =  lblNS.Text;
@@ -83,7 +82,9 @@ namespace AstroLiteGold
                     DroidModel.placeFields.longMinute = Double.Parse(lblLongMt.Text);
                     DroidModel.placeFields.eastWest = lblEW.Text;
                 }
-                // The zone is taken for a listed place too, so a zone picked after the place counts.
+                // The name and zone are taken for a listed place too, so a name edited or a zone
+                // picked after the place counts.
+                DroidModel.placeFields.placeName = txtPlaceSearched.Text;
                 DroidModel.placeFields.zoneHour = Double.Parse(lblZH.Text);
                 DroidModel.placeFields.zoneMinte = Double.Parse(lblZM.Text);
                 DroidModel.placeFields.posNeg = lblPN.Text;

@@ -187,9 +187,10 @@ namespace HoroScope
                     chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)hrs] + (tmp - 12) * mandUdayaKala[(int)hrs] / 12);
                 }
                 // Past 24 hours the point is on the birth date itself, so that day's sunrise data
-                // is reloaded.
+                // is reloaded and the hour counts from its midnight.
                 if (chyn > 24)
                 {
+                    chyn -= 24;
                     julianModel = new JulianModel(zHour, zMinute, pn, ns, longdeg, longmt, latdeg,
                       latmt, ew, dob);
                      planetCalc = new PlanetCalc(((julianModel.julianDay - 694025 - 0.2291666666667) / 36525));
@@ -224,8 +225,10 @@ namespace HoroScope
                 {
                     chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)hrs] + (tmp - 12) * mandUdayaKala[(int)hrs] / 12);
                 }
+                // Past 24 hours the point is on the next day, counted from its midnight.
                 if (chyn > 24)
                 {
+                    chyn -= 24;
                     julianModel = new JulianModel(zHour, zMinute,pn, ns, longdeg, longmt, latdeg,
                                        latmt, ew, dob.AddDays(1));
                     

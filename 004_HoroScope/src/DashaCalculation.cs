@@ -127,8 +127,9 @@ namespace HoroScope
                 sortOrder++;
 
                 // Periods that begin after the requested end are never listed, and every later one
-                // would too, so the loop stops.
-                if (dashaEnDate > dashaEndDtUD)
+                // would too, so the loop stops. Here dashaEnDate is the previous period's end, and
+                // the birth period, begun before birth, is always tried.
+                if (!first && dashaEnDate > dashaEndDtUD)
                 {
                     break;
                 }
@@ -149,10 +150,9 @@ namespace HoroScope
 
                 bhukthiStDate = dashaStartDate;
 
-               // Rows begin only with the period that strictly contains the requested start date;
-               // once found, every later period up to the range end is listed. If the requested
-               // start equals a boundary exactly, no period matches and nothing is listed.
-               if (dashaStartDtUD > dashaStartDate && dashaStartDtUD < dashaEnDate)
+               // Rows begin with the first period that ends after the requested start date; once
+               // found, every later period up to the range end is listed.
+               if (dashaStartDtUD < dashaEnDate)
                 {
                     isStartFound = true;
                 }

@@ -296,8 +296,9 @@ namespace HoroScope
             // the second 0 for that weekday.
             string strForKalaHore = "06420531";
             int KHdaywiseGrhid1 = 0;
-            // Before sunrise the weekday is taken from the previous calendar day.
-            if (dob < dt)
+            // Before sunrise the weekday is taken from the previous calendar day; dt already holds
+            // that day's sunrise then.
+            if (dt.Date < dob.Date)
             {
                 KHdaywiseGrhid1 = strForKalaHore.LastIndexOf(Convert.ToInt32(dob.AddDays(-1).DayOfWeek).ToString());
             }
@@ -315,6 +316,10 @@ namespace HoroScope
             if (ghatiModGrhI > 7)
             {
                 ghatiModGrhI -= 7;
+            }
+            else if (ghatiModGrhI < 1)
+            {
+                ghatiModGrhI += 7;
             }
             jpModel.kalaHore = pDB.getGrahaName(int.Parse(strForKalaHore.Substring(ghatiModGrhI, 1)));
 

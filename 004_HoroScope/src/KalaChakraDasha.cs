@@ -60,8 +60,8 @@ namespace HoroScope
 				9.0,
 				10.0
 			};
-			// Row is the taraType (1 to 3 here), column the pada; each entry is nine "lord-years"
-			// pairs, lord 1 to 12 indexing dashaVakya.
+			// Row is the taraType (1 and 2 for even blocks, 3 and 4 for odd ones), column the
+			// pada; each entry is nine "lord-years" pairs, lord 1 to 12 indexing dashaVakya.
 			string[,] dashaSequences = new string[5, 5];
 			int nextDashaNath = 0;
 			string sandhiDates = string.Empty;
@@ -115,7 +115,7 @@ namespace HoroScope
 				case 11:
 				case 17:
 				case 23:
-					taraType = 2;
+					taraType = 4;
 					break;
 				}
 			}

@@ -87,29 +87,29 @@ namespace HoroScope
             // Called before the other planets and its result is discarded.
             planetCalcV.getRavi();
             value = planetCalcV.getKuja();
-            // A plain less-than test, so a planet wrapping from 359° back past 0° in that step
-            // would also be flagged.
-            if (value < plnt[3])
+            // The step's change is taken between -180° and 180°, so a planet passing 0° keeps its
+            // direction.
+            if ((value - plnt[3] + 540) % 360 < 180)
             {
                 isVakraKuja = true;
             }
             value = planetCalcV.getBudha();
-            if (value < plnt[4])
+            if ((value - plnt[4] + 540) % 360 < 180)
             {
                 isVakraBudha = true;
             }
             value = planetCalcV.getGuru().value;
-            if (value < plnt[5])
+            if ((value - plnt[5] + 540) % 360 < 180)
             {
                 isVakraGuru = true;
             }
             value = planetCalcV.getShukra();
-            if (value < plnt[6])
+            if ((value - plnt[6] + 540) % 360 < 180)
             {
                 isVakraShukra = true;
             }
             value = planetCalcV.getShani().value;
-            if (value < plnt[7])
+            if ((value - plnt[7] + 540) % 360 < 180)
             {
                 isVakraShani = true;
             }

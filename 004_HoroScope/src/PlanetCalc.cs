@@ -343,7 +343,7 @@ namespace HoroScope
                 d = ps - pq * Math.Sin(ps) - pm;
                 k = 1 - pq * Math.Cos(ps);
                 ps = ps - d / k;
-            } while (d / k > 0.01);
+            } while (Math.Abs(d / k) > 0.01);
             double r = pa * (1.0 - pq * Math.Cos(ps));
             d = Math.Atan(pq / (Math.Sqrt(1 - (pq * pq))));
             j = pi / 4 - d / 2;

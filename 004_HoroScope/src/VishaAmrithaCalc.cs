@@ -312,7 +312,8 @@ namespace HoroScope
                         }
                         else
                         {
-
+                            // The label says "before", so the ghatis before sunrise print unsigned.
+                            fromString = Math.Abs(fromHrs).ToString() + ":" + Math.Abs(fromMin).ToString();
                             retString = getLanguageTest("udayath") + fromString + getLanguageTest("to") + toString + " (" + getCorrectionedTime(sunriseFromEnd, format, timeFormat) + " - " + getCorrectionedTime(sunriseToEnd, format, timeFormat) + ")";
                         }
                         if (!string.IsNullOrEmpty(retString))

@@ -1524,8 +1524,7 @@ namespace MelaMeli
 
                 }
             }
-                    // The same test is repeated on the female rows. The method returns once it has
-                    // looked at the first female row, whatever that row's mark is.
+                    // The same test is repeated on the female rows, each of them looked at.
                     foreach (DataRow fDashaRow in femaleRow)
                     {
                         graha = int.Parse(fDashaRow["Graha"].ToString());
@@ -1578,8 +1577,8 @@ namespace MelaMeli
                            }
 
                         }
-                            return dashaDosha + "\n" + dashaMsg;
                     }
+                    return dashaDosha + "\n" + dashaMsg;
 
 
                 }

@@ -805,10 +805,9 @@ namespace Phal
 				// parts. Example: longitude 47.3 gives 17.3 / 0.5 = 34.6, truncated to 34, plus 1
 				// = 35.
 				int num41 = (int)(plnt[num40] % 30.0 / 0.5) + 1;
-				// This is true only when plnt / 30 is a whole odd number, that is, exactly at 30,
-				// 90, 150 and so on. At 45.0 it gives 2.5 % 2 = 0.5, not 0, so every ordinary
-				// longitude takes the else branch.
-				if ((plnt[num40] / 30.0 + 1.0) % 2.0 == 0.0)
+				// Even signs (Vrishabha, Kataka, ...) count the parts in reverse, so they have the
+				// mirrored list; odd signs take the else branch.
+				if (((int)(plnt[num40] / 30.0) + 1) % 2 == 0)
 				{
 					switch (num41)
 					{

@@ -940,10 +940,10 @@ namespace PrashnaMarga
             double phalaNoSlain = getSnkyaPhalaMrSaniSputaPreReq(raviSputa, chandraSputa, ashtaMangalaNo);
 
             // Number of whole 84-blocks, wrapped to a sign 1..12. Example: 377 / 84 = 4, giving
-            // sign 5.
+            // sign 5, whose name is at index 4.
             phalaNoSlain = (int)(phalaNoSlain / 84) % 12 + 1;
 
-            return panchangaDB.rashiNameFetching(phalaNoSlain);
+            return panchangaDB.rashiNameFetching(phalaNoSlain - 1);
         }
 
         private int getSnkyaPhalaMrSaniSputaPreReq(double raviSputa, double chandraSputa, string ashtaMangalaNo)
@@ -1136,8 +1136,8 @@ namespace PrashnaMarga
                 addValue = 9;
             }
             PashantarAch1 = val + addValue;
-            // Remainder of PashantarAch1 mod 12, in 0..11, used as a sign index.
-            int realValue = PashantarAch1 - (12 * (PashantarAch1 / 12));
+            // PashantarAch1 folded into a sign 1..12, so 12 is Meena and not the unused entry 0.
+            int realValue = (PashantarAch1 - 1) % 12 + 1;
             double seventhSputa = plnt[adhipathis[realValue]];
             return horoUtil.sputaCorrectin((plnt[adhipathis[lagnaRashi]] + seventhSputa) % 360);
         }
@@ -1230,8 +1230,8 @@ namespace PrashnaMarga
             {
                 addVal = pantarPrasada3 + 9;
             }
-            // The same mod-12 fold as in the acharya point, in 0..11.
-            int realValue = addVal - (12 * (addVal / 12));
+            // The same fold into a sign 1..12 as in the acharya point.
+            int realValue = (addVal - 1) % 12 + 1;
             double firstSputa = plnt[adhipathis[realValue]];
             double result = (firstSputa * udayadiGhati + plnt[adhipathis[dwadashaBhava[4]]]) % 360;
             return horoUtil.sputaCorrectin(result);
@@ -1384,9 +1384,6 @@ namespace PrashnaMarga
             // below amounts to stepping back one weekday.
             if ((timetoday < udayadi.udayaHours) == true)
             {
-                // This decrements julianDay on the passed model itself. prashnaMarga calls this
-                // method three times in a row, so each call sees the value left by the one before.
-                julianModel.julianDay = julianModel.julianDay - 1;
                 rmetl = rmetl + 3;
             }
             if (rmetl > 6)
@@ -1398,6 +1395,9 @@ namespace PrashnaMarga
                 rmetl = rmetl + 4;
                 if (rmetl > 6)
                     rmetl = rmetl - 7;
+                // The night is measured back from the next sunrise, so its time falls on the next
+                // day. julianModel is a copy, so the caller's day number stays as it was.
+                julianModel.julianDay = julianModel.julianDay + 1;
             }
 
             if ((timetoday > udayadi.udayaHours) == true && timetoday < udayadi.asthaHours + 12)

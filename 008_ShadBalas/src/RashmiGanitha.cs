@@ -71,11 +71,11 @@ namespace ShadBalas
             //Surya
 
             val = plnt[1] - 190; //Raviratna
-            // A distance below -180 wraps by adding 360, and any other negative distance becomes
-            // its absolute value. Positive distances are left as they are.
+            // A distance below -180 wraps by adding 360, and any other negative distance, -180
+            // too, becomes its absolute value. Positive distances are left as they are.
             if (val < -180)
                 val = val + 360;
-            else if (val < 0 && val > -180)
+            else if (val < 0 && val >= -180)
                 val = Math.Abs(val);
 
             // Scales the folded distance so 180 degrees maps to the planet's maximum ray count.
@@ -106,7 +106,7 @@ namespace ShadBalas
             val = plnt[2] - 213; //chandratna
             if (val < -180)
                 val = val + 360;
-            else if (val < 0 && val > -180)
+            else if (val < 0 && val >= -180)
                 val = Math.Abs(val);
 
             val = val * 9 / 180;
@@ -134,7 +134,7 @@ namespace ShadBalas
                 // one above -180 becomes its absolute value.
                 if (val > 180)
                     val = 360 - val;
-                else if (val < 0 && val > -180)
+                else if (val < 0 && val >= -180)
                     val = Math.Abs(val);
 
                 val = val * 5 / 180;
@@ -175,7 +175,7 @@ namespace ShadBalas
                 crVa = 0;
                 if (val < -180)
                     val = val + 360;
-                else if (val < 0 && val > -180)
+                else if (val < 0 && val >= -180)
                     val = Math.Abs(val);
 
                 val = val * 5 / 180;
@@ -207,7 +207,7 @@ namespace ShadBalas
                 val = plnt[5] - 275;  //guruiratna
                 if (val < -180)
                     val = val + 360;
-                else if (val < 0 && val > -180)
+                else if (val < 0 && val >= -180)
                     val = Math.Abs(val);
 
                 val = val * 7 / 180;
@@ -237,7 +237,7 @@ namespace ShadBalas
             val = plnt[6] - 177;  // shukraratna
             if (val > 180)
                 val = 360 - val;
-            else if (val < 0 && val > -180)
+            else if (val < 0 && val >= -180)
                 val = Math.Abs(val);
 
             val = val * 8 / 180;
@@ -265,7 +265,7 @@ namespace ShadBalas
             val = plnt[7] - 20;  //Shaniratna
             if (val > 180)
                 val = 360 - val;
-            else if (val < 0 && val > -180)
+            else if (val < 0 && val >= -180)
                 val = Math.Abs(val);
 
             val = val * 5 / 180;

@@ -45,6 +45,10 @@ namespace Android.App
         {
         }
 
+        protected internal virtual void OnDestroy()
+        {
+        }
+
         protected internal virtual Dialog OnCreateDialog(int id) => null;
 
         public virtual void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo)

@@ -59,6 +59,11 @@ namespace Android.App
 
         public List<long> Buzzes { get; } = new List<long>();
 
+        public bool GpsOn { get; set; } = true;
+
+        // Listeners that get the next fix.
+        public int LocationListeners => listeners.Count;
+
         // The HTML of the page the top activity's WebView shows.
         public string Page => WebPage()?.page;
 
@@ -342,6 +347,7 @@ namespace Android.App
         internal void Close(Activity activity)
         {
             stack.Remove(activity);
+            activity.OnDestroy();
             dialogs.RemoveAll(d => d.context == activity);
             if (menuOwner == activity)
             {

@@ -1,4 +1,5 @@
 // Stand-in for the Android platform: the phone's services (location, telephony, settings, network).
+using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -50,7 +51,7 @@ namespace Android.Locations
         }
     }
 
-    // GPS is on; its last fix is the one the device's gps command gave.
+    // GPS, on until the device's "gps off"; its last fix is the one the device's gps command gave.
     public class LocationManager : Java.Lang.Object
     {
         public const string GpsProvider = "gps";
@@ -61,11 +62,24 @@ namespace Android.Locations
             this.host = host;
         }
 
-        public string GetBestProvider(Criteria criteria, bool enabledOnly) => GpsProvider;
+        public string GetBestProvider(Criteria criteria, bool enabledOnly) => enabledOnly && !host.GpsOn ? null : GpsProvider;
 
-        public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener) => host.listeners.Add(listener);
+        // Like Android, a listener asked again keeps one registration, and no provider throws.
+        public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
+        {
+            if (provider == null)
+            {
+                throw new ArgumentException("invalid provider: null");
+            }
+            if (!host.listeners.Contains(listener))
+            {
+                host.listeners.Add(listener);
+            }
+        }
 
-        public bool IsProviderEnabled(string provider) => provider == GpsProvider;
+        public void RemoveUpdates(ILocationListener listener) => host.listeners.Remove(listener);
+
+        public bool IsProviderEnabled(string provider) => provider == GpsProvider && host.GpsOn;
 
         public Location GetLastKnownLocation(string provider) => provider == GpsProvider ? host.fix : null;
     }

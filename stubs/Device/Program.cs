@@ -50,10 +50,11 @@ namespace Device
                 case "time": host.Time(int.Parse(p[0]), int.Parse(p[1])); break;
                 case "ok": host.Ok(); break;
                 case "link": host.Link(rest); break;
+                case "gps" when rest == "off": host.GpsOn = false; break;
                 case "gps": host.Gps(double.Parse(p[0], CultureInfo.InvariantCulture), double.Parse(p[1], CultureInfo.InvariantCulture)); break;
                 case "back": host.Back(); break;
                 default: throw new ArgumentException("unknown command " + command
-                    + "; commands: screen, tap ID, type ID TEXT, pick ID N, hold ID N, menu TITLE, date Y M D, time H M, ok, link URL, gps LAT LON, back, quit");
+                    + "; commands: screen, tap ID, type ID TEXT, pick ID N, hold ID N, menu TITLE, date Y M D, time H M, ok, link URL, gps LAT LON, gps off, back, quit");
             }
         }
 

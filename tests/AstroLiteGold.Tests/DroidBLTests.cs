@@ -21,6 +21,11 @@ namespace AstroLiteGold.Tests
             UserSetting us = new UserSetting();
             us.getDefaultLang(sett);
             Assert.Equal("KUMBLE", us.getDefaultLocationName(sett, latLon));
+            // Two places of one name are both listed.
+            System.Data.DataSet ds = new System.Data.DataSet();
+            ds.ReadXml(latLon, System.Data.XmlReadMode.ReadSchema);
+            ds.Tables[0].Rows.Add("KUMBLE 2", "KUMBLE");
+            Assert.Equal(new[] { "KUMBLE", "KUMBLE 2" }, DroidHelper.getFavoritePlace(ds, "KU").Select(a => a.Value));
             Assert.True(new PlaceHelper().deleteFavPlace("KUMBLE", latLon));
         }
 

@@ -47,6 +47,45 @@ namespace AstroLiteGold.Tests
         }
 
         [Fact]
+        public void MandiOfAWednesdayNightIsTheLagnaWhenItRisesOnThursday()
+        {
+            // At night Wednesday's Mandi rises 26 of the night's 30 ghatis after sunset, past midnight.
+            Func<DateTime, PersonHoro> chart = t => new PersonHoro(5, 30, "+", "N", 77, 35, 12, 58, "E", t, "M");
+            Udayadi wednesday = chart(new DateTime(2024, 1, 3, 12, 0, 0)).udayadi;
+            double night = 24 - 2 * wednesday.dinardha;
+            double lagna = chart(new DateTime(2024, 1, 3).AddHours(wednesday.asthaHours + 12 + 26 * night / 30)).plnt[10];
+            // A birth late on Wednesday and one before Thursday's sunrise share that night.
+            foreach (DateTime birth in new[] { new DateTime(2024, 1, 3, 23, 0, 0), new DateTime(2024, 1, 4, 3, 0, 0) })
+                Assert.InRange(chart(birth).plnt[11], lagna - 0.05, lagna + 0.05);
+        }
+
+        [Theory]
+        [InlineData(0.0, 100)]  // Moon at the start of Ashwini: Ketu's dasha begins at birth
+        [InlineData(10.0, 1)]   // A window that ends within the birth's dasha
+        public void DashaListStartsWithTheBirthsDasha(double moon, int years)
+        {
+            new HoroCommon.ConfigValue().setConfigValue();
+            HoroCommon.ConfigValue.langCode = "ENG";
+            DateTime dob = new DateTime(2000, 1, 1, 6, 0, 0);
+            System.Data.DataTable dasha = new DashaCalculation().GetDashaData(moon, dob, dob, dob.AddYears(years)).Tables["dasha"];
+            Assert.Equal("KETHU", dasha.Rows[0]["Dasha"]);
+            Assert.Equal(dob, dasha.Rows[0]["StDt"]);
+        }
+
+        [Fact]
+        public void KalaChakraOfMrigashiraRunsFromMeena()
+        {
+            // Moon at 55°, Mrigashira pada 1 (odd 40° block): Meena's 10 years first, half of them left.
+            new HoroCommon.ConfigValue().setConfigValue();
+            HoroCommon.ConfigValue.langCode = "ENG";
+            double[] plnt = new double[12];
+            plnt[2] = 55.0;
+            System.Data.DataTable kala = new KalaChakraDasha().kalaChakraDasha(plnt, new DateTime(2000, 1, 1), 5, 1).Tables["Kala"];
+            Assert.Equal("Minadhipa Guru Dasha", kala.Rows[0]["DashaName"]);
+            Assert.Equal("Kumbhadhipa Shani Dasha", kala.Rows[1]["DashaName"]);
+        }
+
+        [Fact]
         public void AshtakavargaOfAChartTotals337()
         {
             PersonHoro ph = new PersonHoro(5, 30, "+", "N", 77, 35, 12, 58, "E", new DateTime(2024, 1, 1, 10, 30, 0), "M");

@@ -7,6 +7,8 @@ using Android.Content;
 using Android.Widget;
 using DroidBL.Model;
 using HoroCommon;
+using HoroScope;
+using HoroScope.Model;
 using Xunit;
 
 namespace AstroLiteGold.Tests
@@ -70,6 +72,14 @@ namespace AstroLiteGold.Tests
         {
             GroupCollection g = Regex.Match(page, graha + @" (\d\d)-(\d\d)-(\d\d)-(\d\d)").Groups;
             return int.Parse(g[1].Value) * 30 + int.Parse(g[2].Value) + int.Parse(g[3].Value) / 60.0 + int.Parse(g[4].Value) / 3600.0;
+        }
+
+        // Lagna at Kumble when a night's upagraha rises, ghatis (of the night's 30) after the sunset of day, moved daysLater.
+        private static double NightLagna(DateTime day, double ghatis, int daysLater)
+        {
+            Func<DateTime, PersonHoro> chart = t => new PersonHoro(5, 30, "+", "N", 74, 56, 12, 36, "E", t, "M");
+            Udayadi u = chart(day).udayadi;
+            return chart(day.AddDays(daysLater).AddHours(u.asthaHours + 12 + ghatis / 30 * (24 - 2 * u.dinardha))).plnt[10];
         }
 
         private static string Text(DeviceHost host, string id) => ((TextView)host.Find(id)).Text;
@@ -147,8 +157,27 @@ namespace AstroLiteGold.Tests
             string prashna = Page(host, "Prashna");
             Assert.Contains("ASHTAMANGALANO 318", prashna);
             Assert.Contains("TAMBULA GRAHA RAVI", prashna);
+            // 3*3 + 1*3 + 8*4 + 336 (Moon ahead of the Sun) = 380, four whole 84s: the 5th sign.
+            Assert.Equal("SIMHA", DroidModel.prashnaModel.aSMSankyaPhalaStr);
+            // Sunday night's Yamakantaka rises 2 ghatis after sunset.
+            double yama = NightLagna(new DateTime(2024, 3, 10), 2, 0);
+            Assert.InRange(Sputa(prashna, "YAMAKANTAKA"), yama - 0.05, yama + 0.05);
             Assert.Contains("KROORA DREKANA", Page(host, "KhrooraDrekana"));
             Assert.Matches("TRISPUTA DASHA DASHA START DATE END DATE [A-Z]+ 10-03-2024", Page(host, "TrisputaDasha"));
+        }
+
+        [Fact]
+        public void PakshantaraAcharyaOfMeenaAddsGuru()
+        {
+            // 10 Mar 2024 12:30 IST at Kumble: Lagna in Mithuna (lord Budha); Ravi + Chandra + Lagna + Mandi falls where
+            // the acharya count reaches the 12th sign, Meena, whose lord is Guru.
+            DeviceHost host = Open("P");
+            Enter(host, 2024, 3, 10, 12, 30, 0);
+            host.Tap("btnGo");
+            string sputa = Page(host, "GrahaSputa");
+            Assert.InRange(Sputa(sputa, "LAGNA"), 60, 90);
+            double acharya = (Sputa(sputa, "BUDHA") + Sputa(sputa, "GURU")) % 360;
+            Assert.InRange(Sputa(Page(host, "Prashna"), "PAKSHANTARA ACHARYA SPUTA"), acharya - 0.01, acharya + 0.01);
         }
 
         [Fact]
@@ -163,6 +192,9 @@ namespace AstroLiteGold.Tests
             GridView grid = (GridView)host.Find("gridview");
             string[] cells = Enumerable.Range(0, grid.Adapter.Count).Select(i => ((TextView)grid.Adapter.GetView(i, null, grid)).Text).ToArray();
             Assert.Equal(new[] { "KETHU", "29-02-2000" }, cells.Take(2));
+            // Before sunrise it is still Monday night, whose Yamakantaka rises 26 ghatis after sunset.
+            double yama = NightLagna(new DateTime(2000, 2, 29), 26, -1);
+            Assert.InRange(Sputa("Y " + DroidModel.prashnaModel.yamaKantakaStr, "Y"), yama - 0.05, yama + 0.05);
             Assert.InRange(DateTime.ParseExact(cells[2], "dd-MM-yyyy", null), new DateTime(2003, 12, 3), new DateTime(2003, 12, 13));
             Assert.Equal(new[] { "SHUKRA", "RAVI", "CHANDRA", "KUJA", "RAHU" }, cells.Where((c, i) => i % 3 == 0).Skip(1).Take(5));
 
@@ -208,8 +240,9 @@ namespace AstroLiteGold.Tests
         {
             DeviceHost host = Open("P");
             host.Tap("btnAMInput");
-            // Each bad value (the others valid) marks its field; the good one is put back. Pruchaka 1 allows janma rashi 1 only.
+            // Each bad value (the others valid), a word or a number too long among them, marks its field; the good one is put back. Pruchaka 1 allows janma rashi 1 only.
             foreach (string[] c in new[] { new[] { "txtswarna", "13", "1" }, new[] { "txtPruchaka", "28", "1" }, new[] { "txtTambul", "0", "1" },
+                new[] { "txtswarna", "five", "1" }, new[] { "txtTambul", "99999999999", "1" }, new[] { "txtAMNo", "4x4", "444" },
                 new[] { "txtAMNo", "44", "444" }, new[] { "txtAMNo", "123", "444" }, new[] { "txtJanmaRashi", "2", "1" }, new[] { "txtSprushtanga", "13", "1" } })
             {
                 host.Type(c[0], c[1]);

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using Android.App;
 using Android.Widget;
@@ -40,6 +41,8 @@ namespace AstroLiteGold.Tests
             Assert.Equal("UTTARABHADRA : 3", ((TextView)host.Find("lblMDet1")).Text);
             Assert.Equal("MEENA", ((TextView)host.Find("lblMDet2")).Text);
             host.Tap("btnFDate");
+            host.Back();
+            host.Tap("btnFTime");
             host.Back();
             host.Tap("btnGO");
 
@@ -88,6 +91,26 @@ namespace AstroLiteGold.Tests
             new MelaMeliBL().getDinaKuta(fNak, fPada, mNak, mPada, out int dina, out double guna);
             Assert.Equal(expected, dina);
             Assert.Equal(expected * 0.3, guna, 6);
+        }
+
+        [Fact]
+        public void OneEarlyDashaClashOfAFemaleKujaPeriodIsGradeThree()
+        {
+            // The clash is on the female table's second row, Kuja's (3) period; the male's Guru period has no 5/7 placement.
+            ConfigValue.langCode = "ENG";
+            System.Data.DataTable f = Periods((1, 2000), (3, 2010)), m = Periods((5, 2010));
+            new MelaMeliBL().checkEkaKalaSandhi(f, m, "1", new DateTime(1990, 1, 1), new int[12, 11], new int[12, 11], out int grade);
+            Assert.Equal("*", f.Rows[1]["Remarks"]);
+            Assert.Equal(3, grade);
+        }
+
+        private static System.Data.DataTable Periods(params (int graha, int endYear)[] periods)
+        {
+            System.Data.DataTable t = new System.Data.DataTable();
+            t.Columns.Add("DashaID"); t.Columns.Add("Graha"); t.Columns.Add("EnDt", typeof(DateTime)); t.Columns.Add("Remarks");
+            foreach (var (graha, endYear) in periods)
+                t.Rows.Add("1", graha.ToString(), new DateTime(endYear, 1, 1), "");
+            return t;
         }
 
         private static MelaMeliModel Moon(double moon)

@@ -142,8 +142,9 @@ namespace AstroLiteGold.Tests
             Assert.Equal("4 : 00 : -", Text(host, "btnZone"));
             host.Tap("btnFav");
             Alert(host, "Succeeded!...");
+            host.Type("txtPlaceSearched", "MANHATTAN");
             host.Tap("btnOK");
-            Assert.Equal("NEW YORK", Text(host, "btnPlace"));
+            Assert.Equal("MANHATTAN", Text(host, "btnPlace"));
 
             // At UTC-4 NOAA gives 06:27:20 and 19:28:40; new moon 8 Apr 2024 18:21 UT = 14:21.
             string[] day = Day(host, 2024, 4, 8);
@@ -216,6 +217,10 @@ namespace AstroLiteGold.Tests
             host.Start(typeof(FavoritePlace));
             host.Pick("lstPlaces", 2);
             host.Type("txtName", "MANIPAL");
+            host.GpsOn = false;
+            host.Tap("bntGetPosition");
+            Alert(host, "Please enable GPS!");
+            host.GpsOn = true;
             host.Gps(13.3525, 74.7928);
             host.Tap("bntGetPosition");
             host.Tap("bntZoneTime");
@@ -223,6 +228,7 @@ namespace AstroLiteGold.Tests
             host.Tap("bntSavePlace");
             Assert.Contains("Succeeded!", host.Toasts);
             Assert.Null(host.Top);
+            Assert.Equal(0, host.LocationListeners);
 
             host.Start(typeof(FavoritePlace));
             Assert.Equal(new[] { "KUMBLE", "MANIPAL", "More Places...", "Add New..." }, Rows(host));
@@ -236,7 +242,7 @@ namespace AstroLiteGold.Tests
         {
             DeviceHost host = NewUser();
             host.Start(typeof(AddPlace));
-            foreach (var (id, bad, good) in new[] { ("txtName", "", "X"), ("txtlatdeg", "91", "12"), ("txtlatmin", "60", "30"),
+            foreach (var (id, bad, good) in new[] { ("txtName", "", "X"), ("txtlatdeg", "91", "12"), ("txtlatdeg", "12.5", "12"), ("txtlatmin", "60", "30"),
                 ("txtlatMeridean", "", "N"), ("txtlongDeg", "181", "75"), ("txtlongmin", "60", "0") })
             {
                 host.Type(id, bad);

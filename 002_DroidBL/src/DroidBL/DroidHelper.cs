@@ -286,9 +286,10 @@ namespace DroidBL
             DroidModel.pArray[6, 0] = h1["TambulaRashi"].ToString();
             DroidModel.pArray[6, 1] = DroidModel.tambulaRashi;
 
-            // The weekday name is taken before setTimeCorrectionBack changes dob. It therefore
-            // describes the corrected time, while the date and time printed below use the restored
-            // value.
+            // dob is restored according to the time format. Everything above used the corrected
+            // value, and only the display rows below see this one, the weekday with them.
+            h.setTimeCorrectionBack(ref dob, timeFormat.ToUpper());
+
             string strVara = dob.DayOfWeek.ToString().ToUpper();
             // English uses the upper-case .NET day name. Kannada and Malayalam use the localised
             // vara name.
@@ -300,10 +301,6 @@ namespace DroidBL
             {
                 strVara = p.varaNames(Convert.ToInt32(dob.DayOfWeek));
             }
-            // dob is restored according to the time format. Everything above used the corrected
-            // value, and only the display rows below see this one.
-            h.setTimeCorrectionBack(ref dob, timeFormat.ToUpper());
-
             // introArray rows 0 to 10 are the eleven pairs that getIntroductionToHTML renders.
             // Adding a row means changing that loop bound too.
             DroidModel.introArray[0, 0] = h1["Date"].ToString();
@@ -2075,16 +2072,15 @@ namespace DroidBL
             SortedList sl = new SortedList();
             foreach (DataRow dr in ds.Tables[0].Select("place LIKE '" + escapeFilterValue(startsWith) + "%'"))
             {
-                // SortedList.Add throws on a duplicate key, so two rows with the same place name
-                // make this call fail.
-                sl.Add(dr["place"].ToString(), dr["placecode"].ToString());
+                // Keyed by name and code, so two places of one name are both listed.
+                sl.Add((dr["place"].ToString(), dr["placecode"].ToString()), dr["placecode"].ToString());
             }
             List<Animal> animals = new List<Animal>();
-            foreach (string item in sl.Keys)
+            foreach ((string, string) item in sl.Keys)
             {
                 animals.Add(new Animal
                 {
-                    Name = item,
+                    Name = item.Item1,
                     Value = sl[item].ToString()
                 });
             }

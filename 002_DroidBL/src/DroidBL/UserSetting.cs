@@ -105,8 +105,9 @@ namespace DroidBL
                         ds.Tables[0].Rows.Add(dr1);
                         ds.WriteXml(placeFilePath, System.Data.XmlWriteMode.WriteSchema);
                     }
+                    return true;
                 }
-                return true;
+                return false;
             }
             catch (Exception)
             {
