@@ -82,7 +82,9 @@ namespace AstroLiteGold
             }
 
             // Charts are drawn on the "back" drawable and sent inline as a PNG, as MatchMakingResult does.
-            Bitmap back = BitmapFactory.DecodeStream(this.Resources.OpenRawResource(Resource.Drawable.back));
+            Bitmap back;
+            using (Stream raw = this.Resources.OpenRawResource(Resource.Drawable.back))
+                back = BitmapFactory.DecodeStream(raw);
             Typeface tf = Typeface.CreateFromAsset(Assets, "DroidSansFallback.ttf");
             Bitmap bmp = new BMPFactory().DrawIntoBitmap(back, value, tf);
 
