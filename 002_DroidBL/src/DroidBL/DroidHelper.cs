@@ -1123,7 +1123,7 @@ namespace DroidBL
         /// Shows ShadBala and RashmiBala side by side in one row per column position, followed by a
         /// total. Both tables are read from row 0 only.
         /// </summary>
-        internal static String getRashmiBalaToHTML(DataSet bhavaPDS)
+        internal static String getRashmiBalaToHTML(DataSet rashmiDS)
         {
             Hashtable htCol = new Hashtable();
             // The same exclusion list is applied to both tables. A hidden column in the first
@@ -1191,9 +1191,9 @@ namespace DroidBL
             string strRuMatha = string.Empty;
             // Column i of ShadBala is paired with column i of RashmiBala. RashmiBala needs at
             // least as many columns as ShadBala, in matching order.
-            for (int i = 0; i < bhavaPDS.Tables["ShadBala"].Columns.Count; i++)
+            for (int i = 0; i < rashmiDS.Tables["ShadBala"].Columns.Count; i++)
             {
-                strRuMatha = bhavaPDS.Tables["ShadBala"].Columns[i].ColumnName.ToLower();
+                strRuMatha = rashmiDS.Tables["ShadBala"].Columns[i].ColumnName.ToLower();
                 if (!htCol.Contains(strRuMatha))
                 {
                     if (isAltRow) { strBgcolor = "FFDEA2"; isAltRow = false; }
@@ -1208,12 +1208,12 @@ namespace DroidBL
                     strHTML.Append("</TD>");
 
                     strHTML.Append("<TD>");
-                    strHTML.Append(bhavaPDS.Tables["ShadBala"].Rows[0][strRuMatha].ToString());
+                    strHTML.Append(rashmiDS.Tables["ShadBala"].Rows[0][strRuMatha].ToString());
                     strHTML.Append("</TD>");
 
                     strHTML.Append("<TD bgcolor=White><font color=White>t</TD>");
 
-                    strRuMatha = bhavaPDS.Tables["RashmiBala"].Columns[i].ColumnName.ToLower();
+                    strRuMatha = rashmiDS.Tables["RashmiBala"].Columns[i].ColumnName.ToLower();
                     if (!htCol.Contains(strRuMatha))
                     {
                         strHTML.Append("<TD>");
@@ -1221,7 +1221,7 @@ namespace DroidBL
                         strHTML.Append("</TD>");
 
                         strHTML.Append("<TD>");
-                        strHTML.Append(bhavaPDS.Tables["RashmiBala"].Rows[0][strRuMatha].ToString());
+                        strHTML.Append(rashmiDS.Tables["RashmiBala"].Rows[0][strRuMatha].ToString());
                         strHTML.Append("</TD>");
 
                         strHTML.Append("</TR>");
@@ -1233,7 +1233,7 @@ namespace DroidBL
             strHTML.Append("<TD bgcolor=White><font color=White >t</TD>");
             strHTML.Append("<TD ALIGN='CENTER'><B>" + htPrashnaGroup["TOTALBALA"] + "</B></TD>");
             // RashmiBala must have a TotalBala column, or the indexer throws.
-            strHTML.Append("<TD ALIGN='CENTER'><B>" + bhavaPDS.Tables["RashmiBala"].Rows[0]["TotalBala"].ToString() + "</B></TD></TR>");
+            strHTML.Append("<TD ALIGN='CENTER'><B>" + rashmiDS.Tables["RashmiBala"].Rows[0]["TotalBala"].ToString() + "</B></TD></TR>");
 
             strHTML.Append("</TABLE>");
             return strHTML.ToString();
@@ -1243,7 +1243,7 @@ namespace DroidBL
         /// Renders the ShadBalaName friendship table, then one legend row for each relationship
         /// abbreviation.
         /// </summary>
-        internal static String getGrahaMitratvaToHTML(DataSet bhavaPDS)
+        internal static String getGrahaMitratvaToHTML(DataSet shadBalaDS)
         {
             Hashtable htCol = new Hashtable();
             htCol.Add("bala", "1");
@@ -1318,7 +1318,7 @@ namespace DroidBL
 
             //For planet names
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
-            foreach (DataColumn dCol in bhavaPDS.Tables["ShadBalaName"].Columns)
+            foreach (DataColumn dCol in shadBalaDS.Tables["ShadBalaName"].Columns)
             {
                 // The bala and subbala columns are hidden. Every other column, upper-cased, must
                 // be a key here, or ToString throws.
@@ -1334,14 +1334,14 @@ namespace DroidBL
             string strBgcolor = string.Empty;
             bool isAltRow = false;
             //For data
-            foreach (DataRow dRow in bhavaPDS.Tables["ShadBalaName"].Rows)
+            foreach (DataRow dRow in shadBalaDS.Tables["ShadBalaName"].Rows)
             {
 
                 if (isAltRow) { strBgcolor = "FFDEA2"; isAltRow = false; }
                 else { strBgcolor = "FFF2D9"; isAltRow = true; }
                 strHTML.Append("<TR bgcolor=\"#" + strBgcolor + "\">");
 
-                foreach (DataColumn dCol in bhavaPDS.Tables["ShadBalaName"].Columns)
+                foreach (DataColumn dCol in shadBalaDS.Tables["ShadBalaName"].Columns)
                 {
                     if (!htCol.Contains(dCol.ColumnName.ToLower()))
                     {
@@ -1375,7 +1375,7 @@ namespace DroidBL
         /// Renders the BhavaShtyamsha table. Its columns are planet names from Ravi to Kethu, as
         /// keyed below.
         /// </summary>
-        internal static String getBhavaShyashtamshaToHTML(DataSet bhavaPDS)
+        internal static String getBhavaShyashtamshaToHTML(DataSet shadBalaDS)
         {
             Hashtable htCol = new Hashtable();
             htCol.Add("horoid", "1");
@@ -1430,7 +1430,7 @@ namespace DroidBL
 
             //For column names
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
-            foreach (DataColumn dCol in bhavaPDS.Tables["BhavaShtyamsha"].Columns)
+            foreach (DataColumn dCol in shadBalaDS.Tables["BhavaShtyamsha"].Columns)
             {
                 if (!htCol.Contains(dCol.ColumnName.ToLower()))
                 {
@@ -1444,7 +1444,7 @@ namespace DroidBL
             string strBgcolor = string.Empty;
             bool isAltRow = false;
             //For data
-            foreach (DataRow dRow in bhavaPDS.Tables["BhavaShtyamsha"].Rows)
+            foreach (DataRow dRow in shadBalaDS.Tables["BhavaShtyamsha"].Rows)
             {
 
                 if (isAltRow) { strBgcolor = "FFDEA2"; isAltRow = false; }
@@ -1452,7 +1452,7 @@ namespace DroidBL
 
                 strHTML.Append("<TR bgcolor=\"#" + strBgcolor + "\">");
 
-                foreach (DataColumn dCol in bhavaPDS.Tables["BhavaShtyamsha"].Columns)
+                foreach (DataColumn dCol in shadBalaDS.Tables["BhavaShtyamsha"].Columns)
                 {
                     if (!htCol.Contains(dCol.ColumnName.ToLower()))
                     {
@@ -1618,7 +1618,7 @@ namespace DroidBL
         /// <summary>
         /// Renders the PrintBala table. The drushti and total bala columns are rounded for display.
         /// </summary>
-        internal static string getBhavaBalaToHTML(DataSet bhavaPDS)
+        internal static string getBhavaBalaToHTML(DataSet bhavaBalaDS)
         {
             Hashtable htCol = new Hashtable();
             htCol.Add("horoid", "1");
@@ -1663,7 +1663,7 @@ namespace DroidBL
 
             //For column names
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
-            foreach (DataColumn dCol in bhavaPDS.Tables["PrintBala"].Columns)
+            foreach (DataColumn dCol in bhavaBalaDS.Tables["PrintBala"].Columns)
             {
                 if (!htCol.Contains(dCol.ColumnName.ToLower()))
                 {
@@ -1677,14 +1677,14 @@ namespace DroidBL
             string strBgcolor = string.Empty;
             bool isAltRow = false;
             //For data
-            foreach (DataRow dRow in bhavaPDS.Tables["PrintBala"].Rows)
+            foreach (DataRow dRow in bhavaBalaDS.Tables["PrintBala"].Rows)
             {
                 if (isAltRow) { strBgcolor = "FFDEA2"; isAltRow = false; }
                 else { strBgcolor = "FFF2D9"; isAltRow = true; }
 
                 strHTML.Append("<TR bgcolor=\"#" + strBgcolor + "\">");
 
-                foreach (DataColumn dCol in bhavaPDS.Tables["PrintBala"].Columns)
+                foreach (DataColumn dCol in bhavaBalaDS.Tables["PrintBala"].Columns)
                 {
                     if (!htCol.Contains(dCol.ColumnName.ToLower()))
                     {
@@ -1721,7 +1721,7 @@ namespace DroidBL
         /// Renders the DrushtiBala table. Every non-empty visible cell is parsed as a double and
         /// rounded to 2 places, so a non-numeric value throws.
         /// </summary>
-        internal static String getBhavaDrikBalaToHTML(DataSet bhavaPDS)
+        internal static String getBhavaDrikBalaToHTML(DataSet bhavaBalaDS)
         {
             string strTitleFont = "13pt";
             Hashtable htBhavaDrikBala = new Hashtable();
@@ -1781,7 +1781,7 @@ namespace DroidBL
 
             //For column names
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
-            foreach (DataColumn dCol in bhavaPDS.Tables["DrushtiBala"].Columns)
+            foreach (DataColumn dCol in bhavaBalaDS.Tables["DrushtiBala"].Columns)
             {
                 if (!htCol.Contains(dCol.ColumnName.ToLower()))
                 {
@@ -1795,14 +1795,14 @@ namespace DroidBL
             string strBgcolor = string.Empty;
             bool isAltRow = false;
             //For data
-            foreach (DataRow dRow in bhavaPDS.Tables["DrushtiBala"].Rows)
+            foreach (DataRow dRow in bhavaBalaDS.Tables["DrushtiBala"].Rows)
             {
                 if (isAltRow) { strBgcolor = "FFDEA2"; isAltRow = false; }
                 else { strBgcolor = "FFF2D9"; isAltRow = true; }
 
                 strHTML.Append("<TR bgcolor=\"#" + strBgcolor + "\">");
 
-                foreach (DataColumn dCol in bhavaPDS.Tables["DrushtiBala"].Columns)
+                foreach (DataColumn dCol in bhavaBalaDS.Tables["DrushtiBala"].Columns)
                 {
                     if (!htCol.Contains(dCol.ColumnName.ToLower()))
                     {
@@ -1829,7 +1829,7 @@ namespace DroidBL
         /// Renders the kroora drekana result from the "Test" table. Its column names, upper-cased,
         /// select the headers below.
         /// </summary>
-        internal static String getKrooraDrekanaToHTML(DataSet bhavaPDS)
+        internal static String getKrooraDrekanaToHTML(DataSet krooraDS)
         {
             string strTitleFont = "13pt";
             Hashtable htKk = new Hashtable();
@@ -1872,7 +1872,7 @@ namespace DroidBL
 
             //For column names
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
-            foreach (DataColumn dCol in bhavaPDS.Tables["Test"].Columns)
+            foreach (DataColumn dCol in krooraDS.Tables["Test"].Columns)
             {
                 if (!htCol.Contains(dCol.ColumnName.ToLower()))
                 {
@@ -1886,14 +1886,14 @@ namespace DroidBL
             string strBgcolor = string.Empty;
             bool isAltRow = false;
             //For data
-            foreach (DataRow dRow in bhavaPDS.Tables["Test"].Rows)
+            foreach (DataRow dRow in krooraDS.Tables["Test"].Rows)
             {
                 if (isAltRow) { strBgcolor = "FFDEA2"; isAltRow = false; }
                 else { strBgcolor = "FFF2D9"; isAltRow = true; }
 
                 strHTML.Append("<TR bgcolor=\"#" + strBgcolor + "\">");
 
-                foreach (DataColumn dCol in bhavaPDS.Tables["Test"].Columns)
+                foreach (DataColumn dCol in krooraDS.Tables["Test"].Columns)
                 {
                     if (!htCol.Contains(dCol.ColumnName.ToLower()))
                     {
@@ -1918,7 +1918,7 @@ namespace DroidBL
         /// <summary>
         /// Renders the TDasha table with its dasha, start and end columns.
         /// </summary>
-        internal static String getTrisputaDashaToHTML(DataSet bhavaPDS)
+        internal static String getTrisputaDashaToHTML(DataSet trisputaDS)
         {
             string strTitleFont = "13pt";
             Hashtable htTDasha = new Hashtable();
@@ -1954,7 +1954,7 @@ namespace DroidBL
 
             //For column names
             strHTML.Append("<TR bgcolor=\"#FFBE28\">");
-            foreach (DataColumn dCol in bhavaPDS.Tables["TDasha"].Columns)
+            foreach (DataColumn dCol in trisputaDS.Tables["TDasha"].Columns)
             {
                 if (!htCol.Contains(dCol.ColumnName.ToLower()))
                 {
@@ -1968,14 +1968,14 @@ namespace DroidBL
             string strBgcolor = string.Empty;
             bool isAltRow = false;
             //For data
-            foreach (DataRow dRow in bhavaPDS.Tables["TDasha"].Rows)
+            foreach (DataRow dRow in trisputaDS.Tables["TDasha"].Rows)
             {
                 if (isAltRow) { strBgcolor = "FFDEA2"; isAltRow = false; }
                 else { strBgcolor = "FFF2D9"; isAltRow = true; }
 
                 strHTML.Append("<TR bgcolor=\"#" + strBgcolor + "\">");
 
-                foreach (DataColumn dCol in bhavaPDS.Tables["TDasha"].Columns)
+                foreach (DataColumn dCol in trisputaDS.Tables["TDasha"].Columns)
                 {
                     if (!htCol.Contains(dCol.ColumnName.ToLower()))
                     {
