@@ -1135,66 +1135,66 @@ namespace DroidBL
             htCol.Add("total", "2");
             string strTitleFont = "13pt";
 
-            Hashtable htPrashnaGroup = new Hashtable();
+            Hashtable htRashmiBala = new Hashtable();
             if (ConfigValue.langCode.ToLower() == "eng")
             {
-                htPrashnaGroup.Add("RASHMIGANITA", "RASHMI GANITA");
-                htPrashnaGroup.Add("RASHMIBALA", "RASHMI BALA");
-                htPrashnaGroup.Add("RAVI", "RAVI");
-                htPrashnaGroup.Add("CHANDRA", "CHANDRA");
-                htPrashnaGroup.Add("KUJA", "KUJA");
-                htPrashnaGroup.Add("BUDHA", "BUDHA");
-                htPrashnaGroup.Add("GURU", "GURU");
-                htPrashnaGroup.Add("SHUKRA", "SHUKRA");
-                htPrashnaGroup.Add("SHANI", "SHANI");
-                htPrashnaGroup.Add("TOTALBALA", "TOTAL BALA");
+                htRashmiBala.Add("RASHMIGANITA", "RASHMI GANITA");
+                htRashmiBala.Add("RASHMIBALA", "RASHMI BALA");
+                htRashmiBala.Add("RAVI", "RAVI");
+                htRashmiBala.Add("CHANDRA", "CHANDRA");
+                htRashmiBala.Add("KUJA", "KUJA");
+                htRashmiBala.Add("BUDHA", "BUDHA");
+                htRashmiBala.Add("GURU", "GURU");
+                htRashmiBala.Add("SHUKRA", "SHUKRA");
+                htRashmiBala.Add("SHANI", "SHANI");
+                htRashmiBala.Add("TOTALBALA", "TOTAL BALA");
             }
             else if(ConfigValue.langCode.ToLower() == "kan")
             {
                 strTitleFont = "18pt";
-                htPrashnaGroup.Add("RASHMIGANITA", "ರಶ್ಮಿ ಗಣಿತ");
-                htPrashnaGroup.Add("RASHMIBALA", "ರಶ್ಮಿ ಬಲ");
-                htPrashnaGroup.Add("RAVI", "ರವಿ");
-                htPrashnaGroup.Add("CHANDRA", "ಚಂದ್ರ");
-                htPrashnaGroup.Add("KUJA", "ಕುಜ");
-                htPrashnaGroup.Add("BUDHA", "ಬುಧ");
-                htPrashnaGroup.Add("GURU", "ಗುರು");
-                htPrashnaGroup.Add("SHUKRA", "ಶುಕ್ರ");
-                htPrashnaGroup.Add("SHANI", "ಶನಿ");
-                htPrashnaGroup.Add("TOTALBALA", "ಮೊತ್ತ");
+                htRashmiBala.Add("RASHMIGANITA", "ರಶ್ಮಿ ಗಣಿತ");
+                htRashmiBala.Add("RASHMIBALA", "ರಶ್ಮಿ ಬಲ");
+                htRashmiBala.Add("RAVI", "ರವಿ");
+                htRashmiBala.Add("CHANDRA", "ಚಂದ್ರ");
+                htRashmiBala.Add("KUJA", "ಕುಜ");
+                htRashmiBala.Add("BUDHA", "ಬುಧ");
+                htRashmiBala.Add("GURU", "ಗುರು");
+                htRashmiBala.Add("SHUKRA", "ಶುಕ್ರ");
+                htRashmiBala.Add("SHANI", "ಶನಿ");
+                htRashmiBala.Add("TOTALBALA", "ಮೊತ್ತ");
             }
             else if (ConfigValue.langCode.ToLower() == "mal")
             {
                 strTitleFont = "18pt";
-                htPrashnaGroup.Add("RASHMIGANITA", "രശ്മി ഗണിതം");
-                htPrashnaGroup.Add("RASHMIBALA", "രശ്മിബലം");
-                htPrashnaGroup.Add("RAVI", "രവി");
-                htPrashnaGroup.Add("CHANDRA", "ചന്ദ്ര");
-                htPrashnaGroup.Add("KUJA", "കുജ");
-                htPrashnaGroup.Add("BUDHA", "ബുധ");
-                htPrashnaGroup.Add("GURU", "ഗുരു");
-                htPrashnaGroup.Add("SHUKRA", "ശുക്ര");
-                htPrashnaGroup.Add("SHANI", "മന്ദ");
-                htPrashnaGroup.Add("TOTALBALA", "മൊത്തം");
+                htRashmiBala.Add("RASHMIGANITA", "രശ്മി ഗണിതം");
+                htRashmiBala.Add("RASHMIBALA", "രശ്മിബലം");
+                htRashmiBala.Add("RAVI", "രവി");
+                htRashmiBala.Add("CHANDRA", "ചന്ദ്ര");
+                htRashmiBala.Add("KUJA", "കുജ");
+                htRashmiBala.Add("BUDHA", "ബുധ");
+                htRashmiBala.Add("GURU", "ഗുരു");
+                htRashmiBala.Add("SHUKRA", "ശുക്ര");
+                htRashmiBala.Add("SHANI", "മന്ദ");
+                htRashmiBala.Add("TOTALBALA", "മൊത്തം");
             }
             StringBuilder strHTML = new StringBuilder();
             strHTML.Append("<!DOCTYPE HTML><html><head><link href= \"StyleSh.css\" rel=\"stylesheet\" type=\"text/css\" /><body>");
             strHTML.Append("<TABLE BORDER=2>");
-            strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"30\" style=font-size:" + strTitleFont + "> <TD colspan=2 ALIGN='CENTER'><B>" + htPrashnaGroup["RASHMIGANITA"].ToString() + "</B></TD>");
+            strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"30\" style=font-size:" + strTitleFont + "> <TD colspan=2 ALIGN='CENTER'><B>" + htRashmiBala["RASHMIGANITA"].ToString() + "</B></TD>");
             strHTML.Append("<TD bgcolor=White><font color=White >t</TD>");
-            strHTML.Append("<TD colspan=2 ALIGN='CENTER'><B>" + htPrashnaGroup["RASHMIBALA"].ToString() + "</B></TD></TR>");
+            strHTML.Append("<TD colspan=2 ALIGN='CENTER'><B>" + htRashmiBala["RASHMIBALA"].ToString() + "</B></TD></TR>");
 
             //For data
 
             bool isAltRow = false;
             string strBgcolor = string.Empty;
-            string strRuMatha = string.Empty;
+            string strColName = string.Empty;
             // Column i of ShadBala is paired with column i of RashmiBala. RashmiBala needs at
             // least as many columns as ShadBala, in matching order.
             for (int i = 0; i < rashmiDS.Tables["ShadBala"].Columns.Count; i++)
             {
-                strRuMatha = rashmiDS.Tables["ShadBala"].Columns[i].ColumnName.ToLower();
-                if (!htCol.Contains(strRuMatha))
+                strColName = rashmiDS.Tables["ShadBala"].Columns[i].ColumnName.ToLower();
+                if (!htCol.Contains(strColName))
                 {
                     if (isAltRow) { strBgcolor = "FFDEA2"; isAltRow = false; }
                     else { strBgcolor = "FFF2D9"; isAltRow = true; }
@@ -1204,24 +1204,24 @@ namespace DroidBL
                     strHTML.Append("<TD>");
                     // There is no ToString on these lookups, so an unknown column gives an empty
                     // label.
-                    strHTML.Append(htPrashnaGroup[strRuMatha.ToUpper()]);
+                    strHTML.Append(htRashmiBala[strColName.ToUpper()]);
                     strHTML.Append("</TD>");
 
                     strHTML.Append("<TD>");
-                    strHTML.Append(rashmiDS.Tables["ShadBala"].Rows[0][strRuMatha].ToString());
+                    strHTML.Append(rashmiDS.Tables["ShadBala"].Rows[0][strColName].ToString());
                     strHTML.Append("</TD>");
 
                     strHTML.Append("<TD bgcolor=White><font color=White>t</TD>");
 
-                    strRuMatha = rashmiDS.Tables["RashmiBala"].Columns[i].ColumnName.ToLower();
-                    if (!htCol.Contains(strRuMatha))
+                    strColName = rashmiDS.Tables["RashmiBala"].Columns[i].ColumnName.ToLower();
+                    if (!htCol.Contains(strColName))
                     {
                         strHTML.Append("<TD>");
-                        strHTML.Append(htPrashnaGroup[strRuMatha.ToUpper()]);
+                        strHTML.Append(htRashmiBala[strColName.ToUpper()]);
                         strHTML.Append("</TD>");
 
                         strHTML.Append("<TD>");
-                        strHTML.Append(rashmiDS.Tables["RashmiBala"].Rows[0][strRuMatha].ToString());
+                        strHTML.Append(rashmiDS.Tables["RashmiBala"].Rows[0][strColName].ToString());
                         strHTML.Append("</TD>");
 
                         strHTML.Append("</TR>");
@@ -1231,7 +1231,7 @@ namespace DroidBL
             //Total
             strHTML.Append("<TR bgcolor=\"#FFEAC4\" height=\"30\"> <TD colspan=2 ALIGN='CENTER'><B></B></TD>");
             strHTML.Append("<TD bgcolor=White><font color=White >t</TD>");
-            strHTML.Append("<TD ALIGN='CENTER'><B>" + htPrashnaGroup["TOTALBALA"] + "</B></TD>");
+            strHTML.Append("<TD ALIGN='CENTER'><B>" + htRashmiBala["TOTALBALA"] + "</B></TD>");
             // RashmiBala must have a TotalBala column, or the indexer throws.
             strHTML.Append("<TD ALIGN='CENTER'><B>" + rashmiDS.Tables["RashmiBala"].Rows[0]["TotalBala"].ToString() + "</B></TD></TR>");
 
