@@ -194,10 +194,10 @@ namespace DroidBL
             moudya = moud.getMoudya(dob);
             DroidModel.moudyaStr = moud.getMoudyaString(moudya);      
 
-            Phal.PhalCalc p1 = new Phal.PhalCalc();
+            Phal.PhalCalc phalCalc = new Phal.PhalCalc();
             // The graha collection is built once. It is shared by ShadBala, BhavaBala, the prashna
             // model and the kroora drekana report.
-            GrahaCollections gc = p1.getGrahaCollection(DroidModel.personHoro.plnt, DroidModel.personHoro.varga);
+            GrahaCollections gc = phalCalc.getGrahaCollection(DroidModel.personHoro.plnt, DroidModel.personHoro.varga);
 
             // ShadBala takes almost every earlier result: sunrise ghati, savana day and weekday,
             // the julian day, and the samvathsara and soura month start dates. It therefore has to
@@ -240,8 +240,8 @@ namespace DroidBL
                 dwadasha, DroidModel.personHoro.bhava.bhavaMadhya, DroidModel.personHoro.ayanaValue);
 
             // prashnaDS is derived from prashnaModel, so it has to be built after prashnaMarga.
-            CreatePrashnaDS p2 = new CreatePrashnaDS();
-            DroidModel.prashnaDS = p2.getPrashnaDS(DroidModel.prashnaModel);
+            CreatePrashnaDS createPrashnaDS = new CreatePrashnaDS();
+            DroidModel.prashnaDS = createPrashnaDS.getPrashnaDS(DroidModel.prashnaModel);
 
             DroidModel.arooda = pm.getprashnaRashi(swarna);
             DroidModel.pruchchakaNakStr = pm.getprashnaNak(pruchchaka);
@@ -256,9 +256,9 @@ namespace DroidBL
             PrashnaMarga.KrooraDrekana kd = new PrashnaMarga.KrooraDrekana();
             DroidModel.krooraDrekana = kd.getTechReport(gc);
             DroidModel.shadaruda = p.shadaruda();
-            VishaAmrithaCalc vaq = new VishaAmrithaCalc();
-            DroidModel.vishaGhatiStr = vaq.getVishaString(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dob, timeFormat);
-            DroidModel.amruthaGhatiStr = vaq.getAmruthaString(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dob, timeFormat);
+            VishaAmrithaCalc vishaAmrithaCalc = new VishaAmrithaCalc();
+            DroidModel.vishaGhatiStr = vishaAmrithaCalc.getVishaString(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dob, timeFormat);
+            DroidModel.amruthaGhatiStr = vishaAmrithaCalc.getAmruthaString(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dob, timeFormat);
             // The intro strings read many DroidModel fields set above, such as the samvathsara,
             // masa, nitya values, visha and amrutha strings, and grahaSputa. They must be built
             // last.
@@ -268,22 +268,22 @@ namespace DroidBL
 
             // Every title lookup below calls ToString on the Hashtable value. A langCode other
             // than eng, kan or mal leaves the table empty, and the first lookup throws.
-            Hashtable h1 = getTitleHT();
+            Hashtable htTitle = getTitleHT();
             // Rows 0 to 6 of pArray form the seven label/value pairs read by
             // getPrashnaIntroductionToHTML.
-            DroidModel.pArray[0, 0] = h1["Arooda"].ToString();
+            DroidModel.pArray[0, 0] = htTitle["Arooda"].ToString();
             DroidModel.pArray[0, 1] = DroidModel.arooda;
-            DroidModel.pArray[1, 0] = h1["Udaya"].ToString();
+            DroidModel.pArray[1, 0] = htTitle["Udaya"].ToString();
             DroidModel.pArray[1, 1] = DroidModel.udayaLagna;
-            DroidModel.pArray[2, 0] = h1["Lagnamsha"].ToString();
+            DroidModel.pArray[2, 0] = htTitle["Lagnamsha"].ToString();
             DroidModel.pArray[2, 1] = DroidModel.lagnamSha;
-            DroidModel.pArray[3, 0] = h1["ChatraRashi"].ToString();
+            DroidModel.pArray[3, 0] = htTitle["ChatraRashi"].ToString();
             DroidModel.pArray[3, 1] = DroidModel.prashnaModel.chathraRashiStr;
-            DroidModel.pArray[4, 0] = h1["SprushtangaRashi"].ToString();
+            DroidModel.pArray[4, 0] = htTitle["SprushtangaRashi"].ToString();
             DroidModel.pArray[4, 1] = DroidModel.sprushtangaRasiStr;
-            DroidModel.pArray[5, 0] = h1["ChandradhishtitaRashi"].ToString();
+            DroidModel.pArray[5, 0] = htTitle["ChandradhishtitaRashi"].ToString();
             DroidModel.pArray[5, 1] = DroidModel.chandrarisRashi;
-            DroidModel.pArray[6, 0] = h1["TambulaRashi"].ToString();
+            DroidModel.pArray[6, 0] = htTitle["TambulaRashi"].ToString();
             DroidModel.pArray[6, 1] = DroidModel.tambulaRashi;
 
             // dob is restored according to the time format. Everything above used the corrected
@@ -303,32 +303,32 @@ namespace DroidBL
             }
             // introArray rows 0 to 10 are the eleven pairs that getIntroductionToHTML renders.
             // Adding a row means changing that loop bound too.
-            DroidModel.introArray[0, 0] = h1["Date"].ToString();
+            DroidModel.introArray[0, 0] = htTitle["Date"].ToString();
             // PadLeft(2) leaves a four-digit year unchanged. For example, 5 March 1980 shows as
             // "05/03/1980".
             DroidModel.introArray[0, 1] = dob.Day.ToString().PadLeft(2, '0') + "/" + dob.Month.ToString().PadLeft(2, '0') + "/" + dob.Year.ToString().PadLeft(2, '0') + " " + strVara;
-            DroidModel.introArray[1, 0] = h1["Time"].ToString();
+            DroidModel.introArray[1, 0] = htTitle["Time"].ToString();
             DroidModel.introArray[1, 1] = dob.Hour.ToString().PadLeft(2, '0') + " : " + dob.Minute.ToString().PadLeft(2, '0');
-            DroidModel.introArray[2, 0] = h1["Latitude"].ToString();
+            DroidModel.introArray[2, 0] = htTitle["Latitude"].ToString();
             // Latitude prints as degrees : minutes : hemisphere. For example, 12, 36 and N give
             // "12 : 36 : N".
             DroidModel.introArray[2, 1] = latdeg.ToString().PadLeft(2, '0') + " : " + latmt.ToString().PadLeft(2, '0') + " : " + nS;
-            DroidModel.introArray[3, 0] = h1["Longitude"].ToString();
+            DroidModel.introArray[3, 0] = htTitle["Longitude"].ToString();
             DroidModel.introArray[3, 1] = longdeg.ToString().PadLeft(2, '0') + " : " + longmt.ToString().PadLeft(2, '0') + " : " + eW;
-            DroidModel.introArray[4, 0] = h1["TimeZone"].ToString();
+            DroidModel.introArray[4, 0] = htTitle["TimeZone"].ToString();
             DroidModel.introArray[4, 1] = zHour.ToString().PadLeft(2, '0') + " : " + zMinute.ToString().PadLeft(2, '0') + " : " + pN;
-            DroidModel.introArray[5, 0] = h1["Sunrise"].ToString();
+            DroidModel.introArray[5, 0] = htTitle["Sunrise"].ToString();
             DroidModel.introArray[5, 1] = DroidModel.udayaTime;
-            DroidModel.introArray[6, 0] = h1["Sunset"].ToString();
+            DroidModel.introArray[6, 0] = htTitle["Sunset"].ToString();
             DroidModel.introArray[6, 1] = DroidModel.asthaTime;
-            DroidModel.introArray[7, 0] = h1["Dinamana"].ToString();
+            DroidModel.introArray[7, 0] = htTitle["Dinamana"].ToString();
             DroidModel.introArray[7, 1] = DroidModel.dinaMana;
-            DroidModel.introArray[8, 0] = h1["GataKaliDina"].ToString();
+            DroidModel.introArray[8, 0] = htTitle["GataKaliDina"].ToString();
             DroidModel.introArray[8, 1] = DroidModel.kaliDina.ToString();
 
-            DroidModel.introArray[9, 0] = h1["TimeFormat"].ToString();
+            DroidModel.introArray[9, 0] = htTitle["TimeFormat"].ToString();
             DroidModel.introArray[9, 1] = timeFormat.ToUpper();
-            DroidModel.introArray[10, 0] = h1["Place"].ToString();
+            DroidModel.introArray[10, 0] = htTitle["Place"].ToString();
             DroidModel.introArray[10, 1] = bPlace;
             
         }
