@@ -229,7 +229,6 @@ namespace DroidBL
             PhalUtil phalUtil = new PhalUtil();
             int[] dwadasha = new int[12];
             dwadasha = phalUtil.getDwadashaBhava(DroidModel.personHoro.varga);
-            string str = string.Empty;
 
             // The prashna model is built for every chart, not only for prashna reports.
             PrashnaMargam pm = new PrashnaMargam();
