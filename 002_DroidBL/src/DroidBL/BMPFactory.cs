@@ -80,71 +80,71 @@ namespace DroidBL
             // Runs from 1 to 12 because the source arrays are indexed by sign starting at 1.
             for (int sign = 1; sign <= 12; sign++)
             {
-                string to1 = string.Empty;
-                string to2 = string.Empty;
-                string from2 = string.Empty;
-                string from1 = string.Empty;
+                string topLeft = string.Empty;
+                string topRight = string.Empty;
+                string bottomLeft = string.Empty;
+                string bottomRight = string.Empty;
                 // Each table keeps its empty string unless its branch sets it, so an unmatched
                 // cell draws nothing.
                 if (type.ToLower() == "ashtakavarga-1")
                 {
-                    to1 = Model.DroidModel.personHoro.ashtaka[1, sign].ToString();
-                    to2 = Model.DroidModel.personHoro.ashtaka[2, sign].ToString();
-                    from2 = Model.DroidModel.personHoro.ashtaka[3, sign].ToString();
-                    from1 = Model.DroidModel.personHoro.ashtaka[4, sign].ToString();
+                    topLeft = Model.DroidModel.personHoro.ashtaka[1, sign].ToString();
+                    topRight = Model.DroidModel.personHoro.ashtaka[2, sign].ToString();
+                    bottomLeft = Model.DroidModel.personHoro.ashtaka[3, sign].ToString();
+                    bottomRight = Model.DroidModel.personHoro.ashtaka[4, sign].ToString();
                 }
                 else if (type.ToLower() == "ashtakavarga-2")
                 {
-                    to1 = Model.DroidModel.personHoro.ashtaka[5, sign].ToString();
-                    to2 = Model.DroidModel.personHoro.ashtaka[6, sign].ToString();
-                    from2 = Model.DroidModel.personHoro.ashtaka[7, sign].ToString();
+                    topLeft = Model.DroidModel.personHoro.ashtaka[5, sign].ToString();
+                    topRight = Model.DroidModel.personHoro.ashtaka[6, sign].ToString();
+                    bottomLeft = Model.DroidModel.personHoro.ashtaka[7, sign].ToString();
                     // The fourth table of page two shows the combined totals instead of row 8 of
                     // ashtaka.
-                    from1 = Model.DroidModel.personHoro.samudayaAshtaka[sign].ToString();
+                    bottomRight = Model.DroidModel.personHoro.samudayaAshtaka[sign].ToString();
                 }
                 else if (type.ToLower() == "trikonashodhane-1")
                 {
-                    to1 = Model.DroidModel.trikonaShodhane[1, sign].ToString();
-                    to2 = Model.DroidModel.trikonaShodhane[2, sign].ToString();
-                    from2 = Model.DroidModel.trikonaShodhane[3, sign].ToString();
-                    from1 = Model.DroidModel.trikonaShodhane[4, sign].ToString();
+                    topLeft = Model.DroidModel.trikonaShodhane[1, sign].ToString();
+                    topRight = Model.DroidModel.trikonaShodhane[2, sign].ToString();
+                    bottomLeft = Model.DroidModel.trikonaShodhane[3, sign].ToString();
+                    bottomRight = Model.DroidModel.trikonaShodhane[4, sign].ToString();
                 }
                 else if (type.ToLower() == "trikonashodhane-2")
                 {
                     // The shodhane pages "-2" fill only three tables, so the bottom-left table
                     // stays blank.
-                    to1 = Model.DroidModel.trikonaShodhane[5, sign].ToString();
-                    to2 = Model.DroidModel.trikonaShodhane[6, sign].ToString();
-                    from2 = Model.DroidModel.trikonaShodhane[7, sign].ToString();
+                    topLeft = Model.DroidModel.trikonaShodhane[5, sign].ToString();
+                    topRight = Model.DroidModel.trikonaShodhane[6, sign].ToString();
+                    bottomLeft = Model.DroidModel.trikonaShodhane[7, sign].ToString();
                 }
                 else if (type.ToLower() == "ekadhipatyashodhane-1")
                 {
-                    to1 = Model.DroidModel.ekadhipathya[1, sign].ToString();
-                    to2 = Model.DroidModel.ekadhipathya[2, sign].ToString();
-                    from2 = Model.DroidModel.ekadhipathya[3, sign].ToString();
-                    from1 = Model.DroidModel.ekadhipathya[4, sign].ToString();
+                    topLeft = Model.DroidModel.ekadhipathya[1, sign].ToString();
+                    topRight = Model.DroidModel.ekadhipathya[2, sign].ToString();
+                    bottomLeft = Model.DroidModel.ekadhipathya[3, sign].ToString();
+                    bottomRight = Model.DroidModel.ekadhipathya[4, sign].ToString();
                 }
                 else if (type.ToLower() == "ekadhipatyashodhane-2")
                 {
-                    to1 = Model.DroidModel.ekadhipathya[5, sign].ToString();
-                    to2 = Model.DroidModel.ekadhipathya[6, sign].ToString();
-                    from2 = Model.DroidModel.ekadhipathya[7, sign].ToString();
+                    topLeft = Model.DroidModel.ekadhipathya[5, sign].ToString();
+                    topRight = Model.DroidModel.ekadhipathya[6, sign].ToString();
+                    bottomLeft = Model.DroidModel.ekadhipathya[7, sign].ToString();
                 }
 
-                // to1 goes in the top-left table, to2 in the top-right, from2 in the bottom-left
-                // and from1 in the bottom-right.
+                // topLeft is drawn at the n1 points, topRight at n2, bottomLeft at s2 and
+                // bottomRight at s1.
                 int y = n1[sign, 1];
                 int x = n1[sign, 0];
-                c.DrawText(to1, x, y, p);
+                c.DrawText(topLeft, x, y, p);
                 y = n2[sign, 1];
                 x = n2[sign, 0];
-                c.DrawText(to2, x, y, p);
+                c.DrawText(topRight, x, y, p);
                 y = s2[sign, 1];
                 x = s2[sign, 0];
-                c.DrawText(from2, x, y, p);
+                c.DrawText(bottomLeft, x, y, p);
                 y = s1[sign, 1];
                 x = s1[sign, 0];
-                c.DrawText(from1, x, y, p);
+                c.DrawText(bottomRight, x, y, p);
             }
             return bmp;
            
