@@ -57,23 +57,23 @@ namespace DroidBL
             DateTime dt = DateTime.Now;
             // Round-tripping through the short date string drops the time of day. Calculations
             // then use 11:00 local time, for example 05-03 14:30 becomes 05-03 11:00.
-            DateTime dt1 = DateTime.Parse(dt.ToShortDateString());
-            DateTime dt2= dt1.AddHours(11);
+            DateTime todayDt = DateTime.Parse(dt.ToShortDateString());
+            DateTime panchangaDt= todayDt.AddHours(11);
          
             HoroScope.JathakaPanchanga jp = new HoroScope.JathakaPanchanga();
             HoroScope.Model.JathakaPanchangaModel jpm = new HoroScope.Model.JathakaPanchangaModel();
             HoroScope.PersonHoro ph = new HoroScope.PersonHoro(Model.DroidModel.placeFields.zoneHour, Model.DroidModel.placeFields.zoneMinte, Model.DroidModel.placeFields.posNeg, Model.DroidModel.placeFields.northSouth,
-                Model.DroidModel.placeFields.longDegree, Model.DroidModel.placeFields.longMinute, Model.DroidModel.placeFields.latDegree, Model.DroidModel.placeFields.latMinute, Model.DroidModel.placeFields.eastWest, dt2, "M");
-            jpm = jp.getJathakaPanchanga(dt2,ph.plnt , 44, ph.udayadi, Model.DroidModel.placeFields.zoneHour, Model.DroidModel.placeFields.zoneMinte, Model.DroidModel.placeFields.posNeg, Model.DroidModel.placeFields.northSouth,
+                Model.DroidModel.placeFields.longDegree, Model.DroidModel.placeFields.longMinute, Model.DroidModel.placeFields.latDegree, Model.DroidModel.placeFields.latMinute, Model.DroidModel.placeFields.eastWest, panchangaDt, "M");
+            jpm = jp.getJathakaPanchanga(panchangaDt,ph.plnt , 44, ph.udayadi, Model.DroidModel.placeFields.zoneHour, Model.DroidModel.placeFields.zoneMinte, Model.DroidModel.placeFields.posNeg, Model.DroidModel.placeFields.northSouth,
                 Model.DroidModel.placeFields.longDegree, Model.DroidModel.placeFields.longMinute, Model.DroidModel.placeFields.latDegree, Model.DroidModel.placeFields.latMinute, Model.DroidModel.placeFields.eastWest, "STANDARD");
             // Builds dd-MM-yyyy followed by the upper-cased place name, such as "05-03-2024
             // (NAME)".
-            string date = dt2.Day.ToString().PadLeft(2, '0') + "-" + dt2.Month.ToString().PadLeft(2, '0') + "-" + dt2.Year + " (" + Model.DroidModel.placeFields.placeName.ToUpper() + ")";
+            string date = panchangaDt.Day.ToString().PadLeft(2, '0') + "-" + panchangaDt.Month.ToString().PadLeft(2, '0') + "-" + panchangaDt.Year + " (" + Model.DroidModel.placeFields.placeName.ToUpper() + ")";
             // DayOfWeek counts Sunday as 0, so that is the index passed to varaNames.
-            string Vara = pdb.varaNames(Convert.ToInt32(dt2.DayOfWeek));
+            string Vara = pdb.varaNames(Convert.ToInt32(panchangaDt.DayOfWeek));
             // udayaHours is taken as fractional hours after midnight, so 6.25 gives 06:15:00.
-            DateTime sunRise = DateTime.Parse(dt2.ToShortDateString()).AddHours(ph.udayadi.udayaHours);
-            string ss = sunRise.Hour.ToString().PadLeft(2, '0') + ":" + sunRise.Minute.ToString().PadLeft(2, '0')
+            DateTime sunRise = DateTime.Parse(panchangaDt.ToShortDateString()).AddHours(ph.udayadi.udayaHours);
+            string sunRiseStr = sunRise.Hour.ToString().PadLeft(2, '0') + ":" + sunRise.Minute.ToString().PadLeft(2, '0')
                 + ":" + sunRise.Second.ToString().PadLeft(2, '0');
             string tithi = jpm.nityaTithi + " " + jpm.nityaTithiGhati + "-" + jpm.nityaTithiVighati + "(" + jpm.tithiTime + ")";
             string nak = jpm.nityaNakshatra + " " + jpm.nityaNakshatraGhati.ToString() + "-" + jpm.nityaNakshatraVighati + "(" + jpm.nakTime + ")";
@@ -102,7 +102,7 @@ namespace DroidBL
             c.DrawText(ht["Yoga"].ToString(), 15, 215, p);
             c.DrawText(ht["Karana"].ToString(), 15, 245, p);
             c.DrawText(date, 178, 65, p);
-            c.DrawText(ss, 178, 95, p);
+            c.DrawText(sunRiseStr, 178, 95, p);
             c.DrawText(tithi, 178, 125, p);
             c.DrawText(Vara, 178, 155, p);
             c.DrawText(nak, 178, 185, p);
@@ -122,9 +122,9 @@ namespace DroidBL
             ds.ReadXml(settingFilePath, XmlReadMode.ReadSchema);
             // Throws if the settings file has no "DefaLoc" row.
             string defalt = ds.Tables[0].Rows.Find("DefaLoc")["value"].ToString();
-            DataSet ds1 = new DataSet();
-            ds1.ReadXml(xmlPath, XmlReadMode.ReadSchema);
-            DataRow dr = ds1.Tables[0].Rows.Find(defalt);
+            DataSet placeDS = new DataSet();
+            placeDS.ReadXml(xmlPath, XmlReadMode.ReadSchema);
+            DataRow dr = placeDS.Tables[0].Rows.Find(defalt);
             if (dr != null)
             {
                 DroidBL.PlaceHelper ph = new PlaceHelper();
