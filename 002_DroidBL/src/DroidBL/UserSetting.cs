@@ -90,19 +90,19 @@ namespace DroidBL
                     DataRow drPlace = ds.Tables[0].Rows.Find(placeCode);
                     if (drPlace==null)
                     {
-                        DataRow dr1 = ds.Tables[0].NewRow();
-                        dr1["placecode"] = Model.DroidModel.placeFields.placeCode;
-                        dr1["place"]= Model.DroidModel.placeFields.placeName;
-                        dr1["lat1"]= Model.DroidModel.placeFields.latDegree;
-                        dr1["lat2"]= Model.DroidModel.placeFields.latMinute;
-                        dr1["long1"]= Model.DroidModel.placeFields.longDegree;
-                        dr1["long2"]= Model.DroidModel.placeFields.longMinute;
-                        dr1["latns"]= Model.DroidModel.placeFields.northSouth;
-                        dr1["longew"]= Model.DroidModel.placeFields.eastWest;
-                        dr1["p_m"]= Model.DroidModel.placeFields.posNeg;
-                        dr1["zoont"]= Model.DroidModel.placeFields.zoneHour;
-                        dr1["zoonmt"]= Model.DroidModel.placeFields.zoneMinte;
-                        ds.Tables[0].Rows.Add(dr1);
+                        DataRow drNewPlace = ds.Tables[0].NewRow();
+                        drNewPlace["placecode"] = Model.DroidModel.placeFields.placeCode;
+                        drNewPlace["place"]= Model.DroidModel.placeFields.placeName;
+                        drNewPlace["lat1"]= Model.DroidModel.placeFields.latDegree;
+                        drNewPlace["lat2"]= Model.DroidModel.placeFields.latMinute;
+                        drNewPlace["long1"]= Model.DroidModel.placeFields.longDegree;
+                        drNewPlace["long2"]= Model.DroidModel.placeFields.longMinute;
+                        drNewPlace["latns"]= Model.DroidModel.placeFields.northSouth;
+                        drNewPlace["longew"]= Model.DroidModel.placeFields.eastWest;
+                        drNewPlace["p_m"]= Model.DroidModel.placeFields.posNeg;
+                        drNewPlace["zoont"]= Model.DroidModel.placeFields.zoneHour;
+                        drNewPlace["zoonmt"]= Model.DroidModel.placeFields.zoneMinte;
+                        ds.Tables[0].Rows.Add(drNewPlace);
                         ds.WriteXml(placeFilePath, System.Data.XmlWriteMode.WriteSchema);
                     }
                     return true;
