@@ -71,7 +71,7 @@ namespace AstroLiteGold
                 case "kalachakradasha": return DroidHelper.getKalaChakraToHTML(DroidModel.kalaChakraDS);
                 case "rashmiganitha": return DroidHelper.getRashmiBalaToHTML(DroidModel.rashmiDS);
                 case "grahamithratva": return DroidHelper.getGrahaMitratvaToHTML(DroidModel.shadBalaDS);
-                case "bhavashashtyamsha": return DroidHelper.getBhavaShyashtamshaToHTML(DroidModel.shadBalaDS);
+                case "bhavashashtyamsha": return DroidHelper.getBhavaShashtyamshaToHTML(DroidModel.shadBalaDS);
                 case "shadbala": return DroidHelper.getshadBalaToHTML(DroidModel.shadBalaDS);
                 case "bhavabala": return DroidHelper.getBhavaBalaToHTML(DroidModel.bhavaBalaDS);
                 case "bhavadrikbala": return DroidHelper.getBhavaDrikBalaToHTML(DroidModel.bhavaBalaDS);

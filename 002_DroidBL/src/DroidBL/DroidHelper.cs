@@ -1374,7 +1374,7 @@ namespace DroidBL
         /// Renders the BhavaShtyamsha table. Its columns are planet names from Ravi to Kethu, as
         /// keyed below.
         /// </summary>
-        internal static String getBhavaShyashtamshaToHTML(DataSet shadBalaDS)
+        internal static String getBhavaShashtyamshaToHTML(DataSet shadBalaDS)
         {
             Hashtable htCol = new Hashtable();
             htCol.Add("horoid", "1");
