@@ -61,16 +61,16 @@ namespace HoroScope.DAL
 
             MemoryStream sampleStr = new System.IO.MemoryStream(byteArray);
 
-            DataSet datasetJamakotiMU = new DataSet();
+            DataSet xmlDataSet = new DataSet();
             // ReadSchema needs the schema embedded in the resource; without it the tables are not
             // built from the file.
-            datasetJamakotiMU.ReadXml(sampleStr, XmlReadMode.ReadSchema);
+            xmlDataSet.ReadXml(sampleStr, XmlReadMode.ReadSchema);
 
             // Disposed by hand, so an exception in ReadXml leaves the stream undisposed; there is
             // no using block.
             sampleStr.Dispose();
 
-            return datasetJamakotiMU;
+            return xmlDataSet;
         }
 
     }
