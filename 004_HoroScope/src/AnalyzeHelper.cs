@@ -27,18 +27,17 @@ namespace HoroScope
             rahuEndDt = DateTime.Parse(dateTime.ToShortDateString()).AddHours(rahuEndHrsTmp);
         }
 
-        internal void getGulikaKala(Udayadi udayadi, DateTime dateTime, out DateTime rahuStDt, out DateTime rahuEndDt)
+        internal void getGulikaKala(Udayadi udayadi, DateTime dateTime, out DateTime gulikaStDt, out DateTime gulikaEndDt)
         {
-            // Same scheme as getRahuKala with a different offset table; the outputs keep the rahu
-            // names but hold this period.
-            double[] rahuStHrs = { 9.00, 7.50, 6.00, 4.50, 3.00, 1.50, 0.00 };
+            // Same scheme as getRahuKala with a different offset table.
+            double[] gulikaStHrs = { 9.00, 7.50, 6.00, 4.50, 3.00, 1.50, 0.00 };
 
             double asthUdya = udayadi.asthaHours + 12.00 - udayadi.udayaHours;
 
-            double rahuStHrsTmp = ((rahuStHrs[Convert.ToInt32(dateTime.DayOfWeek)] * asthUdya) / 12.00) + udayadi.udayaHours;
-            double rahuEndHrsTmp = rahuStHrsTmp + (1.5 * asthUdya) / 12.00;
-            rahuStDt = DateTime.Parse(dateTime.ToShortDateString()).AddHours(rahuStHrsTmp);
-            rahuEndDt = DateTime.Parse(dateTime.ToShortDateString()).AddHours(rahuEndHrsTmp);
+            double gulikaStHrsTmp = ((gulikaStHrs[Convert.ToInt32(dateTime.DayOfWeek)] * asthUdya) / 12.00) + udayadi.udayaHours;
+            double gulikaEndHrsTmp = gulikaStHrsTmp + (1.5 * asthUdya) / 12.00;
+            gulikaStDt = DateTime.Parse(dateTime.ToShortDateString()).AddHours(gulikaStHrsTmp);
+            gulikaEndDt = DateTime.Parse(dateTime.ToShortDateString()).AddHours(gulikaEndHrsTmp);
         }
     }
 }
