@@ -33,7 +33,7 @@ namespace HoroScope.Model
 			this.rekanthara = 0.0;
 			this.julianDay = 0;
 			this.julianDayTime = 0.0;
-			this.zonTimeTot = (double)zHour + (double)zMinute / 60.0;
+			this.zonTimeTot = zHour + zMinute / 60.0;
 			this.crrtiondBTime = 0.0;
 			this.longitude = this.longitudeCalc(longdeg, longmt, ew);
 			this.latitude = this.latitudeCalc(latdeg, latmt, ns);
@@ -41,7 +41,7 @@ namespace HoroScope.Model
 			this.rekanthara = this.rekantharaCalc(this.longCrrtiond, zoon);
 			this.julianDay = this.julianDayCalc(dob.Day, dob.Month, dob.Year);
 			this.crrtiondBTime = this.crrtiondBTimeClac(dob.Hour, dob.Minute, dob.Second);
-			this.julianDayTime = this.julianDayTimeCalc((double)this.julianDay, this.crrtiondBTime, pn, this.zonTimeTot);
+			this.julianDayTime = this.julianDayTimeCalc(this.julianDay, this.crrtiondBTime, pn, this.zonTimeTot);
 		}
 		private double latitudeCalc(double latdeg, double latmt, string ns)
 		{
@@ -82,7 +82,7 @@ namespace HoroScope.Model
 				byear--;
 			}
 			int century = byear / 100;
-			double monthTerm = (double)(30.6 * (double)(bmonth + 1));
+			double monthTerm = 30.6 * (bmonth + 1);
 			int monthDays = (int)monthTerm;
 			// Adds leap days every four years and applies the century correction of dropping three
 			// leap days in four centuries.
