@@ -102,11 +102,11 @@ namespace HoroScope
 				padaFraction = plnt[2] % 3.3333333333333335 / 3.3333333333333335;
 				elapsedYears = padaFraction * oddPadaYears[padaNo];
 				balanceYears = oddPadaYears[padaNo] - elapsedYears;
-				balanceWholeYears = (double)((int)balanceYears);
+				balanceWholeYears = (int)balanceYears;
 				// Balance split into whole years, months and 30-day days; e.g. 4.5 years gives 4
 				// years, 6 months, 0 days.
-				balanceMonths = (double)((int)((balanceYears - balanceWholeYears) * 12.0));
-				balanceDays = (double)((int)(HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0) * 30.0));
+				balanceMonths = (int)((balanceYears - balanceWholeYears) * 12.0);
+				balanceDays = (int)(HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0) * 30.0);
 				HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0);
 				taraType = 3;
 				switch (nakNo)
@@ -124,9 +124,9 @@ namespace HoroScope
 				padaFraction = plnt[2] % 3.3333333333333335 / 3.3333333333333335;
 				elapsedYears = padaFraction * evenPadaYears[padaNo];
 				balanceYears = evenPadaYears[padaNo] - elapsedYears;
-				balanceWholeYears = (double)((int)balanceYears);
-				balanceMonths = (double)((int)((balanceYears - balanceWholeYears) * 12.0));
-				balanceDays = (double)((int)(HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0) * 30.0));
+				balanceWholeYears = (int)balanceYears;
+				balanceMonths = (int)((balanceYears - balanceWholeYears) * 12.0);
+				balanceDays = (int)(HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0) * 30.0);
 				HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0);
 				taraType = 1;
 				switch (nakNo)
@@ -190,7 +190,7 @@ namespace HoroScope
 				else
 				{
 					this.stDate = this.dashaDate;
-					this.dashaDate = this.dashaDate.AddDays((double)dashaYears * this.sauraValue);
+					this.dashaDate = this.dashaDate.AddDays(dashaYears * this.sauraValue);
 				}
 				DataRow kalaRow = this.kalaChakraDS.Tables[0].NewRow();
 				this.dasaVakya = this.dashaVakya[this.kCDashaNath];
