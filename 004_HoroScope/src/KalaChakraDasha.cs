@@ -107,7 +107,6 @@ namespace HoroScope
 				// years, 6 months, 0 days.
 				balanceMonths = (int)((balanceYears - balanceWholeYears) * 12.0);
 				balanceDays = (int)(HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0) * 30.0);
-				HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0);
 				taraType = 3;
 				switch (nakNo)
 				{
@@ -127,7 +126,6 @@ namespace HoroScope
 				balanceWholeYears = (int)balanceYears;
 				balanceMonths = (int)((balanceYears - balanceWholeYears) * 12.0);
 				balanceDays = (int)(HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0) * 30.0);
-				HoroUtil.fract((balanceYears - balanceWholeYears) * 12.0);
 				taraType = 1;
 				switch (nakNo)
 				{
@@ -155,16 +153,16 @@ namespace HoroScope
 			{
 				int dashaYears = int.Parse(sequence[i].Split(new char[] {
 					'-'
-				})[1].ToString());
+				})[1]);
 				this.kCDashaNath = int.Parse(sequence[i].Split(new char[] {
 					'-'
-				})[0].ToString());
+				})[0]);
 				// The last period has no successor, so it is never marked as a junction.
 				if (i != 8)
 				{
 					nextDashaNath = int.Parse(sequence[i + 1].Split(new char[] {
 						'-'
-					})[0].ToString());
+					})[0]);
 					// Signs 12 and 1 count as adjacent so the zodiac wraps around.
 					if (nextDashaNath == 12 && this.kCDashaNath == 1 || nextDashaNath == 1 && this.kCDashaNath == 12)
 					{
