@@ -91,25 +91,25 @@ namespace HoroScope
             DataTable RemedyDT = outputDS.Tables.Add("Remedy");
             RemedyDT.Columns.Add("Remedy", typeof(string));
 
-            double gonv      = chandraSputa2;
+            double starPosition      = chandraSputa2;
             // The moon's longitude is split into 120-degree arcs of nine stars each; the integer
             // part is the star index 0..8 and the fraction is how far through that star the moon
             // is. Example: 130 degrees gives 9*fract(130/120)=0.75, star 0, fraction 0.75.
-            gonv           = 9*HoroUtil.fract( gonv/120);
-            double temp1    = HoroUtil .fract(gonv);
-            dasnat          = (int)gonv;
+            starPosition           = 9*HoroUtil.fract( starPosition/120);
+            double starFraction    = HoroUtil .fract(starPosition);
+            dasnat          = (int)starPosition;
 
             shishtaDasha    = grahaNames[dasNatNameValue[dasnat]];
             // Balance of the birth period = full period years minus the elapsed share. Example:
             // star 0 (7 years) at fraction 0.75 leaves 7-5.25 = 1.75 years.
-            double temp3    = temp1*dasNatValue[dasnat];
-            double temp5    = dasNatValue[dasnat]-temp3;
-            vimdasvar       = (int)temp5;
+            double elapsedYears    = starFraction*dasNatValue[dasnat];
+            double balanceYears    = dasNatValue[dasnat]-elapsedYears;
+            vimdasvar       = (int)balanceYears;
             // The balance is broken into whole years, months of the year, days of a 30-day month
             // and sixtieths of a day; only years, months and days move the first end date.
-            vimdasting      = (int)(((temp5-vimdasvar)*12));
-            vimdasdin       = (int)(HoroUtil.fract((temp5-vimdasvar)*12)*30);
-            vimdasgati      =(int)(( HoroUtil.fract(((temp5-vimdasvar)*12))*30-vimdasdin)*60);
+            vimdasting      = (int)(((balanceYears-vimdasvar)*12));
+            vimdasdin       = (int)(HoroUtil.fract((balanceYears-vimdasvar)*12)*30);
+            vimdasgati      =(int)(( HoroUtil.fract(((balanceYears-vimdasvar)*12))*30-vimdasdin)*60);
 
             DateTime  bhukthiStDate; 
             bool first = true;
@@ -296,8 +296,8 @@ namespace HoroScope
 
 
                 //Added on 26-10-2014 to change the bhukthi start date to bhukthi end date
-                double temp2 = (dasNatValue[dashaNo] * dasNatValue[bhuktiCounter] / 10.0) * monthValue;
-                bhukthiEnDate = bhukthiEnDate.AddDays(temp2);
+                double bhukthiDays = (dasNatValue[dashaNo] * dasNatValue[bhuktiCounter] / 10.0) * monthValue;
+                bhukthiEnDate = bhukthiEnDate.AddDays(bhukthiDays);
 
                 // Sub-periods that end before birth or before the requested start are skipped, but
                 // the running date has still moved past them.
@@ -350,8 +350,8 @@ namespace HoroScope
                     antharBhukthiStDate = bhukthiEndDate;
                     // dashaNo and dashaBhuktiNo are at most 9 and antharCounter at most 17, which
                     // stays within the 18-entry arrays.
-                    double temp3 = (dasNatValue[dashaNo] * dasNatValue[dashaBhuktiNo] * dasNatValue[antharCounter] / 40.0) * dayValue;
-                    bhukthiEndDate = bhukthiEndDate.AddDays(temp3);
+                    double antharDays = (dasNatValue[dashaNo] * dasNatValue[dashaBhuktiNo] * dasNatValue[antharCounter] / 40.0) * dayValue;
+                    bhukthiEndDate = bhukthiEndDate.AddDays(antharDays);
 
 
                     if (bhukthiEndDate > dob && bhukthiEndDate > dashaStartDt)
