@@ -41,7 +41,6 @@ namespace HoroScope
             PanchangaDB pnchanga = new PanchangaDB();
             grahaNames = pnchanga.grahaNameList();
 
-            double  chandraSputa2   = chandraSputa;
             DataSet outputDS = new DataSet();
             DataTable dashaDT = outputDS.Tables.Add("dasha");
             dashaDT.Columns.Add("DashaID", typeof(string));
@@ -91,7 +90,7 @@ namespace HoroScope
             DataTable RemedyDT = outputDS.Tables.Add("Remedy");
             RemedyDT.Columns.Add("Remedy", typeof(string));
 
-            double starPosition      = chandraSputa2;
+            double starPosition      = chandraSputa;
             // The moon's longitude is split into 120-degree arcs of nine stars each; the integer
             // part is the star index 0..8 and the fraction is how far through that star the moon
             // is. Example: 130 degrees gives 9*fract(130/120)=0.75, star 0, fraction 0.75.
@@ -115,8 +114,8 @@ namespace HoroScope
             bool first = true;
             // The first period's end date is birth plus the balance, so the first row starts
             // before birth and is clamped to the birth date when written out.
-            DateTime tDate = dob.AddDays(vimdasvar*sauraValue+vimdasting*monthValue+vimdasdin);
-            DateTime dashaEnDate = tDate; bool isStartFound = false;
+            DateTime dashaEnDate = dob.AddDays(vimdasvar*sauraValue+vimdasting*monthValue+vimdasdin);
+            bool isStartFound = false;
             string remedyContent = string.Empty;
             int sortOrder = 0;
             // The post-increment hands the current star to the loop and leaves dasnat one higher.
