@@ -64,14 +64,14 @@ namespace HoroScope
             tithiName = pdb.tithiNames(tithiNo);
             rasiNo = (double)(plnt[2] / 30);
             rashiName = pdb.rashiNameFetching(rasiNo);
-            double b50 = (plnt[2] - plnt[1]);
-            if (b50 < 0)
+            double karanaElongation = (plnt[2] - plnt[1]);
+            if (karanaElongation < 0)
             {
-                b50 += 360;
+                karanaElongation += 360;
             }
             // Sixty half-days of 6 degrees each; 1 and 58-60 are the fixed karanas, the rest cycle
             // through seven.
-            karana = (int)(b50 / 6 + 1);
+            karana = (int)(karanaElongation / 6 + 1);
             switch (karana)
             {
                 case 1:
@@ -105,24 +105,24 @@ namespace HoroScope
                     break;
             }
             karanaName = pdb.getKaranaName(karanaNo);
-            double Moon = (plnt[2] - plnt[1]);
-            if (Moon < 0)
+            double pakshaElongation = (plnt[2] - plnt[1]);
+            if (pakshaElongation < 0)
             {
-                Moon += 360;
+                pakshaElongation += 360;
             }
             // An elongation of exactly 0 matches neither range, so paksha keeps its default of 0.
-            if (Moon > 0 && Moon < 180)
+            if (pakshaElongation > 0 && pakshaElongation < 180)
             {
                 paksha = 0;
             }
-            if (Moon >= 180 && Moon < 360)
+            if (pakshaElongation >= 180 && pakshaElongation < 360)
             {
                 paksha = 1;
             }
             pakshaName = pdb.getPakshaName(paksha);
-            double b51 = plnt[1] + plnt[0];
+            double sayanaRavi = plnt[1] + plnt[0];
 
-            if (b51 > 270 || b51 < 90)
+            if (sayanaRavi > 270 || sayanaRavi < 90)
             {
                 ayanaNo = 0;
             }
