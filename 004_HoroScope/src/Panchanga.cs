@@ -62,7 +62,7 @@ namespace HoroScope
                 tithiNo = tithiNo % 15;
             }
             tithiName = pdb.tithiNames(tithiNo);
-            rasiNo = (double)(plnt[2] / 30);
+            rasiNo = plnt[2] / 30;
             rashiName = pdb.rashiNameFetching(rasiNo);
             double karanaElongation = (plnt[2] - plnt[1]);
             if (karanaElongation < 0)
