@@ -16,8 +16,8 @@ namespace HoroScope
             String solarRuthu = String.Empty;
             String yugaName = String.Empty;
             String prabhaka = String.Empty;
-            DateTime nextday6Am = new DateTime();
-            DateTime nextday6Am1 = new DateTime();
+            DateTime sunriseDt = new DateTime();
+            DateTime sunsetDt = new DateTime();
             HoroUtil hUtil = new HoroUtil();
             JathakaPanchanga jp = new JathakaPanchanga();
             PanchangaDB pdb = new PanchangaDB();
@@ -69,37 +69,37 @@ namespace HoroScope
                 nitya = jp.getJathakaPanchanga(dob, ph.plnt, 44.00, ph.udayadi, zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, timeFormat);
               
                 dr["Date"] = dob.Day.ToString().PadLeft(2, '0') + "-" + dob.Month.ToString().PadLeft(2, '0') + "-" + dob.Year;
-                hUtil.getSouraMasa(dob, out solarMonth, out solarRuthu, out nextday6Am1, zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW);
-                hUtil.getSamvathsara(dob, out yugaName, out prabhaka, out nextday6Am,zHour,zMinute,pN,nS,longdeg,longmt,latdeg,latmt,eW);
+                hUtil.getSouraMasa(dob, out solarMonth, out solarRuthu, out sunsetDt, zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW);
+                hUtil.getSamvathsara(dob, out yugaName, out prabhaka, out sunriseDt,zHour,zMinute,pN,nS,longdeg,longmt,latdeg,latmt,eW);
                 string ruthu = hUtil.getRuthu(dob, zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW);
                 // The out values from getSouraMasa and getSamvathsara are overwritten here:
                 // sunrise and sunset come from udayadi hours added to that day's midnight
                 // (asthaHours is on a 12-hour clock).
-                nextday6Am = DateTime.Parse(dob.ToShortDateString());
-                nextday6Am = nextday6Am.AddHours(ph.udayadi.udayaHours);
-                nextday6Am1 = DateTime.Parse(dob.ToShortDateString());
-                nextday6Am1 = nextday6Am1.AddHours(ph.udayadi.asthaHours + 12);
+                sunriseDt = DateTime.Parse(dob.ToShortDateString());
+                sunriseDt = sunriseDt.AddHours(ph.udayadi.udayaHours);
+                sunsetDt = DateTime.Parse(dob.ToShortDateString());
+                sunsetDt = sunsetDt.AddHours(ph.udayadi.asthaHours + 12);
                 String cMonth = hUtil.getChandraMasa(dob, (int)zHour, (int)zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, ph.udayadi.udayaHours);
                 // Positions are recomputed at sunrise so the fortnight and solstice half reflect
                 // that moment rather than 11:00.
-                ph = new PersonHoro(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, nextday6Am, "M");
+                ph = new PersonHoro(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, sunriseDt, "M");
                 // Moon minus Sun elongation, wrapped into 0..360; index stays 0 when it is exactly
                 // 0.
-                double Moon = ph.plnt[2] - ph.plnt[1];
-                int index=0;
-                if (Moon < 0)
+                double pakshaElongation = ph.plnt[2] - ph.plnt[1];
+                int pakshaIndex=0;
+                if (pakshaElongation < 0)
                 {
-                    Moon += 360;
+                    pakshaElongation += 360;
                 }
-                if (Moon > 0 && Moon < 180)
+                if (pakshaElongation > 0 && pakshaElongation < 180)
                 {
-                    index = 0;
+                    pakshaIndex = 0;
                 }
-                if (Moon >= 180 && Moon < 360)
+                if (pakshaElongation >= 180 && pakshaElongation < 360)
                 {
-                    index = 1;
+                    pakshaIndex = 1;
                 }
-                String pName = pdb.getPakshaName(index);
+                String pName = pdb.getPakshaName(pakshaIndex);
                 // Rows[i - 1] is read only once a row exists, so i is at least 1 here; groupOrder
                 // rises each time the fortnight name changes from the previous day.
                 if ((Panchanga.Tables[0].Rows.Count > 0) && Panchanga.Tables[0].Rows[i - 1]["Paksha"].ToString() != pName)
@@ -110,27 +110,27 @@ namespace HoroScope
                 dr["MiscOrder"] = groupOrder;
                 // Sun longitude plus plnt[0]; values between 90 and 270 inclusive pick index 1,
                 // everything else index 0.
-                double b51 = ph.plnt[1] + ph.plnt[0];
-                int index1=0;
+                double sayanaRavi = ph.plnt[1] + ph.plnt[0];
+                int ayanaIndex=0;
 
-                if (b51 > 270 || b51 < 90)
+                if (sayanaRavi > 270 || sayanaRavi < 90)
                 {
-                    index1=0;
+                    ayanaIndex=0;
                 }
                 else
                 {
-                    index1=1;
+                    ayanaIndex=1;
                 }
-                String ayName = pdb.getAyanaName(index1);
+                String ayName = pdb.getAyanaName(ayanaIndex);
                 AnalyzeHelper ah = new AnalyzeHelper();
-                DateTime rahus;
-                DateTime rahue;
+                DateTime rahuStDt;
+                DateTime rahuEndDt;
               
-                ah.getRahuKala(ph.udayadi, dob, out rahus, out rahue);
+                ah.getRahuKala(ph.udayadi, dob, out rahuStDt, out rahuEndDt);
 
-                DateTime guliks;
-                DateTime guliks1;
-                ah.getGulikaKala(ph.udayadi, dob, out guliks, out guliks1);
+                DateTime gulikaStDt;
+                DateTime gulikaEndDt;
+                ah.getGulikaKala(ph.udayadi, dob, out gulikaStDt, out gulikaEndDt);
                 dr["Shaka"] = prabhaka;
                 dr["Samvathsara"] = yugaName;
                 dr["Ayana"] = ayName;
@@ -139,16 +139,16 @@ namespace HoroScope
                 dr["Masa"] = solarMonth + "-" + solarRuthu;
                 // DayOfWeek is 0 for Sunday through 6 for Saturday.
                 dr["Week"] = pdb.varaNames(Convert.ToInt32(dob.DayOfWeek));
-                dr["Sunrise"] = nextday6Am.Hour.ToString().PadLeft(2, '0') + ":" + nextday6Am.Minute.ToString().PadLeft(2, '0') + ":" + nextday6Am.Second.ToString().PadLeft(2, '0');
-                dr["Sunset"] = nextday6Am1.Hour.ToString().PadLeft(2, '0') + ":" + nextday6Am1.Minute.ToString().PadLeft(2, '0') + ":" + nextday6Am1.Second.ToString().PadLeft(2, '0'); 
+                dr["Sunrise"] = sunriseDt.Hour.ToString().PadLeft(2, '0') + ":" + sunriseDt.Minute.ToString().PadLeft(2, '0') + ":" + sunriseDt.Second.ToString().PadLeft(2, '0');
+                dr["Sunset"] = sunsetDt.Hour.ToString().PadLeft(2, '0') + ":" + sunsetDt.Minute.ToString().PadLeft(2, '0') + ":" + sunsetDt.Second.ToString().PadLeft(2, '0'); 
                 dr["Tithi"] = nitya.nityaTithi + " " + nitya.nityaTithiGhati + "-" + nitya.nityaTithiVighati + "(" + nitya.tithiTime + ")";
                 dr["Nak"] = nitya.nityaNakshatra + " " + nitya.nityaNakshatraGhati + "-" + nitya.nityaNakshatraVighati + "(" + nitya.nakTime + ")";
                 dr["Yoga"] = nitya.nityaYoga + " " + nitya.nityaYogaGhati + "-" + nitya.nityaYogaVighati + "(" + nitya.yogaTime + ")";
                 dr["Karana"] = nitya.nityaKarana + " " + nitya.nityaKaranaGhati + "-" + nitya.nityaKaranaVighati + "(" + nitya.karanaTime+ ")";
                 // Rahu and Gulika use a 12-hour clock with AM/PM, unlike the 24-hour sunrise and
                 // sunset columns.
-                dr["Rahu"] = rahus.ToString("hh:mm:ss tt") + " - " + rahue.ToString("hh:mm:ss tt");
-                dr["Gulika"] = guliks.ToString("hh:mm:ss tt") + " - " + guliks1.ToString("hh:mm:ss tt");
+                dr["Rahu"] = rahuStDt.ToString("hh:mm:ss tt") + " - " + rahuEndDt.ToString("hh:mm:ss tt");
+                dr["Gulika"] = gulikaStDt.ToString("hh:mm:ss tt") + " - " + gulikaEndDt.ToString("hh:mm:ss tt");
                 Panchanga.Tables["Pan"].Rows.Add(dr);
             }
             return Panchanga;
