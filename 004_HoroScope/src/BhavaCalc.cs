@@ -25,21 +25,21 @@ namespace HoroScope
             bhava.kaliDina = mandiPara.kaliDina;
             bhava.dinaMana =mandiPara.dinaMana;
 
-            double som, lat, bhavHrs, bhavSmn, bhavMn, bhavMnRest, mandHrs, yoga, mandiFn, ascendFn;
+            double mandiLongHrs, longHrs, bhavHrs, bhavSmn, bhavMn, bhavMnRest, mandHrs, mandiSmn, mandiFn, ascendFn;
             // Obliquity of the ecliptic in degrees, falling linearly with julianDayTime.
             double obliq = 23.4522940 - (0.01301250 * julianModel.julianDayTime);
             // Sidereal time at the reference epoch, in hours, kept to 0 to 24 by fract.
             bhavHrs = 24 * (HoroUtil.fract(0.2769 + (100.00214 * julianModel.julianDayTime)));
             bhavSmn = (flterdZonTm * 24) + 12;
-            lat = julianModel.longitude / 15;
+            longHrs = julianModel.longitude / 15;
             mandHrs = 24 * (HoroUtil.fract(0.2769 + (100.00214 * mandiPara.mandiJulianDayTime)));
-            yoga = mandiPara.fineMandiTime * 24 + 12;
-            som = julianModel.longitude / 15;
-            mandiFn = 24 * (HoroUtil.fract((mandHrs + yoga + som) / 24));
+            mandiSmn = mandiPara.fineMandiTime * 24 + 12;
+            mandiLongHrs = julianModel.longitude / 15;
+            mandiFn = 24 * (HoroUtil.fract((mandHrs + mandiSmn + mandiLongHrs) / 24));
             // fract can go negative for negative input, so 24 is added to keep the hour in 0 to
             // 24.
             if (mandiFn < 0) mandiFn += 24;
-            ascendFn = 24 * HoroUtil.fract((bhavHrs + bhavSmn + lat) / 24);
+            ascendFn = 24 * HoroUtil.fract((bhavHrs + bhavSmn + longHrs) / 24);
             if (ascendFn < 0) ascendFn += 24;
 
             mandHrs = bhavspl(mandiFn, julianModel.latitude, ayanaValue , obliq);
@@ -130,7 +130,7 @@ namespace HoroScope
 
 
             double jday, chyn, lag;
-            double hrs, tmp, dinaMana;
+            double varaNo, ratriMana, dinaMana;
             MandiParameter mandiParameter = new MandiParameter();
             
             crrtiondBTime = julianModel.dob.Hour + julianModel.dob.Minute / 60.0 + julianModel.dob.Second / 3600.0;
@@ -149,15 +149,15 @@ namespace HoroScope
             // day.
             double kaliDN = julianModel.julianDay + 1132529;
             if (crrtiondBTime < udayadi.udayaHours) kaliDN--;
-            hrs = (julianModel.julianDay + 4) % 7;
+            varaNo = (julianModel.julianDay + 4) % 7;
 
-            // Seven day-of-week offsets falling from 10.4 by 1.6 each; indexed by hrs.
+            // Seven day-of-week offsets falling from 10.4 by 1.6 each; indexed by varaNo.
             mandUdayaKala[0] = 10.4;
             for (int i = 1; i < 7; i++)
                 mandUdayaKala[i] = mandUdayaKala[i - 1] - 1.6;
 
             dinaMana = udayadi.dinardha * 2;
-            tmp = 24 - dinaMana;
+            ratriMana = 24 - dinaMana;
             crrtiondBTime = julianModel.dob.Hour + julianModel.dob.Minute / 60.0 + julianModel.dob.Second / 3600.0;
             chyn = 0;
             // A birth before sunrise uses the previous day's sunrise and sunset, and the previous
@@ -173,18 +173,18 @@ namespace HoroScope
                 UdayaAstha udayaAstha = new UdayaAstha();
                 udayadi = udayaAstha.getUdayaAstha(julianModel, planetCalc.ayanaValue, planetCalc.getRavi());
                 dinaMana = udayadi.dinardha * 2;
-                tmp = 24 - dinaMana;
-                hrs += 3;
-                if (hrs > 6) hrs -= 7;
-                if (tmp < 12)
+                ratriMana = 24 - dinaMana;
+                varaNo += 3;
+                if (varaNo > 6) varaNo -= 7;
+                if (ratriMana < 12)
                 {
 
-                    chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)hrs] - (12 - tmp) * mandUdayaKala[(int)hrs] / 12);
+                    chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)varaNo] - (12 - ratriMana) * mandUdayaKala[(int)varaNo] / 12);
                 }
                 else
                 {
 
-                    chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)hrs] + (tmp - 12) * mandUdayaKala[(int)hrs] / 12);
+                    chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)varaNo] + (ratriMana - 12) * mandUdayaKala[(int)varaNo] / 12);
                 }
                 // Past 24 hours the point is on the birth date itself, so that day's sunrise data
                 // is reloaded and the hour counts from its midnight.
@@ -203,11 +203,11 @@ namespace HoroScope
             {
                 if (dinaMana < 12)
                 {
-                    chyn = udayadi.udayaHours + (mandUdayaKala[(int)hrs] - (12 - dinaMana) * mandUdayaKala[(int)hrs] / 12);
+                    chyn = udayadi.udayaHours + (mandUdayaKala[(int)varaNo] - (12 - dinaMana) * mandUdayaKala[(int)varaNo] / 12);
                 }
                 else
                 {
-                    chyn = udayadi.udayaHours + (mandUdayaKala[(int)hrs] + (dinaMana - 12) * mandUdayaKala[(int)hrs] / 12);
+                    chyn = udayadi.udayaHours + (mandUdayaKala[(int)varaNo] + (dinaMana - 12) * mandUdayaKala[(int)varaNo] / 12);
                 }
             }
             if (crrtiondBTime > udayadi.asthaHours + 12)
@@ -215,15 +215,15 @@ namespace HoroScope
 
 
                 // At night the weekday index moves on four, wrapping above 6.
-                hrs += 4;
-                if (hrs > 6) hrs -= 7;
-                if (tmp < 12)
+                varaNo += 4;
+                if (varaNo > 6) varaNo -= 7;
+                if (ratriMana < 12)
                 {
-                    chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)hrs] - (12 - tmp) * mandUdayaKala[(int)hrs] / 12);
+                    chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)varaNo] - (12 - ratriMana) * mandUdayaKala[(int)varaNo] / 12);
                 }
                 else
                 {
-                    chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)hrs] + (tmp - 12) * mandUdayaKala[(int)hrs] / 12);
+                    chyn = 12 + (udayadi.asthaHours) + (mandUdayaKala[(int)varaNo] + (ratriMana - 12) * mandUdayaKala[(int)varaNo] / 12);
                 }
                 // Past 24 hours the point is on the next day, counted from its midnight.
                 if (chyn > 24)
