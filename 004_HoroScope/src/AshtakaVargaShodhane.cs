@@ -21,7 +21,7 @@ namespace HoroScope
             // column 0 stay zero.
             int[,] trikonaShodhaneAns = new int[8, 13];
 
-            DataSet ds = new DataSet(); ;
+            DataSet ds = new DataSet();
 
             DataTable dt = new DataTable();
             dt = ds.Tables.Add("Trikona");
@@ -98,7 +98,7 @@ namespace HoroScope
             {
                 // Contains below compares boxed ints, so the varga values must be sign numbers 1
                 // to 12 to match.
-                svamiRasiList.Add(varga[1 + 0, j]);
+                svamiRasiList.Add(varga[1, j]);
             }
 
             for (int i = 1; i <= 7; i++)
