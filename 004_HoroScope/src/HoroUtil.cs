@@ -446,7 +446,7 @@ namespace HoroScope
         /// </summary>
         internal String getGhatiVighati(double x)
         {
-            string istr = ((int)(x)).ToString(); ;
+            string istr = ((int)(x)).ToString();
             double dgt = fract(x);
             int fint = (int)(dgt * 60);
             string fs = (fint).ToString();
