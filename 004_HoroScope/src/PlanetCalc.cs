@@ -372,8 +372,8 @@ namespace HoroScope
 
             if (pno == 1)
             {
-                this.ps = Convert.ToDouble(pr);
-                this.pt = Convert.ToDouble(pu);
+                this.ps = pr;
+                this.pt = pu;
             }
 
             // Geocentric vector = sun vector + planet vector. For the sun call both are the same
