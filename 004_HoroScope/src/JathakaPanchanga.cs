@@ -162,20 +162,20 @@ namespace HoroScope
 
             // From here the Moon of the birth chart (plnt[2]) is used to measure the birth
             // mansion's span around the birth moment rather than around sunrise.
-            tgtSun1 = 13.333333333333334 - (plnt[2] % 13.333333333333334);
+            tgtSun1 = 13.333333333333334 - (plnt[(int)Planets.MOON] % 13.333333333333334);
             ghtcl2 = ((tgtSun1 / delta1) + ((tgtSun1 / delta1) * (1 - (tgtSun1 / delta1)) / 2) * (delta1 - sunDiff1) / delta1) * 60;
             DateTime dtTithiCorrection11 = dob.AddHours(ghtcl2 / 2.5);
             PlanetSputas pspmT12 = new PlanetSputas(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dtTithiCorrection11);
             PlanetSputas pspmT13 = new PlanetSputas(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dtTithiCorrection11.AddHours(1));
             // Moon's motion over one hour, used to turn the remaining degrees into hours.
-            dltnk2 = pspmT13.plnt[2] - pspmT12.plnt[2];
+            dltnk2 = pspmT13.plnt[(int)Planets.MOON] - pspmT12.plnt[(int)Planets.MOON];
             if (dltnk2 <= 0)
             {
                 dltnk2 += 360;
             }
             // Degrees from the estimated moment to the end of the birth mansion; ghtcl1 becomes
             // the hours of that step.
-            tgtSun2 = (((int)(plnt[2] / 13.333333333333334) + 1) * 13.333333333333334) - pspmT12.plnt[2];
+            tgtSun2 = (((int)(plnt[(int)Planets.MOON] / 13.333333333333334) + 1) * 13.333333333333334) - pspmT12.plnt[(int)Planets.MOON];
             if (tgtSun2 > 2)
             {
                 tgtSun2 -= 360;
@@ -188,13 +188,13 @@ namespace HoroScope
             DateTime dtTithiCorrection12 = dob.AddHours(-(ghtcl2 / 2.5));
             PlanetSputas pspmT121 = new PlanetSputas(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dtTithiCorrection12);
             PlanetSputas pspmT131 = new PlanetSputas(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dtTithiCorrection12.AddHours(1));
-            dltnk2 = pspmT131.plnt[2] - pspmT121.plnt[2];
+            dltnk2 = pspmT131.plnt[(int)Planets.MOON] - pspmT121.plnt[(int)Planets.MOON];
             if (dltnk2 <= 0)
             {
                 dltnk2 += 360;
             }
             // Degrees past the start of the birth mansion at the estimated earlier moment.
-            tgtSun2 = pspmT121.plnt[2] - ((int)(plnt[2] / 13.333333333333334)) * 13.333333333333334;
+            tgtSun2 = pspmT121.plnt[(int)Planets.MOON] - ((int)(plnt[(int)Planets.MOON] / 13.333333333333334)) * 13.333333333333334;
             if (tgtSun2 > 2)
             {
                 tgtSun2 -= 360;
