@@ -126,33 +126,33 @@ namespace HoroScope
 
             //for nakshatra
             int dlta1 = 0;
-            double sunDiffPrv1 = 0, sunDiffPrv21 = 0, sunDiffPrv31 = 0, delta1 = 0, sunDiff1 = 0, tgtSun1 = 0, delta12 = 0, sunDiff2Mt1 = 0, dltnk2 = 0, ghtcl1 = 0, ghtcl2 = 0, ghtASC = 0;
+            double moonSputaPrv = 0, moonSputa = 0, moonSputaNext = 0, delta1 = 0, sunDiff1 = 0, tgtSun1 = 0, delta12 = 0, moonSputaAtEnd = 0, dltnk2 = 0, ghtcl1 = 0, ghtcl2 = 0, ghtASC = 0;
             dlta1 = 0;
-            sunDiffPrv1 = pSP1.plnt[(int)Planets.MOON];
-            sunDiffPrv21 = pSP2.plnt[(int)Planets.MOON];
-            sunDiffPrv31 = pSP3.plnt[(int)Planets.MOON];
+            moonSputaPrv = pSP1.plnt[(int)Planets.MOON];
+            moonSputa = pSP2.plnt[(int)Planets.MOON];
+            moonSputaNext = pSP3.plnt[(int)Planets.MOON];
             // Lunar mansions are 13.333 degrees of the Moon (360 / 27), numbered from 1.
-            dlta1 = (int)Math.Round((double)((int)(sunDiffPrv21 / 13.333333333333334) + 1), 0);
+            dlta1 = (int)Math.Round((double)((int)(moonSputa / 13.333333333333334) + 1), 0);
             jpModel.nityaNakshatra = pDB.nakshathraNames(dlta1);
-            delta1 = sunDiffPrv31 - sunDiffPrv21;
+            delta1 = moonSputaNext - moonSputa;
             if (delta1 <= 0)
             {
                 delta1 += 360;
             }
-            sunDiff1 = sunDiffPrv21 - sunDiffPrv1;
+            sunDiff1 = moonSputa - moonSputaPrv;
             if (sunDiff1 <= 0)
             {
                 sunDiff1 += 360;
             }
             delta12 = 0;
             tgtSun1 = 0;
-            tgtSun1 = 13.333333333333334 - (sunDiffPrv21 % 13.333333333333334);
+            tgtSun1 = 13.333333333333334 - (moonSputa % 13.333333333333334);
             delta12 = ((tgtSun1 / delta1) + ((tgtSun1 / delta1) * (1 - (tgtSun1 / delta1)) / 2) * (delta1 - sunDiff1) / delta1) * 60;
             DateTime dtTithiCorrection1 = dt.AddHours(delta12 / 2.5);
             PlanetSputas pspmT1 = new PlanetSputas(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dtTithiCorrection1);
-            sunDiff2Mt1 = pspmT1.plnt[(int)Planets.MOON];
+            moonSputaAtEnd = pspmT1.plnt[(int)Planets.MOON];
             tgtSun2 = 0;
-            tgtSun2 = ((int)(sunDiffPrv21 / 13.333333333333334) + 1) * 13.333333333333334 - sunDiff2Mt1;
+            tgtSun2 = ((int)(moonSputa / 13.333333333333334) + 1) * 13.333333333333334 - moonSputaAtEnd;
             if (tgtSun2 > 2)
             {
                 tgtSun2 -= 360;
@@ -231,52 +231,52 @@ namespace HoroScope
 
             //For Yoga
             int dltyg = 0;
-            double sunDiffPrv4 = 0, sunDiffPrv41 = 0, sunDiffPrv42 = 0, delta4 = 0, sunDiff4 = 0, tgtSun4 = 0, delta42 = 0, sunDiff2Mt4 = 0;
+            double yogaSumPrv = 0, yogaSum = 0, yogaSumNext = 0, delta4 = 0, sunDiff4 = 0, tgtSun4 = 0, delta42 = 0, yogaSumAtEnd = 0;
             dltyg = 0;
             // Yoga uses the sum of Moon and Sun longitudes, reduced to below 360 only once, since
             // each term is below 360.
-            sunDiffPrv4 = pSP1.plnt[(int)Planets.MOON] + pSP1.plnt[(int)Planets.SUN];
-            if (sunDiffPrv4 > 360)
+            yogaSumPrv = pSP1.plnt[(int)Planets.MOON] + pSP1.plnt[(int)Planets.SUN];
+            if (yogaSumPrv > 360)
             {
-                sunDiffPrv4 -= 360;
+                yogaSumPrv -= 360;
             }
-            sunDiffPrv41 = pSP2.plnt[(int)Planets.MOON] + pSP2.plnt[(int)Planets.SUN];
-            if (sunDiffPrv41 > 360)
+            yogaSum = pSP2.plnt[(int)Planets.MOON] + pSP2.plnt[(int)Planets.SUN];
+            if (yogaSum > 360)
             {
-                sunDiffPrv41 -= 360;
+                yogaSum -= 360;
             }
-            sunDiffPrv42 = pSP3.plnt[(int)Planets.MOON] + pSP3.plnt[(int)Planets.SUN];
-            if (sunDiffPrv42 > 360)
+            yogaSumNext = pSP3.plnt[(int)Planets.MOON] + pSP3.plnt[(int)Planets.SUN];
+            if (yogaSumNext > 360)
             {
-                sunDiffPrv42 -= 360;
+                yogaSumNext -= 360;
             }
             // 27 yogas of 13.333 degrees each, numbered from 1.
-            dltyg = (int)(sunDiffPrv41 / 13.333333333333334) + 1;
+            dltyg = (int)(yogaSum / 13.333333333333334) + 1;
             jpModel.nityaYoga = pDB.yogaNameFetchig(dltyg);
-            delta4 = sunDiffPrv42 - sunDiffPrv41;
+            delta4 = yogaSumNext - yogaSum;
             if (delta4 <= 0)
             {
                 delta4 += 360;
             }
-            sunDiff4 = sunDiffPrv41 - sunDiffPrv4;
+            sunDiff4 = yogaSum - yogaSumPrv;
             if (sunDiff4 <= 0)
             {
                 sunDiff4 += 360;
             }
             delta42 = 0;
             tgtSun4 = 0;
-            tgtSun4 = 13.333333333333334 - (sunDiffPrv41 % 13.333333333333334);
+            tgtSun4 = 13.333333333333334 - (yogaSum % 13.333333333333334);
             delta42 = ((tgtSun4 / delta4) + ((tgtSun4 / delta4) * (1 - (tgtSun4 / delta4)) / 2) * (delta4 - sunDiff4) / delta4) * 60;
             DateTime dtTithiCorrection2 = dt.AddHours(delta42 / 2.5);
             PlanetSputas pspmT2 = new PlanetSputas(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dtTithiCorrection2);
 
-            sunDiff2Mt4 = pspmT2.plnt[(int)Planets.MOON] + pspmT2.plnt[(int)Planets.SUN];
-            if (sunDiff2Mt4 > 360)
+            yogaSumAtEnd = pspmT2.plnt[(int)Planets.MOON] + pspmT2.plnt[(int)Planets.SUN];
+            if (yogaSumAtEnd > 360)
             {
-                sunDiff2Mt4 -= 360;
+                yogaSumAtEnd -= 360;
             }
             tgtSun2 = 0;
-            tgtSun2 = (((int)(sunDiffPrv41 / 13.333333333333334) + 1) * 13.333333333333334) - sunDiff2Mt4;
+            tgtSun2 = (((int)(yogaSum / 13.333333333333334) + 1) * 13.333333333333334) - yogaSumAtEnd;
             if (tgtSun2 > 2)
             {
                 tgtSun2 -= 360;
@@ -335,24 +335,24 @@ namespace HoroScope
 
             //karana
             int predkara = 0;
-            double tempkarMoon = 0, tempkarSun = 0, moonDiffcar = 0;
+            double moonDiffcarToday = 0, moonDiffcarNext = 0, moonDiffcar = 0;
             moonDiffcar = pSP1.plnt[(int)Planets.MOON] - pSP1.plnt[(int)Planets.SUN];
             if (moonDiffcar <= 0)
             {
                 moonDiffcar += 360;
             }
-            tempkarMoon = pSP2.plnt[(int)Planets.MOON] - pSP2.plnt[(int)Planets.SUN];
-            if (tempkarMoon <= 0)
+            moonDiffcarToday = pSP2.plnt[(int)Planets.MOON] - pSP2.plnt[(int)Planets.SUN];
+            if (moonDiffcarToday <= 0)
             {
-                tempkarMoon += 360;
+                moonDiffcarToday += 360;
             }
-            tempkarSun = pSP3.plnt[(int)Planets.MOON] - pSP3.plnt[(int)Planets.SUN];
-            if (tempkarSun <= 0)
+            moonDiffcarNext = pSP3.plnt[(int)Planets.MOON] - pSP3.plnt[(int)Planets.SUN];
+            if (moonDiffcarNext <= 0)
             {
-                tempkarSun += 360;
+                moonDiffcarNext += 360;
             }
             // Half lunar days are 6 degrees of elongation, numbered 1 to 60.
-            predkara = (int)Math.Round((double)((int)(tempkarMoon / 6) + 1), 0);
+            predkara = (int)Math.Round((double)((int)(moonDiffcarToday / 6) + 1), 0);
             int karanaNo = 0;
             // Numbers 1 and 58..60 are the fixed half days; the rest cycle through seven repeating
             // names mapped to 1..7.
@@ -388,13 +388,13 @@ namespace HoroScope
             }
             jpModel.nityaKarana = pDB.getKaranaName(karanaNo);
 
-            double dltkar1 = 0, moonDiffcar1 = 0, delta5 = 0, tgtkarSun1 = 0, delta52 = 0, tempkarMoon2 = 0;
-            dltkar1 = tempkarSun - tempkarMoon;
+            double dltkar1 = 0, moonDiffcar1 = 0, delta5 = 0, tgtkarSun1 = 0, delta52 = 0, moonDiffcarAtEnd = 0;
+            dltkar1 = moonDiffcarNext - moonDiffcarToday;
             if (dltkar1 <= 0)
             {
                 dltkar1 += 360;
             }
-            moonDiffcar1 = tempkarMoon - moonDiffcar;
+            moonDiffcar1 = moonDiffcarToday - moonDiffcar;
             if (moonDiffcar1 <= 0)
             {
                 moonDiffcar1 += 360;
@@ -402,16 +402,16 @@ namespace HoroScope
             delta5 = 0;
             // Degrees still needed to close the current 6-degree half day, using the same
             // interpolation as the lunar day.
-            tgtkarSun1 = 6 - (tempkarMoon % 6);
+            tgtkarSun1 = 6 - (moonDiffcarToday % 6);
             delta5 = ((tgtkarSun1 / dltkar1) + ((tgtkarSun1 / dltkar1) * (1 - (tgtkarSun1 / dltkar1)) / 2) * (dltkar1 - moonDiffcar1) / dltkar1) * 60;
             DateTime dtTithiCorrection5 = dt.AddHours(delta5 / 2.5);
             PlanetSputas pspmT5 = new PlanetSputas(zHour, zMinute, pN, nS, longdeg, longmt, latdeg, latmt, eW, dtTithiCorrection5);
-            tempkarMoon2 = pspmT5.plnt[(int)Planets.MOON] - pspmT5.plnt[(int)Planets.SUN];
-            if (tempkarMoon2 <= 0)
+            moonDiffcarAtEnd = pspmT5.plnt[(int)Planets.MOON] - pspmT5.plnt[(int)Planets.SUN];
+            if (moonDiffcarAtEnd <= 0)
             {
-                tempkarMoon2 += 360;
+                moonDiffcarAtEnd += 360;
             }
-            tgtkarSun1 = (((int)(tempkarMoon / 6) + 1) * 6) - tempkarMoon2;
+            tgtkarSun1 = (((int)(moonDiffcarToday / 6) + 1) * 6) - moonDiffcarAtEnd;
             if (tgtkarSun1 > 2)
             {
                 tgtkarSun1 -= 360;
