@@ -91,11 +91,11 @@ namespace HoroScope
             string returnData = string.Empty;
             if (!string.IsNullOrEmpty(visha))
             {
-                returnData = getLanguageTest("visha") + " " + visha;
+                returnData = getLanguageText("visha") + " " + visha;
             }
             else
             {
-                returnData = getLanguageTest("novisha");
+                returnData = getLanguageText("novisha");
             }
             return returnData;
         }
@@ -178,11 +178,11 @@ namespace HoroScope
             string returnData = string.Empty;
             if (!string.IsNullOrEmpty(amrutha))
             {
-                returnData = getLanguageTest("amrutha") + " " + amrutha;
+                returnData = getLanguageText("amrutha") + " " + amrutha;
             }
             else
             {
-                returnData = getLanguageTest("noamrutha");
+                returnData = getLanguageText("noamrutha");
             }
             return returnData;
         }
@@ -308,13 +308,13 @@ namespace HoroScope
                         // gets the "before sunrise" prefix.
                         if (fromHrs >= 0 && fromMin >= 0)
                         {
-                            retString = fromString + getLanguageTest("to") + toString + " (" + getCorrectionedTime(sunriseFromEnd, format, timeFormat) + " - " + getCorrectionedTime(sunriseToEnd, format, timeFormat) + ")";
+                            retString = fromString + getLanguageText("to") + toString + " (" + getCorrectionedTime(sunriseFromEnd, format, timeFormat) + " - " + getCorrectionedTime(sunriseToEnd, format, timeFormat) + ")";
                         }
                         else
                         {
                             // The label says "before", so the ghatis before sunrise print unsigned.
                             fromString = Math.Abs(fromHrs).ToString() + ":" + Math.Abs(fromMin).ToString();
-                            retString = getLanguageTest("udayath") + fromString + getLanguageTest("to") + toString + " (" + getCorrectionedTime(sunriseFromEnd, format, timeFormat) + " - " + getCorrectionedTime(sunriseToEnd, format, timeFormat) + ")";
+                            retString = getLanguageText("udayath") + fromString + getLanguageText("to") + toString + " (" + getCorrectionedTime(sunriseFromEnd, format, timeFormat) + " - " + getCorrectionedTime(sunriseToEnd, format, timeFormat) + ")";
                         }
                         if (!string.IsNullOrEmpty(retString))
                         {
@@ -354,7 +354,7 @@ namespace HoroScope
         /// Only "mal", "kan" and "eng" fill the table; any other language code leaves it empty, and
         /// the lookup then gives null, so ToString throws.
         /// </summary>
-        private string getLanguageTest(string code)
+        private string getLanguageText(string code)
         {
             Hashtable returnName = new Hashtable();
             if (ConfigValue.langCode.ToLower() == "mal")
