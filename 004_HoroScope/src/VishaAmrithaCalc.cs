@@ -261,7 +261,6 @@ namespace HoroScope
                     if (array[0, i] < chanSputa && array[1, i] > chanSputa)
                     {
                         DateTime sunrise1;
-                        sunrise1 = new DateTime();
                         double chanSputa2 = chanSputa - array[0, i];
 
                         // Turns the degree gap into hours through the day's motion with a
