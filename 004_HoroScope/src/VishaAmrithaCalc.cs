@@ -213,8 +213,8 @@ namespace HoroScope
             double chanSputaTo;
             double chanSputaFrom;
             DateTime sunriseEnd;
-            DateTime sunriseFromEnd;
-            DateTime sunriseToEnd;
+            DateTime bandStartDt;
+            DateTime bandEndDt;
 
             String returnData = string.Empty;
             ChanSputaOnUdaya chanSputaOnUdaya = new ChanSputaOnUdaya();
@@ -261,33 +261,33 @@ namespace HoroScope
                     if (array[0, i] < chanSputa && array[1, i] > chanSputa)
                     {
                         DateTime sunrise1;
-                        double chanSputa2 = chanSputa - array[0, i];
+                        double chanGap = chanSputa - array[0, i];
 
                         // Turns the degree gap into hours through the day's motion with a
                         // second-order correction for the change in speed; with equal motions it
                         // is just gap/chans2*24, so 6.5 of 13 degrees gives 12 hours.
-                        double sunsHour = ((chanSputa2 / chans2 + (chanSputa2 / chans2) * (1 - (chanSputa2 / chans2)) / 2 * (chans2 - chans1) / chans2) * 24);
-                        sunriseFromEnd = sunriseFrom.AddHours(-sunsHour);
+                        double gapHours = ((chanGap / chans2 + (chanGap / chans2) * (1 - (chanGap / chans2)) / 2 * (chans2 - chans1) / chans2) * 24);
+                        bandStartDt = sunriseFrom.AddHours(-gapHours);
 
                         // Recomputes the moon at the rough start estimate and corrects it by the
                         // remaining gap to reach the band start.
-                        chanSputaOnUdaya.getChanSputaOnUdaya(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, sunriseFromEnd, out sunrise1, out chanSputa);
-                        chanSputa2 = array[0, i] - chanSputa;
-                        sunsHour = ((chanSputa2 / chans2 + (chanSputa2 / chans2) * (1 - (chanSputa2 / chans2)) / 2 * (chans2 - chans1) / chans2) * 24);
-                        sunriseFromEnd = sunriseFromEnd.AddHours(sunsHour);
+                        chanSputaOnUdaya.getChanSputaOnUdaya(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, bandStartDt, out sunrise1, out chanSputa);
+                        chanGap = array[0, i] - chanSputa;
+                        gapHours = ((chanGap / chans2 + (chanGap / chans2) * (1 - (chanGap / chans2)) / 2 * (chans2 - chans1) / chans2) * 24);
+                        bandStartDt = bandStartDt.AddHours(gapHours);
 
                         // The 1.6-hour offset puts this lookup inside the band before estimating
                         // the hours left to reach its end.
-                        chanSputaOnUdaya.getChanSputaOnUdaya(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, sunriseFromEnd.AddHours(1.6), out sunrise1, out chanSputa);
-                        chanSputa2 = array[1, i] - chanSputa;
-                        sunsHour = ((chanSputa2 / chans2 + (chanSputa2 / chans2) * (1 - (chanSputa2 / chans2)) / 2 * (chans2 - chans1) / chans2) * 24);
-                        sunriseToEnd = sunriseFromEnd.AddHours(sunsHour + 1.6);
+                        chanSputaOnUdaya.getChanSputaOnUdaya(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, bandStartDt.AddHours(1.6), out sunrise1, out chanSputa);
+                        chanGap = array[1, i] - chanSputa;
+                        gapHours = ((chanGap / chans2 + (chanGap / chans2) * (1 - (chanGap / chans2)) / 2 * (chans2 - chans1) / chans2) * 24);
+                        bandEndDt = bandStartDt.AddHours(gapHours + 1.6);
 
                         string format = "HH:mm";
 
                         // A full date is shown whenever the window leaves the input date, so
                         // readers can tell which day a time falls on.
-                        if (sunriseFromEnd.Date > dob.Date || dob < sunrise || sunriseToEnd.Date > dob.Date)
+                        if (bandStartDt.Date > dob.Date || dob < sunrise || bandEndDt.Date > dob.Date)
                         {
                             format = "dd/MM/yyyy HH:mm";
                         }
@@ -296,10 +296,10 @@ namespace HoroScope
                         string fromString, toString, retString;
                         // Hours since sunrise times 2.5 gives ghatis, since one ghati is 24
                         // minutes; 3.3 hours gives 8.25, shown as "8:15".
-                        fromHrs = (int)((sunriseFromEnd.Subtract(calcDay)).TotalHours * 2.5);
-                        fromMin = (int)((sunriseFromEnd.Subtract(calcDay).TotalHours * 2.5 - fromHrs) * 60);
-                        toHrs = (int)((sunriseToEnd.Subtract(calcDay)).TotalHours * 2.5);
-                        toMin = (int)(((sunriseToEnd.Subtract(calcDay)).TotalHours * 2.5 - toHrs) * 60);
+                        fromHrs = (int)((bandStartDt.Subtract(calcDay)).TotalHours * 2.5);
+                        fromMin = (int)((bandStartDt.Subtract(calcDay).TotalHours * 2.5 - fromHrs) * 60);
+                        toHrs = (int)((bandEndDt.Subtract(calcDay)).TotalHours * 2.5);
+                        toMin = (int)(((bandEndDt.Subtract(calcDay)).TotalHours * 2.5 - toHrs) * 60);
                         fromString = fromHrs.ToString() + ":" + fromMin.ToString();
                         toString = toHrs.ToString() + ":" + toMin.ToString();
 
@@ -307,13 +307,13 @@ namespace HoroScope
                         // gets the "before sunrise" prefix.
                         if (fromHrs >= 0 && fromMin >= 0)
                         {
-                            retString = fromString + getLanguageText("to") + toString + " (" + getCorrectionedTime(sunriseFromEnd, format, timeFormat) + " - " + getCorrectionedTime(sunriseToEnd, format, timeFormat) + ")";
+                            retString = fromString + getLanguageText("to") + toString + " (" + getCorrectionedTime(bandStartDt, format, timeFormat) + " - " + getCorrectionedTime(bandEndDt, format, timeFormat) + ")";
                         }
                         else
                         {
                             // The label says "before", so the ghatis before sunrise print unsigned.
                             fromString = Math.Abs(fromHrs).ToString() + ":" + Math.Abs(fromMin).ToString();
-                            retString = getLanguageText("udayath") + fromString + getLanguageText("to") + toString + " (" + getCorrectionedTime(sunriseFromEnd, format, timeFormat) + " - " + getCorrectionedTime(sunriseToEnd, format, timeFormat) + ")";
+                            retString = getLanguageText("udayath") + fromString + getLanguageText("to") + toString + " (" + getCorrectionedTime(bandStartDt, format, timeFormat) + " - " + getCorrectionedTime(bandEndDt, format, timeFormat) + ")";
                         }
                         if (!string.IsNullOrEmpty(retString))
                         {
@@ -321,7 +321,7 @@ namespace HoroScope
                         }
                         // Carries on from the end of the window just found so the same band is not
                         // reported twice.
-                        sunriseFrom = sunriseToEnd;
+                        sunriseFrom = bandEndDt;
                         break;
                     }
                 }
