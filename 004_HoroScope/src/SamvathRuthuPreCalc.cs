@@ -84,19 +84,19 @@ namespace HoroScope
         /// Returns the sidereal sun longitude at sunrise on the given date.
         /// </summary>
         internal double getSunValueOnSoumasa(double zHour, double zMinute, string pn, string ns, double longdeg, double longmt, double latdeg, double latmt,
-        string ew, DateTime temp)
+        string ew, DateTime soumasaDate)
         {
-            Model.JulianModel julianmodel = new Model.JulianModel(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, temp);
+            Model.JulianModel julianmodel = new Model.JulianModel(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, soumasaDate);
             // Ravi and chandra value
             PlanetCalc pc =
                 new PlanetCalc((julianmodel.julianDay - 694025 + -0.2291666666667) / 36525.0);
             UdayaAstha udayaAstha = new UdayaAstha();
             HoroScope.Model.Udayadi udaya = udayaAstha.getUdayaAstha(julianmodel, pc.ayanaValue, pc.getRavi());
             // Muhurtha start time considered as sunrise time            
-            temp = temp.AddHours((int)udaya.udayaHours);
-            temp = temp.AddMinutes(udaya.udayaMinute);
-            temp = temp.AddSeconds(udaya.udayaSecond);
-            julianmodel = new Model.JulianModel(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, temp);
+            soumasaDate = soumasaDate.AddHours((int)udaya.udayaHours);
+            soumasaDate = soumasaDate.AddMinutes(udaya.udayaMinute);
+            soumasaDate = soumasaDate.AddSeconds(udaya.udayaSecond);
+            julianmodel = new Model.JulianModel(zHour, zMinute, pn, ns, longdeg, longmt, latdeg, latmt, ew, soumasaDate);
 
             PlanetCalc somas =
                 new PlanetCalc(julianmodel.julianDayTime);
