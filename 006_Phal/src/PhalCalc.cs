@@ -10,56 +10,56 @@ namespace Phal
 			HoroScope.HoroUtil horoUtil = new HoroScope.HoroUtil();
 			GrahaCollections grahaCollections = new GrahaCollections(plnt);
 			GrahaCollections.Graha graha = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha2 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha3 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha4 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha5 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha6 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha7 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha8 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha9 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha10 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha11 = new GrahaCollections.Graha();
-			GrahaCollections.Graha graha12 = new GrahaCollections.Graha();
+			GrahaCollections.Graha ravi = new GrahaCollections.Graha();
+			GrahaCollections.Graha chandra = new GrahaCollections.Graha();
+			GrahaCollections.Graha kuja = new GrahaCollections.Graha();
+			GrahaCollections.Graha budha = new GrahaCollections.Graha();
+			GrahaCollections.Graha guru = new GrahaCollections.Graha();
+			GrahaCollections.Graha shukra = new GrahaCollections.Graha();
+			GrahaCollections.Graha shani = new GrahaCollections.Graha();
+			GrahaCollections.Graha rahu = new GrahaCollections.Graha();
+			GrahaCollections.Graha ketu = new GrahaCollections.Graha();
+			GrahaCollections.Graha lagna = new GrahaCollections.Graha();
+			GrahaCollections.Graha mandi = new GrahaCollections.Graha();
 			grahaCollections.Add(graha);
-			grahaCollections.Add(graha2);
-			grahaCollections.Add(graha3);
-			grahaCollections.Add(graha4);
-			grahaCollections.Add(graha5);
-			grahaCollections.Add(graha6);
-			grahaCollections.Add(graha7);
-			grahaCollections.Add(graha8);
-			grahaCollections.Add(graha9);
-			grahaCollections.Add(graha10);
-			grahaCollections.Add(graha11);
-			grahaCollections.Add(graha12);
+			grahaCollections.Add(ravi);
+			grahaCollections.Add(chandra);
+			grahaCollections.Add(kuja);
+			grahaCollections.Add(budha);
+			grahaCollections.Add(guru);
+			grahaCollections.Add(shukra);
+			grahaCollections.Add(shani);
+			grahaCollections.Add(rahu);
+			grahaCollections.Add(ketu);
+			grahaCollections.Add(lagna);
+			grahaCollections.Add(mandi);
 			if (plnt[1] > 140.0 && plnt[1] < 150.0)
 			{
-				graha2.isSwaKshetra = true;
+				ravi.isSwaKshetra = true;
 			}
 			if (plnt[2] > 90.0 && plnt[2] < 120.0)
 			{
-				graha3.isSwaKshetra = true;
+				chandra.isSwaKshetra = true;
 			}
 			if ((plnt[3] > 12.0 && plnt[3] < 30.0) || (plnt[3] > 210.0 && plnt[3] < 240.0))
 			{
-				graha4.isSwaKshetra = true;
+				kuja.isSwaKshetra = true;
 			}
 			if ((plnt[4] > 60.0 && plnt[4] < 90.0) || (plnt[4] > 170.0 && plnt[4] < 180.0))
 			{
-				graha5.isSwaKshetra = true;
+				budha.isSwaKshetra = true;
 			}
 			if ((plnt[5] > 250.0 && plnt[5] < 270.0) || (plnt[5] > 330.0 && plnt[5] < 360.0))
 			{
-				graha6.isSwaKshetra = true;
+				guru.isSwaKshetra = true;
 			}
 			if ((plnt[6] > 30.0 && plnt[6] < 60.0) || (plnt[6] > 195.0 && plnt[6] < 210.0))
 			{
-				graha7.isSwaKshetra = true;
+				shukra.isSwaKshetra = true;
 			}
 			if ((plnt[7] > 270.0 && plnt[7] < 300.0) || (plnt[7] > 320.0 && plnt[7] < 330.0))
 			{
-				graha8.isSwaKshetra = true;
+				shani.isSwaKshetra = true;
 			}
 			// Grade checks run in source order, so a later matching range overwrites an earlier
 			// one. Ranges are open, so an exact boundary longitude matches none of them. The
@@ -67,152 +67,152 @@ namespace Phal
 			// counts as ParamaUccha.
 			if (plnt[1] > 0.0 && plnt[1] < 10.0)
 			{
-				graha2.Grade = GrahaCollections.EnumGrade.Uchcha;
+				ravi.Grade = GrahaCollections.EnumGrade.Uchcha;
 			}
 			if ((int)plnt[1] == 10)
 			{
-				graha2.Grade = GrahaCollections.EnumGrade.ParamaUccha;
+				ravi.Grade = GrahaCollections.EnumGrade.ParamaUccha;
 			}
 			if (plnt[1] > 180.0 && plnt[1] < 190.0)
 			{
-				graha2.Grade = GrahaCollections.EnumGrade.Neecha;
+				ravi.Grade = GrahaCollections.EnumGrade.Neecha;
 			}
 			if ((int)plnt[1] == 190)
 			{
-				graha2.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
+				ravi.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
 			}
 			if (plnt[2] > 30.0 && plnt[2] < 33.0)
 			{
-				graha3.Grade = GrahaCollections.EnumGrade.Uchcha;
+				chandra.Grade = GrahaCollections.EnumGrade.Uchcha;
 			}
 			if ((int)plnt[2] == 33)
 			{
-				graha3.Grade = GrahaCollections.EnumGrade.ParamaUccha;
+				chandra.Grade = GrahaCollections.EnumGrade.ParamaUccha;
 			}
 			if (plnt[2] > 210.0 && plnt[2] < 213.0)
 			{
-				graha3.Grade = GrahaCollections.EnumGrade.Neecha;
+				chandra.Grade = GrahaCollections.EnumGrade.Neecha;
 			}
 			if ((int)plnt[2] == 213)
 			{
-				graha3.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
+				chandra.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
 			}
 			if (plnt[3] > 270.0 && plnt[3] < 298.0)
 			{
-				graha4.Grade = GrahaCollections.EnumGrade.Uchcha;
+				kuja.Grade = GrahaCollections.EnumGrade.Uchcha;
 			}
 			if ((int)plnt[3] == 298)
 			{
-				graha4.Grade = GrahaCollections.EnumGrade.ParamaUccha;
+				kuja.Grade = GrahaCollections.EnumGrade.ParamaUccha;
 			}
 			if (plnt[3] > 90.0 && plnt[3] < 118.0)
 			{
-				graha4.Grade = GrahaCollections.EnumGrade.Neecha;
+				kuja.Grade = GrahaCollections.EnumGrade.Neecha;
 			}
 			if ((int)plnt[3] == 118)
 			{
-				graha4.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
+				kuja.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
 			}
 			if (plnt[4] > 150.0 && plnt[4] < 165.0)
 			{
-				graha5.Grade = GrahaCollections.EnumGrade.Uchcha;
+				budha.Grade = GrahaCollections.EnumGrade.Uchcha;
 			}
 			if ((int)plnt[4] == 165)
 			{
-				graha5.Grade = GrahaCollections.EnumGrade.ParamaUccha;
+				budha.Grade = GrahaCollections.EnumGrade.ParamaUccha;
 			}
 			if (plnt[4] > 330.0 && plnt[4] < 345.0)
 			{
-				graha5.Grade = GrahaCollections.EnumGrade.Neecha;
+				budha.Grade = GrahaCollections.EnumGrade.Neecha;
 			}
 			if ((int)plnt[4] == 345)
 			{
-				graha5.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
+				budha.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
 			}
 			if (plnt[5] > 90.0 && plnt[5] < 95.0)
 			{
-				graha6.Grade = GrahaCollections.EnumGrade.Uchcha;
+				guru.Grade = GrahaCollections.EnumGrade.Uchcha;
 			}
 			if ((int)plnt[5] == 95)
 			{
-				graha6.Grade = GrahaCollections.EnumGrade.ParamaUccha;
+				guru.Grade = GrahaCollections.EnumGrade.ParamaUccha;
 			}
 			if (plnt[5] > 270.0 && plnt[5] < 275.0)
 			{
-				graha6.Grade = GrahaCollections.EnumGrade.Neecha;
+				guru.Grade = GrahaCollections.EnumGrade.Neecha;
 			}
 			if ((int)plnt[5] == 275)
 			{
-				graha6.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
+				guru.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
 			}
 			if (plnt[6] > 330.0 && plnt[6] < 357.0)
 			{
-				graha7.Grade = GrahaCollections.EnumGrade.Uchcha;
+				shukra.Grade = GrahaCollections.EnumGrade.Uchcha;
 			}
 			if ((int)plnt[6] == 357)
 			{
-				graha7.Grade = GrahaCollections.EnumGrade.ParamaUccha;
+				shukra.Grade = GrahaCollections.EnumGrade.ParamaUccha;
 			}
 			if (plnt[6] > 150.0 && plnt[6] < 177.0)
 			{
-				graha7.Grade = GrahaCollections.EnumGrade.Neecha;
+				shukra.Grade = GrahaCollections.EnumGrade.Neecha;
 			}
 			if ((int)plnt[6] == 177)
 			{
-				graha7.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
+				shukra.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
 			}
 			// For index 7 the Neecha range is tested first and the Uchcha range second, the
 			// reverse order of the others.
 			if (plnt[7] > 0.0 && plnt[7] < 20.0)
 			{
-				graha8.Grade = GrahaCollections.EnumGrade.Neecha;
+				shani.Grade = GrahaCollections.EnumGrade.Neecha;
 			}
 			if ((int)plnt[7] == 20)
 			{
-				graha8.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
+				shani.Grade = GrahaCollections.EnumGrade.ParamaNeecha;
 			}
 			if (plnt[7] > 180.0 && plnt[7] < 200.0)
 			{
-				graha8.Grade = GrahaCollections.EnumGrade.Uchcha;
+				shani.Grade = GrahaCollections.EnumGrade.Uchcha;
 			}
 			if ((int)plnt[7] == 200)
 			{
-				graha8.Grade = GrahaCollections.EnumGrade.ParamaUccha;
+				shani.Grade = GrahaCollections.EnumGrade.ParamaUccha;
 			}
 			if (plnt[1] > 120.0 && plnt[1] < 140.0)
 			{
-				graha2.isMoolaTrikona = true;
+				ravi.isMoolaTrikona = true;
 			}
 			if (plnt[2] > 33.0 && plnt[2] < 60.0)
 			{
-				graha3.isMoolaTrikona = true;
+				chandra.isMoolaTrikona = true;
 			}
 			if (plnt[3] > 0.0 && plnt[3] < 12.0)
 			{
-				graha4.isMoolaTrikona = true;
+				kuja.isMoolaTrikona = true;
 			}
 			if (plnt[4] > 165.0 && plnt[4] < 170.0)
 			{
-				graha5.isMoolaTrikona = true;
+				budha.isMoolaTrikona = true;
 			}
 			if (plnt[5] > 240.0 && plnt[5] < 250.0)
 			{
-				graha6.isMoolaTrikona = true;
+				guru.isMoolaTrikona = true;
 			}
 			if (plnt[6] > 180.0 && plnt[6] < 195.0)
 			{
-				graha7.isMoolaTrikona = true;
+				shukra.isMoolaTrikona = true;
 			}
 			if (plnt[7] > 300.0 && plnt[7] < 320.0)
 			{
-				graha8.isMoolaTrikona = true;
+				shani.isMoolaTrikona = true;
 			}
 			// These flags must be set before the conjunction, aspect and neighbour passes below,
 			// because those read isPapaGraha.
-			graha2.isPapaGraha = true;
+			ravi.isPapaGraha = true;
 			// Forward arc from plnt[1] to plnt[2], kept in (0, 360]. Equal longitudes give 360,
 			// which counts as within 60 of each other. Example: 350 and 20 give -330 + 360 = 30,
-			// so graha3 is malefic.
+			// so Chandra is malefic.
 			double num = plnt[2] - plnt[1];
 			if (num <= 0.0)
 			{
@@ -220,33 +220,33 @@ namespace Phal
 			}
 			if (num > 300.0 || num < 60.0)
 			{
-				graha3.isPapaGraha = true;
+				chandra.isPapaGraha = true;
 			}
 			else
 			{
-				graha3.isPapaGraha = false;
+				chandra.isPapaGraha = false;
 			}
-			graha4.isPapaGraha = true;
-			graha6.isPapaGraha = false;
-			graha7.isPapaGraha = false;
-			graha8.isPapaGraha = true;
-			graha9.isPapaGraha = true;
-			graha10.isPapaGraha = true;
-			graha12.isPapaGraha = true;
-			graha5.isPapaGraha = false;
-			// graha5 turns malefic when its sign in varga row 1 matches that of index 1, 3, 7, 8
+			kuja.isPapaGraha = true;
+			guru.isPapaGraha = false;
+			shukra.isPapaGraha = false;
+			shani.isPapaGraha = true;
+			rahu.isPapaGraha = true;
+			ketu.isPapaGraha = true;
+			mandi.isPapaGraha = true;
+			budha.isPapaGraha = false;
+			// Budha turns malefic when its sign in varga row 1 matches that of index 1, 3, 7, 8
 			// or 9. This must run after the fixed false above it.
 			if (varga[1, 4] == varga[1, 1] || varga[1, 4] == varga[1, 3] || varga[1, 4] == varga[1, 7] || varga[1, 4] == varga[1, 8] || varga[1, 4] == varga[1, 9])
 			{
-				graha5.isPapaGraha = true;
+				budha.isPapaGraha = true;
 			}
-			graha2.Grahasex = GrahaCollections.EnumGrahaSex.Male;
-			graha4.Grahasex = GrahaCollections.EnumGrahaSex.Male;
-			graha6.Grahasex = GrahaCollections.EnumGrahaSex.Male;
-			graha5.Grahasex = GrahaCollections.EnumGrahaSex.Napumsaka;
-			graha8.Grahasex = GrahaCollections.EnumGrahaSex.Napumsaka;
-			graha3.Grahasex = GrahaCollections.EnumGrahaSex.Female;
-			graha7.Grahasex = GrahaCollections.EnumGrahaSex.Female;
+			ravi.Grahasex = GrahaCollections.EnumGrahaSex.Male;
+			kuja.Grahasex = GrahaCollections.EnumGrahaSex.Male;
+			guru.Grahasex = GrahaCollections.EnumGrahaSex.Male;
+			budha.Grahasex = GrahaCollections.EnumGrahaSex.Napumsaka;
+			shani.Grahasex = GrahaCollections.EnumGrahaSex.Napumsaka;
+			chandra.Grahasex = GrahaCollections.EnumGrahaSex.Female;
+			shukra.Grahasex = GrahaCollections.EnumGrahaSex.Female;
 			// Each of the three degree-band loops covers indices 1..11. Index 10 has no case in
 			// the switch, so it is never flagged.
 			for (int j = 1; j <= 11; j++)
@@ -256,36 +256,36 @@ namespace Phal
 					switch (j)
 					{
 					case 1:
-						graha2.isVisha = true;
+						ravi.isVisha = true;
 						break;
 					case 2:
-						graha3.isVisha = true;
+						chandra.isVisha = true;
 						break;
 					case 3:
-						graha4.isVisha = true;
+						kuja.isVisha = true;
 						break;
 					case 4:
-						graha5.isVisha = true;
+						budha.isVisha = true;
 						break;
 					case 5:
-						graha6.isVisha = true;
+						guru.isVisha = true;
 						break;
 					case 6:
-						graha7.isVisha = true;
+						shukra.isVisha = true;
 						break;
 					case 7:
-						graha8.isVisha = true;
+						shani.isVisha = true;
 						break;
 					case 8:
-						graha9.isVisha = true;
+						rahu.isVisha = true;
 						break;
 					case 9:
-						graha10.isVisha = true;
+						ketu.isVisha = true;
 						break;
 					default:
 						if (j == 11)
 						{
-							graha12.isVisha = true;
+							mandi.isVisha = true;
 						}
 						break;
 					}
@@ -298,36 +298,36 @@ namespace Phal
 					switch (k)
 					{
 					case 1:
-						graha2.isAmrutha = true;
+						ravi.isAmrutha = true;
 						break;
 					case 2:
-						graha3.isAmrutha = true;
+						chandra.isAmrutha = true;
 						break;
 					case 3:
-						graha4.isAmrutha = true;
+						kuja.isAmrutha = true;
 						break;
 					case 4:
-						graha5.isAmrutha = true;
+						budha.isAmrutha = true;
 						break;
 					case 5:
-						graha6.isAmrutha = true;
+						guru.isAmrutha = true;
 						break;
 					case 6:
-						graha7.isAmrutha = true;
+						shukra.isAmrutha = true;
 						break;
 					case 7:
-						graha8.isAmrutha = true;
+						shani.isAmrutha = true;
 						break;
 					case 8:
-						graha9.isAmrutha = true;
+						rahu.isAmrutha = true;
 						break;
 					case 9:
-						graha10.isAmrutha = true;
+						ketu.isAmrutha = true;
 						break;
 					default:
 						if (k == 11)
 						{
-							graha12.isAmrutha = true;
+							mandi.isAmrutha = true;
 						}
 						break;
 					}
@@ -340,36 +340,36 @@ namespace Phal
 					switch (l)
 					{
 					case 1:
-						graha2.isUshnaShikha = true;
+						ravi.isUshnaShikha = true;
 						break;
 					case 2:
-						graha3.isUshnaShikha = true;
+						chandra.isUshnaShikha = true;
 						break;
 					case 3:
-						graha4.isUshnaShikha = true;
+						kuja.isUshnaShikha = true;
 						break;
 					case 4:
-						graha5.isUshnaShikha = true;
+						budha.isUshnaShikha = true;
 						break;
 					case 5:
-						graha6.isUshnaShikha = true;
+						guru.isUshnaShikha = true;
 						break;
 					case 6:
-						graha7.isUshnaShikha = true;
+						shukra.isUshnaShikha = true;
 						break;
 					case 7:
-						graha8.isUshnaShikha = true;
+						shani.isUshnaShikha = true;
 						break;
 					case 8:
-						graha9.isUshnaShikha = true;
+						rahu.isUshnaShikha = true;
 						break;
 					case 9:
-						graha10.isUshnaShikha = true;
+						ketu.isUshnaShikha = true;
 						break;
 					default:
 						if (l == 11)
 						{
-							graha12.isUshnaShikha = true;
+							mandi.isUshnaShikha = true;
 						}
 						break;
 					}
@@ -407,33 +407,33 @@ namespace Phal
 					switch (num4)
 					{
 					case 1:
-						graha2.isVargottama = true;
+						ravi.isVargottama = true;
 						break;
 					case 2:
-						graha3.isVargottama = true;
+						chandra.isVargottama = true;
 						break;
 					case 3:
-						graha4.isVargottama = true;
+						kuja.isVargottama = true;
 						break;
 					case 4:
-						graha5.isVargottama = true;
+						budha.isVargottama = true;
 						break;
 					case 5:
-						graha6.isVargottama = true;
+						guru.isVargottama = true;
 						break;
 					case 6:
-						graha7.isVargottama = true;
+						shukra.isVargottama = true;
 						break;
 					case 7:
-						graha8.isVargottama = true;
+						shani.isVargottama = true;
 						break;
 					case 8:
-						graha9.isVargottama = true;
+						rahu.isVargottama = true;
 						break;
 					default:
 						if (num4 == 9)
 						{
-							graha10.isVargottama = true;
+							ketu.isVargottama = true;
 						}
 						break;
 					}
