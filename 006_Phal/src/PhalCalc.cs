@@ -213,12 +213,12 @@ namespace Phal
 			// Forward arc from plnt[1] to plnt[2], kept in (0, 360]. Equal longitudes give 360,
 			// which counts as within 60 of each other. Example: 350 and 20 give -330 + 360 = 30,
 			// so Chandra is malefic.
-			double num = plnt[2] - plnt[1];
-			if (num <= 0.0)
+			double chandraFromRavi = plnt[2] - plnt[1];
+			if (chandraFromRavi <= 0.0)
 			{
-				num += 360.0;
+				chandraFromRavi += 360.0;
 			}
-			if (num > 300.0 || num < 60.0)
+			if (chandraFromRavi > 300.0 || chandraFromRavi < 60.0)
 			{
 				chandra.isPapaGraha = true;
 			}
@@ -249,11 +249,11 @@ namespace Phal
 			shukra.Grahasex = GrahaCollections.EnumGrahaSex.Female;
 			// Each of the three degree-band loops covers indices 1..11. Index 10 has no case in
 			// the switch, so it is never flagged.
-			for (int j = 1; j <= 11; j++)
+			for (int grahaNo = 1; grahaNo <= 11; grahaNo++)
 			{
-				if ((plnt[j] > 11.11 && plnt[j] < 12.0) || (plnt[j] > 18.66 && plnt[j] < 19.55) || (plnt[j] > 33.33 && plnt[j] < 34.22) || (plnt[j] > 48.88 && plnt[j] < 49.77) || (plnt[j] > 56.44 && plnt[j] < 57.33) || (plnt[j] > 69.11 && plnt[j] < 70.0) || (plnt[j] > 86.66 && plnt[j] < 87.55) || (plnt[j] > 97.77 && plnt[j] < 98.66) || (plnt[j] > 113.77 && plnt[j] < 114.66) || (plnt[j] > 126.66 && plnt[j] < 127.55) || (plnt[j] > 137.77 && plnt[j] < 138.66) || (plnt[j] > 150.66 && plnt[j] < 151.55) || (plnt[j] > 164.88 && plnt[j] < 165.77) || (plnt[j] > 177.77 && plnt[j] < 178.66) || (plnt[j] > 189.77 && plnt[j] < 190.66) || (plnt[j] > 203.11 && plnt[j] < 204.0) || (plnt[j] > 215.55 && plnt[j] < 216.44) || (plnt[j] > 229.77 && plnt[j] < 230.66) || (plnt[j] > 244.44 && plnt[j] < 245.33) || (plnt[j] > 258.66 && plnt[j] < 259.55) || (plnt[j] > 271.11 && plnt[j] < 272.0) || (plnt[j] > 282.22 && plnt[j] < 283.11) || (plnt[j] > 295.55 && plnt[j] < 296.44) || (plnt[j] > 310.66 && plnt[j] < 311.55) || (plnt[j] > 323.55 && plnt[j] < 324.44) || (plnt[j] > 338.66 && plnt[j] < 339.55) || (plnt[j] > 353.33 && plnt[j] < 354.22))
+				if ((plnt[grahaNo] > 11.11 && plnt[grahaNo] < 12.0) || (plnt[grahaNo] > 18.66 && plnt[grahaNo] < 19.55) || (plnt[grahaNo] > 33.33 && plnt[grahaNo] < 34.22) || (plnt[grahaNo] > 48.88 && plnt[grahaNo] < 49.77) || (plnt[grahaNo] > 56.44 && plnt[grahaNo] < 57.33) || (plnt[grahaNo] > 69.11 && plnt[grahaNo] < 70.0) || (plnt[grahaNo] > 86.66 && plnt[grahaNo] < 87.55) || (plnt[grahaNo] > 97.77 && plnt[grahaNo] < 98.66) || (plnt[grahaNo] > 113.77 && plnt[grahaNo] < 114.66) || (plnt[grahaNo] > 126.66 && plnt[grahaNo] < 127.55) || (plnt[grahaNo] > 137.77 && plnt[grahaNo] < 138.66) || (plnt[grahaNo] > 150.66 && plnt[grahaNo] < 151.55) || (plnt[grahaNo] > 164.88 && plnt[grahaNo] < 165.77) || (plnt[grahaNo] > 177.77 && plnt[grahaNo] < 178.66) || (plnt[grahaNo] > 189.77 && plnt[grahaNo] < 190.66) || (plnt[grahaNo] > 203.11 && plnt[grahaNo] < 204.0) || (plnt[grahaNo] > 215.55 && plnt[grahaNo] < 216.44) || (plnt[grahaNo] > 229.77 && plnt[grahaNo] < 230.66) || (plnt[grahaNo] > 244.44 && plnt[grahaNo] < 245.33) || (plnt[grahaNo] > 258.66 && plnt[grahaNo] < 259.55) || (plnt[grahaNo] > 271.11 && plnt[grahaNo] < 272.0) || (plnt[grahaNo] > 282.22 && plnt[grahaNo] < 283.11) || (plnt[grahaNo] > 295.55 && plnt[grahaNo] < 296.44) || (plnt[grahaNo] > 310.66 && plnt[grahaNo] < 311.55) || (plnt[grahaNo] > 323.55 && plnt[grahaNo] < 324.44) || (plnt[grahaNo] > 338.66 && plnt[grahaNo] < 339.55) || (plnt[grahaNo] > 353.33 && plnt[grahaNo] < 354.22))
 				{
-					switch (j)
+					switch (grahaNo)
 					{
 					case 1:
 						ravi.isVisha = true;
@@ -283,7 +283,7 @@ namespace Phal
 						ketu.isVisha = true;
 						break;
 					default:
-						if (j == 11)
+						if (grahaNo == 11)
 						{
 							mandi.isVisha = true;
 						}
@@ -291,11 +291,11 @@ namespace Phal
 					}
 				}
 			}
-			for (int k = 1; k <= 11; k++)
+			for (int grahaNo = 1; grahaNo <= 11; grahaNo++)
 			{
-				if ((plnt[k] > 9.33 && plnt[k] < 10.22) || (plnt[k] > 24.0 && plnt[k] < 24.89) || (plnt[k] > 38.67 && plnt[k] < 39.56) || (plnt[k] > 51.56 && plnt[k] < 52.44) || (plnt[k] > 61.78 && plnt[k] < 62.67) || (plnt[k] > 74.44 && plnt[k] < 75.33) || (plnt[k] > 92.0 && plnt[k] < 92.89) || (plnt[k] > 103.11 && plnt[k] < 104.0) || (plnt[k] > 119.11 && plnt[k] < 120.0) || (plnt[k] > 132.0 && plnt[k] < 132.89) || (plnt[k] > 143.11 && plnt[k] < 144.0) || (plnt[k] > 156.0 && plnt[k] < 156.89) || (plnt[k] > 170.0 && plnt[k] < 170.89) || (plnt[k] > 183.11 && plnt[k] < 184.0) || (plnt[k] > 195.11 && plnt[k] < 196.0) || (plnt[k] > 208.44 && plnt[k] < 209.33) || (plnt[k] > 220.89 && plnt[k] < 221.78) || (plnt[k] > 235.11 && plnt[k] < 236.0) || (plnt[k] > 249.78 && plnt[k] < 250.67) || (plnt[k] > 264.0 && plnt[k] < 264.89) || (plnt[k] > 276.44 && plnt[k] < 277.33) || (plnt[k] > 287.56 && plnt[k] < 288.44) || (plnt[k] > 300.89 && plnt[k] < 301.78) || (plnt[k] > 316.0 && plnt[k] < 316.89) || (plnt[k] > 329.78 && plnt[k] < 330.67) || (plnt[k] > 344.0 && plnt[k] < 344.89) || (plnt[k] > 358.67 && plnt[k] < 359.56))
+				if ((plnt[grahaNo] > 9.33 && plnt[grahaNo] < 10.22) || (plnt[grahaNo] > 24.0 && plnt[grahaNo] < 24.89) || (plnt[grahaNo] > 38.67 && plnt[grahaNo] < 39.56) || (plnt[grahaNo] > 51.56 && plnt[grahaNo] < 52.44) || (plnt[grahaNo] > 61.78 && plnt[grahaNo] < 62.67) || (plnt[grahaNo] > 74.44 && plnt[grahaNo] < 75.33) || (plnt[grahaNo] > 92.0 && plnt[grahaNo] < 92.89) || (plnt[grahaNo] > 103.11 && plnt[grahaNo] < 104.0) || (plnt[grahaNo] > 119.11 && plnt[grahaNo] < 120.0) || (plnt[grahaNo] > 132.0 && plnt[grahaNo] < 132.89) || (plnt[grahaNo] > 143.11 && plnt[grahaNo] < 144.0) || (plnt[grahaNo] > 156.0 && plnt[grahaNo] < 156.89) || (plnt[grahaNo] > 170.0 && plnt[grahaNo] < 170.89) || (plnt[grahaNo] > 183.11 && plnt[grahaNo] < 184.0) || (plnt[grahaNo] > 195.11 && plnt[grahaNo] < 196.0) || (plnt[grahaNo] > 208.44 && plnt[grahaNo] < 209.33) || (plnt[grahaNo] > 220.89 && plnt[grahaNo] < 221.78) || (plnt[grahaNo] > 235.11 && plnt[grahaNo] < 236.0) || (plnt[grahaNo] > 249.78 && plnt[grahaNo] < 250.67) || (plnt[grahaNo] > 264.0 && plnt[grahaNo] < 264.89) || (plnt[grahaNo] > 276.44 && plnt[grahaNo] < 277.33) || (plnt[grahaNo] > 287.56 && plnt[grahaNo] < 288.44) || (plnt[grahaNo] > 300.89 && plnt[grahaNo] < 301.78) || (plnt[grahaNo] > 316.0 && plnt[grahaNo] < 316.89) || (plnt[grahaNo] > 329.78 && plnt[grahaNo] < 330.67) || (plnt[grahaNo] > 344.0 && plnt[grahaNo] < 344.89) || (plnt[grahaNo] > 358.67 && plnt[grahaNo] < 359.56))
 				{
-					switch (k)
+					switch (grahaNo)
 					{
 					case 1:
 						ravi.isAmrutha = true;
@@ -325,7 +325,7 @@ namespace Phal
 						ketu.isAmrutha = true;
 						break;
 					default:
-						if (k == 11)
+						if (grahaNo == 11)
 						{
 							mandi.isAmrutha = true;
 						}
@@ -333,11 +333,11 @@ namespace Phal
 					}
 				}
 			}
-			for (int l = 1; l <= 11; l++)
+			for (int grahaNo = 1; grahaNo <= 11; grahaNo++)
 			{
-				if ((plnt[l] > 1.67 && plnt[l] < 3.33) || (plnt[l] > 25.56 && plnt[l] < 26.67) || (plnt[l] > 31.33 && plnt[l] < 33.33) || (plnt[l] > 41.67 && plnt[l] < 43.33) || (plnt[l] > 65.56 && plnt[l] < 66.67) || (plnt[l] > 71.33 && plnt[l] < 73.33) || (plnt[l] > 81.67 && plnt[l] < 83.33) || (plnt[l] > 105.56 && plnt[l] < 106.67) || (plnt[l] > 111.33 && plnt[l] < 113.33) || (plnt[l] > 121.67 && plnt[l] < 123.33) || (plnt[l] > 145.56 && plnt[l] < 146.67) || (plnt[l] > 151.33 && plnt[l] < 153.33) || (plnt[l] > 161.67 && plnt[l] < 163.33) || (plnt[l] > 185.56 && plnt[l] < 186.67) || (plnt[l] > 191.33 && plnt[l] < 193.33) || (plnt[l] > 200.0 && plnt[l] < 201.78) || (plnt[l] > 224.89 && plnt[l] < 226.67) || (plnt[l] > 231.11 && plnt[l] < 232.89) || (plnt[l] > 240.0 && plnt[l] < 241.78) || (plnt[l] > 264.89 && plnt[l] < 266.67) || (plnt[l] > 271.11 && plnt[l] < 272.89) || (plnt[l] > 280.0 && plnt[l] < 281.78) || (plnt[l] > 304.89 && plnt[l] < 306.67) || (plnt[l] > 311.11 && plnt[l] < 312.89) || (plnt[l] > 320.0 && plnt[l] < 321.78) || (plnt[l] > 344.89 && plnt[l] < 346.67) || (plnt[l] > 351.11 && plnt[l] < 352.89))
+				if ((plnt[grahaNo] > 1.67 && plnt[grahaNo] < 3.33) || (plnt[grahaNo] > 25.56 && plnt[grahaNo] < 26.67) || (plnt[grahaNo] > 31.33 && plnt[grahaNo] < 33.33) || (plnt[grahaNo] > 41.67 && plnt[grahaNo] < 43.33) || (plnt[grahaNo] > 65.56 && plnt[grahaNo] < 66.67) || (plnt[grahaNo] > 71.33 && plnt[grahaNo] < 73.33) || (plnt[grahaNo] > 81.67 && plnt[grahaNo] < 83.33) || (plnt[grahaNo] > 105.56 && plnt[grahaNo] < 106.67) || (plnt[grahaNo] > 111.33 && plnt[grahaNo] < 113.33) || (plnt[grahaNo] > 121.67 && plnt[grahaNo] < 123.33) || (plnt[grahaNo] > 145.56 && plnt[grahaNo] < 146.67) || (plnt[grahaNo] > 151.33 && plnt[grahaNo] < 153.33) || (plnt[grahaNo] > 161.67 && plnt[grahaNo] < 163.33) || (plnt[grahaNo] > 185.56 && plnt[grahaNo] < 186.67) || (plnt[grahaNo] > 191.33 && plnt[grahaNo] < 193.33) || (plnt[grahaNo] > 200.0 && plnt[grahaNo] < 201.78) || (plnt[grahaNo] > 224.89 && plnt[grahaNo] < 226.67) || (plnt[grahaNo] > 231.11 && plnt[grahaNo] < 232.89) || (plnt[grahaNo] > 240.0 && plnt[grahaNo] < 241.78) || (plnt[grahaNo] > 264.89 && plnt[grahaNo] < 266.67) || (plnt[grahaNo] > 271.11 && plnt[grahaNo] < 272.89) || (plnt[grahaNo] > 280.0 && plnt[grahaNo] < 281.78) || (plnt[grahaNo] > 304.89 && plnt[grahaNo] < 306.67) || (plnt[grahaNo] > 311.11 && plnt[grahaNo] < 312.89) || (plnt[grahaNo] > 320.0 && plnt[grahaNo] < 321.78) || (plnt[grahaNo] > 344.89 && plnt[grahaNo] < 346.67) || (plnt[grahaNo] > 351.11 && plnt[grahaNo] < 352.89))
 				{
-					switch (l)
+					switch (grahaNo)
 					{
 					case 1:
 						ravi.isUshnaShikha = true;
@@ -367,7 +367,7 @@ namespace Phal
 						ketu.isUshnaShikha = true;
 						break;
 					default:
-						if (l == 11)
+						if (grahaNo == 11)
 						{
 							mandi.isUshnaShikha = true;
 						}
@@ -375,36 +375,36 @@ namespace Phal
 					}
 				}
 			}
-			for (int m = 1; m <= 10; m++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
-				string text = string.Empty;
+				string panaparaList = string.Empty;
 				// Candidates run 9 down to 1, so the comma list comes out in descending order.
 				// Index 10 is never listed as a partner.
-				for (int n = 9; n >= 1; n--)
+				for (int otherGrahaNo = 9; otherGrahaNo >= 1; otherGrahaNo--)
 				{
 					// A difference of -1, -4, -7, -10, 2, 5, 8 or 11 matches when the other
 					// planet's sign is 2, 5, 8 or 11 places on, counted with the sign itself as 1.
 					// Example: 3 and 4 give -1, the 2nd sign.
-					if (m != n && (varga[1, m] - varga[1, n] == -1 || varga[1, m] - varga[1, n] == -4 || varga[1, m] - varga[1, n] == -7 || varga[1, m] - varga[1, n] == -10 || varga[1, m] - varga[1, n] == 2 || varga[1, m] - varga[1, n] == 5 || varga[1, m] - varga[1, n] == 8 || varga[1, m] - varga[1, n] == 11))
+					if (grahaNo != otherGrahaNo && (varga[1, grahaNo] - varga[1, otherGrahaNo] == -1 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -4 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -7 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -10 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 2 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 5 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 8 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 11))
 					{
-						text = text + "," + n.ToString();
+						panaparaList = panaparaList + "," + otherGrahaNo.ToString();
 					}
 				}
-				if (text != string.Empty)
+				if (panaparaList != string.Empty)
 				{
 					// Drops the leading comma. An empty result stays empty rather than becoming
 					// null.
-					text = text.Substring(1);
+					panaparaList = panaparaList.Substring(1);
 				}
-				grahaCollections[m].panapara = text;
+				grahaCollections[grahaNo].panapara = panaparaList;
 			}
-			for (int num4 = 1; num4 <= 9; num4++)
+			for (int grahaNo = 1; grahaNo <= 9; grahaNo++)
 			{
 				// Vargottama means varga row 1 equals row 4 for the same index; this checks
 				// indices 1..9 only.
-				if (varga[1, num4] == varga[4, num4])
+				if (varga[1, grahaNo] == varga[4, grahaNo])
 				{
-					switch (num4)
+					switch (grahaNo)
 					{
 					case 1:
 						ravi.isVargottama = true;
@@ -431,7 +431,7 @@ namespace Phal
 						rahu.isVargottama = true;
 						break;
 					default:
-						if (num4 == 9)
+						if (grahaNo == 9)
 						{
 							ketu.isVargottama = true;
 						}
@@ -439,107 +439,107 @@ namespace Phal
 					}
 				}
 			}
-			for (int num5 = 1; num5 <= 10; num5++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
-				string text2 = string.Empty;
-				for (int num6 = 1; num6 <= 9; num6++)
+				string combinedList = string.Empty;
+				for (int otherGrahaNo = 1; otherGrahaNo <= 9; otherGrahaNo++)
 				{
 					// combinedGrahas lists the other indices 1..9 sharing the same row-1 sign, in
 					// ascending order.
-					if (num5 != num6 && varga[1, num5] == varga[1, num6])
+					if (grahaNo != otherGrahaNo && varga[1, grahaNo] == varga[1, otherGrahaNo])
 					{
-						text2 = text2 + "," + num6.ToString();
+						combinedList = combinedList + "," + otherGrahaNo.ToString();
 					}
 				}
-				if (text2 != string.Empty)
+				if (combinedList != string.Empty)
 				{
-					text2 = text2.Substring(1);
+					combinedList = combinedList.Substring(1);
 				}
-				grahaCollections[num5].combinedGrahas = text2;
+				grahaCollections[grahaNo].combinedGrahas = combinedList;
 			}
-			for (int num7 = 1; num7 <= 10; num7++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
 				// Indices 8 and 9 get no MadhyaYoga; rows for planets 10 and 11 are also skipped
 				// as neighbours.
-				if (num7 != 8 && num7 != 9)
+				if (grahaNo != 8 && grahaNo != 9)
 				{
 					DataView defaultView = grahaCollections.SortedPlanetTable.DefaultView;
 					// The sorted table is read as three equal runs. The planet is looked up only
 					// in the middle run, so that neighbours on both sides exist even across the
 					// 12-to-1 sign wrap.
-					int num8 = defaultView.Count / 3;
-					int num9 = 0;
-					for (int num10 = num8; num10 < num8 * 2; num10++)
+					int runLength = defaultView.Count / 3;
+					int grahaRow = 0;
+					for (int row = runLength; row < runLength * 2; row++)
 					{
-						if (defaultView[num10]["planet"].ToString() == num7.ToString())
+						if (defaultView[row]["planet"].ToString() == grahaNo.ToString())
 						{
-							// If the planet is not found in the middle run, num9 stays 0 and the
+							// If the planet is not found in the middle run, grahaRow stays 0 and the
 							// scan starts from the first row.
-							num9 = num10;
+							grahaRow = row;
 							break;
 						}
 					}
-					int num11 = int.Parse(defaultView[num9]["rasino"].ToString());
-					int num12 = (num11 == 12) ? 1 : (num11 + 1);
-					int num13 = (num11 == 1) ? 12 : (num11 - 1);
-					int num14 = 0;
-					int num15 = 0;
+					int rasi = int.Parse(defaultView[grahaRow]["rasino"].ToString());
+					int nextRasi = (rasi == 12) ? 1 : (rasi + 1);
+					int previousRasi = (rasi == 1) ? 12 : (rasi - 1);
+					int forwardNeighbour = 0;
+					int backwardNeighbour = 0;
 					// Walks forward for at most one run's length and stops at the first planet
 					// that is not 10 or 11. It counts only if that planet is in the same sign or
 					// the next one. A malefic gives 1, anything else gives 2, and planet 4 always
 					// counts as 2 even when flagged malefic.
-					for (int num16 = num9 + 1; num16 < num9 + num8; num16++)
+					for (int row = grahaRow + 1; row < grahaRow + runLength; row++)
 					{
-						int num17 = int.Parse(defaultView[num16]["rasino"].ToString());
-						int num18 = int.Parse(defaultView[num16]["planet"].ToString());
-						if (num18 != 10 && num18 != 11)
+						int rowRasi = int.Parse(defaultView[row]["rasino"].ToString());
+						int rowGraha = int.Parse(defaultView[row]["planet"].ToString());
+						if (rowGraha != 10 && rowGraha != 11)
 						{
-							if (num17 != num11 && num17 != num12)
+							if (rowRasi != rasi && rowRasi != nextRasi)
 							{
 								break;
 							}
-							if (grahaCollections[num18].isPapaGraha)
+							if (grahaCollections[rowGraha].isPapaGraha)
 							{
-								if (num18 == 4)
+								if (rowGraha == 4)
 								{
-									num14 = 2;
+									forwardNeighbour = 2;
 									break;
 								}
-								num14 = 1;
+								forwardNeighbour = 1;
 								break;
 							}
 							else
 							{
-								num14 = 2;
+								forwardNeighbour = 2;
 								break;
 							}
 						}
 					}
 					// Same scan backwards, using the previous sign. Results: 0 means no neighbour,
 					// 1 malefic, 2 benefic.
-					for (int num19 = num9 - 1; num19 >= 0; num19--)
+					for (int row = grahaRow - 1; row >= 0; row--)
 					{
-						int num20 = int.Parse(defaultView[num19]["rasino"].ToString());
-						int num21 = int.Parse(defaultView[num19]["planet"].ToString());
-						if (num21 != 10 && num21 != 11)
+						int rowRasi = int.Parse(defaultView[row]["rasino"].ToString());
+						int rowGraha = int.Parse(defaultView[row]["planet"].ToString());
+						if (rowGraha != 10 && rowGraha != 11)
 						{
-							if (num20 != num11 && num20 != num13)
+							if (rowRasi != rasi && rowRasi != previousRasi)
 							{
 								break;
 							}
-							if (grahaCollections[num21].isPapaGraha)
+							if (grahaCollections[rowGraha].isPapaGraha)
 							{
-								if (num21 == 4)
+								if (rowGraha == 4)
 								{
-									num15 = 2;
+									backwardNeighbour = 2;
 									break;
 								}
-								num15 = 1;
+								backwardNeighbour = 1;
 								break;
 							}
 							else
 							{
-								num15 = 2;
+								backwardNeighbour = 2;
 								break;
 							}
 						}
@@ -547,269 +547,269 @@ namespace Phal
 					// MadhyaYoga is set only when both sides have a neighbour. Both 1 gives Papa,
 					// both 2 gives Shubha, and a mix gives Mishra. If either side is 0, the field
 					// keeps its default.
-					if (num14 == 1 && num15 == 1)
+					if (forwardNeighbour == 1 && backwardNeighbour == 1)
 					{
-						grahaCollections[num7].MadhyaYoga = GrahaCollections.EnumMadhyaYoga.Papa;
+						grahaCollections[grahaNo].MadhyaYoga = GrahaCollections.EnumMadhyaYoga.Papa;
 					}
-					if (num14 == 2 && num15 == 2)
+					if (forwardNeighbour == 2 && backwardNeighbour == 2)
 					{
-						grahaCollections[num7].MadhyaYoga = GrahaCollections.EnumMadhyaYoga.Shubha;
+						grahaCollections[grahaNo].MadhyaYoga = GrahaCollections.EnumMadhyaYoga.Shubha;
 					}
-					if (num14 != num15 && num14 != 0 && num15 != 0)
+					if (forwardNeighbour != backwardNeighbour && forwardNeighbour != 0 && backwardNeighbour != 0)
 					{
-						grahaCollections[num7].MadhyaYoga = GrahaCollections.EnumMadhyaYoga.Mishra;
+						grahaCollections[grahaNo].MadhyaYoga = GrahaCollections.EnumMadhyaYoga.Mishra;
 					}
 				}
 			}
-			for (int num22 = 1; num22 <= 10; num22++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
-				string text3 = string.Empty;
-				for (int num23 = 10; num23 >= 1; num23--)
+				string kendraList = string.Empty;
+				for (int otherGrahaNo = 10; otherGrahaNo >= 1; otherGrahaNo--)
 				{
 					// Differences of 0, ±3, ±6, ±9 put the other planet in a kendra from this one,
 					// including the same sign. Self is excluded, and index 10 can appear here.
-					if (varga[1, num22] - varga[1, num23] == 3 || varga[1, num22] - varga[1, num23] == -3 || varga[1, num22] - varga[1, num23] == 6 || varga[1, num22] - varga[1, num23] == -6 || varga[1, num22] - varga[1, num23] == 9 || varga[1, num22] - varga[1, num23] == -9 || varga[1, num22] - varga[1, num23] == 0)
+					if (varga[1, grahaNo] - varga[1, otherGrahaNo] == 3 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -3 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 6 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -6 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 9 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -9 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 0)
 					{
-						if (num22 != num23)
+						if (grahaNo != otherGrahaNo)
 						{
-							text3 = text3 + "," + num23.ToString();
+							kendraList = kendraList + "," + otherGrahaNo.ToString();
 						}
 					}
 				}
-				if (text3 != string.Empty)
+				if (kendraList != string.Empty)
 				{
-					text3 = text3.Substring(1);
+					kendraList = kendraList.Substring(1);
 				}
-				grahaCollections[num22].kendaraGraha = text3;
+				grahaCollections[grahaNo].kendaraGraha = kendraList;
 			}
-			for (int num24 = 1; num24 <= 10; num24++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
-				string text4 = string.Empty;
-				for (int num25 = 9; num25 >= 1; num25--)
+				string apoklimaList = string.Empty;
+				for (int otherGrahaNo = 9; otherGrahaNo >= 1; otherGrahaNo--)
 				{
 					// This is the mirror set of the panapara differences: 3rd, 6th, 9th or 12th
 					// sign. Unlike panapara, self is not excluded, but a difference of 0 never
 					// matches.
-					if (varga[1, num24] - varga[1, num25] == 1 || varga[1, num24] - varga[1, num25] == 4 || varga[1, num24] - varga[1, num25] == 7 || varga[1, num24] - varga[1, num25] == 10 || varga[1, num24] - varga[1, num25] == -2 || varga[1, num24] - varga[1, num25] == -5 || varga[1, num24] - varga[1, num25] == -8 || varga[1, num24] - varga[1, num25] == -11)
+					if (varga[1, grahaNo] - varga[1, otherGrahaNo] == 1 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 4 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 7 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 10 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -2 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -5 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -8 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -11)
 					{
-						text4 = text4 + "," + num25.ToString();
+						apoklimaList = apoklimaList + "," + otherGrahaNo.ToString();
 					}
 				}
-				if (text4 != string.Empty)
+				if (apoklimaList != string.Empty)
 				{
-					text4 = text4.Substring(1);
+					apoklimaList = apoklimaList.Substring(1);
 				}
-				grahaCollections[num24].apoklimaGraha = text4;
+				grahaCollections[grahaNo].apoklimaGraha = apoklimaList;
 			}
-			for (int num26 = 1; num26 <= 10; num26++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
-				string text5 = string.Empty;
+				string shubhaVisionList = string.Empty;
 				// Indices 2 and 4 count as benefic aspectors only when not malefic. Index 5
 				// aspects the 7th, 5th and 9th signs (±6, ±4, ±8), and index 6 aspects only the
 				// 7th.
-				if (!grahaCollections[2].isPapaGraha && (varga[1, num26] - varga[1, 2] == 6 || varga[1, num26] - varga[1, 2] == -6))
+				if (!grahaCollections[2].isPapaGraha && (varga[1, grahaNo] - varga[1, 2] == 6 || varga[1, grahaNo] - varga[1, 2] == -6))
 				{
-					text5 += ",2";
+					shubhaVisionList += ",2";
 				}
-				if (!grahaCollections[4].isPapaGraha && (varga[1, num26] - varga[1, 4] == 6 || varga[1, num26] - varga[1, 4] == -6))
+				if (!grahaCollections[4].isPapaGraha && (varga[1, grahaNo] - varga[1, 4] == 6 || varga[1, grahaNo] - varga[1, 4] == -6))
 				{
-					text5 += ",4";
+					shubhaVisionList += ",4";
 				}
-				if (varga[1, num26] - varga[1, 5] == 6 || varga[1, num26] - varga[1, 5] == -6 || varga[1, num26] - varga[1, 5] == 4 || varga[1, num26] - varga[1, 5] == -4 || varga[1, num26] - varga[1, 5] == 8 || varga[1, num26] - varga[1, 5] == -8)
+				if (varga[1, grahaNo] - varga[1, 5] == 6 || varga[1, grahaNo] - varga[1, 5] == -6 || varga[1, grahaNo] - varga[1, 5] == 4 || varga[1, grahaNo] - varga[1, 5] == -4 || varga[1, grahaNo] - varga[1, 5] == 8 || varga[1, grahaNo] - varga[1, 5] == -8)
 				{
-					text5 += ",5";
+					shubhaVisionList += ",5";
 				}
-				if (varga[1, num26] - varga[1, 6] == 6 || varga[1, num26] - varga[1, 6] == -6)
+				if (varga[1, grahaNo] - varga[1, 6] == 6 || varga[1, grahaNo] - varga[1, 6] == -6)
 				{
-					text5 += ",6";
+					shubhaVisionList += ",6";
 				}
-				if (text5 != string.Empty)
+				if (shubhaVisionList != string.Empty)
 				{
-					text5 = text5.Substring(1);
+					shubhaVisionList = shubhaVisionList.Substring(1);
 				}
-				grahaCollections[num26].shubhaVision = text5;
+				grahaCollections[grahaNo].shubhaVision = shubhaVisionList;
 			}
-			for (int num27 = 1; num27 <= 10; num27++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
-				string text6 = string.Empty;
-				if (varga[1, num27] - varga[1, 1] == 6 || varga[1, num27] - varga[1, 1] == -6)
+				string papaVisionList = string.Empty;
+				if (varga[1, grahaNo] - varga[1, 1] == 6 || varga[1, grahaNo] - varga[1, 1] == -6)
 				{
-					text6 += ",1";
+					papaVisionList += ",1";
 				}
-				if (grahaCollections[2].isPapaGraha && (varga[1, num27] - varga[1, 2] == 6 || varga[1, num27] - varga[1, 2] == -6))
+				if (grahaCollections[2].isPapaGraha && (varga[1, grahaNo] - varga[1, 2] == 6 || varga[1, grahaNo] - varga[1, 2] == -6))
 				{
-					text6 += ",2";
+					papaVisionList += ",2";
 				}
 				// Index 3 aspects the 7th, 4th and 8th signs. 3 and -9 are the same offset, as are
 				// 7 and -5.
-				if (varga[1, num27] - varga[1, 3] == 6 || varga[1, num27] - varga[1, 3] == -6 || varga[1, num27] - varga[1, 3] == 3 || varga[1, num27] - varga[1, 3] == -9 || varga[1, num27] - varga[1, 3] == 7 || varga[1, num27] - varga[1, 3] == -5)
+				if (varga[1, grahaNo] - varga[1, 3] == 6 || varga[1, grahaNo] - varga[1, 3] == -6 || varga[1, grahaNo] - varga[1, 3] == 3 || varga[1, grahaNo] - varga[1, 3] == -9 || varga[1, grahaNo] - varga[1, 3] == 7 || varga[1, grahaNo] - varga[1, 3] == -5)
 				{
-					text6 += ",3";
+					papaVisionList += ",3";
 				}
-				if (grahaCollections[4].isPapaGraha && (varga[1, num27] - varga[1, 4] == 6 || varga[1, num27] - varga[1, 4] == -6))
+				if (grahaCollections[4].isPapaGraha && (varga[1, grahaNo] - varga[1, 4] == 6 || varga[1, grahaNo] - varga[1, 4] == -6))
 				{
-					text6 += ",4";
+					papaVisionList += ",4";
 				}
 				// Index 7 aspects the 7th, 3rd and 10th signs. 2 and -10 are one offset, as are 9
 				// and -3.
-				if (varga[1, num27] - varga[1, 7] == 6 || varga[1, num27] - varga[1, 7] == -6 || varga[1, num27] - varga[1, 7] == 2 || varga[1, num27] - varga[1, 7] == -10 || varga[1, num27] - varga[1, 7] == -3 || varga[1, num27] - varga[1, 7] == 9)
+				if (varga[1, grahaNo] - varga[1, 7] == 6 || varga[1, grahaNo] - varga[1, 7] == -6 || varga[1, grahaNo] - varga[1, 7] == 2 || varga[1, grahaNo] - varga[1, 7] == -10 || varga[1, grahaNo] - varga[1, 7] == -3 || varga[1, grahaNo] - varga[1, 7] == 9)
 				{
-					text6 += ",7";
+					papaVisionList += ",7";
 				}
 				// Shares a sign with index 9 but is recorded as "8".
-				if (varga[1, num27] == varga[1, 9])
+				if (varga[1, grahaNo] == varga[1, 9])
 				{
-					text6 += ",8";
+					papaVisionList += ",8";
 				}
-				if (text6 != string.Empty)
+				if (papaVisionList != string.Empty)
 				{
-					text6 = text6.Substring(1);
+					papaVisionList = papaVisionList.Substring(1);
 				}
-				grahaCollections[num27].papaVision = text6;
+				grahaCollections[grahaNo].papaVision = papaVisionList;
 			}
-			for (int num28 = 1; num28 <= 10; num28++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
-				int num29 = 0;
-				int num30 = 0;
+				int shubhaCount = 0;
+				int papaCount = 0;
 				// Varga rows 1..7 are each classified malefic or benefic. Rows 5 and 7 use their
 				// own sign sets, and the rest treat signs 1, 5, 8, 10 and 11 as malefic. The two
 				// counts always sum to 7.
-				for (int num31 = 1; num31 <= 7; num31++)
+				for (int vargaNo = 1; vargaNo <= 7; vargaNo++)
 				{
-					if (num31 == 5)
+					if (vargaNo == 5)
 					{
-						if (varga[num31, num28] != 3 && varga[num31, num28] != 4 && varga[num31, num28] != 5)
+						if (varga[vargaNo, grahaNo] != 3 && varga[vargaNo, grahaNo] != 4 && varga[vargaNo, grahaNo] != 5)
 						{
-							num30++;
+							papaCount++;
 						}
 						else
 						{
-							num29++;
+							shubhaCount++;
 						}
 					}
-					else if (num31 == 7)
+					else if (vargaNo == 7)
 					{
-						if (varga[num31, num28] != 2 && varga[num31, num28] != 3)
+						if (varga[vargaNo, grahaNo] != 2 && varga[vargaNo, grahaNo] != 3)
 						{
-							num30++;
+							papaCount++;
 						}
 						else
 						{
-							num29++;
+							shubhaCount++;
 						}
 					}
-					else if (varga[num31, num28] == 1 || varga[num31, num28] == 8 || varga[num31, num28] == 5 || varga[num31, num28] == 10 || varga[num31, num28] == 11)
+					else if (varga[vargaNo, grahaNo] == 1 || varga[vargaNo, grahaNo] == 8 || varga[vargaNo, grahaNo] == 5 || varga[vargaNo, grahaNo] == 10 || varga[vargaNo, grahaNo] == 11)
 					{
-						num30++;
+						papaCount++;
 					}
 					else
 					{
-						num29++;
+						shubhaCount++;
 					}
 				}
-				grahaCollections[num28].shubhaVarga = num29;
-				grahaCollections[num28].papaVarga = num30;
+				grahaCollections[grahaNo].shubhaVarga = shubhaCount;
+				grahaCollections[grahaNo].papaVarga = papaCount;
 			}
-			for (int num32 = 1; num32 <= 10; num32++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
-				string text7 = string.Empty;
-				for (int num33 = 9; num33 >= 1; num33--)
+				string trikonaList = string.Empty;
+				for (int otherGrahaNo = 9; otherGrahaNo >= 1; otherGrahaNo--)
 				{
-					if ((varga[1, num32] - varga[1, num33] == 4 || varga[1, num32] - varga[1, num33] == -4 || varga[1, num32] - varga[1, num33] == 8 || varga[1, num32] - varga[1, num33] == -8) && num32 != num33)
+					if ((varga[1, grahaNo] - varga[1, otherGrahaNo] == 4 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -4 || varga[1, grahaNo] - varga[1, otherGrahaNo] == 8 || varga[1, grahaNo] - varga[1, otherGrahaNo] == -8) && grahaNo != otherGrahaNo)
 					{
-						text7 = text7 + "," + num33.ToString();
+						trikonaList = trikonaList + "," + otherGrahaNo.ToString();
 					}
 				}
-				if (text7 != string.Empty)
+				if (trikonaList != string.Empty)
 				{
-					text7 = text7.Substring(1);
+					trikonaList = trikonaList.Substring(1);
 				}
-				grahaCollections[num32].trikonaGraha = text7;
+				grahaCollections[grahaNo].trikonaGraha = trikonaList;
 			}
-			for (int num34 = 1; num34 <= 10; num34++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
 				// The own index never appears in its own combinedGrahas, so this reset to None
 				// runs every time. The later branches then override it.
-				if (!PhalUtil.searchInString(grahaCollections[num34].combinedGrahas, num34.ToString()))
+				if (!PhalUtil.searchInString(grahaCollections[grahaNo].combinedGrahas, grahaNo.ToString()))
 				{
-					grahaCollections[num34].Yuthi = GrahaCollections.EnumYuthi.None;
+					grahaCollections[grahaNo].Yuthi = GrahaCollections.EnumYuthi.None;
 				}
-				string combinedGrahas = grahaCollections[num34].combinedGrahas;
+				string combinedGrahas = grahaCollections[grahaNo].combinedGrahas;
 				char[] separator = new char[1]
 				{
 					','
 				};
-				string[] array2 = combinedGrahas.Split(separator);
-				int num35 = 0;
-				int num36 = 0;
+				string[] combinedGrahaNos = combinedGrahas.Split(separator);
+				int shubhaCount = 0;
+				int papaCount = 0;
 				// Splitting an empty string yields one empty element, which int.Parse would
 				// reject, so the empty case is skipped.
-				if (!(grahaCollections[num34].combinedGrahas == string.Empty))
+				if (!(grahaCollections[grahaNo].combinedGrahas == string.Empty))
 				{
-					for (int num37 = 0; num37 < array2.Length; num37++)
+					for (int i = 0; i < combinedGrahaNos.Length; i++)
 					{
-						int num38 = int.Parse(array2[num37]);
-						if (grahaCollections[num38].isPapaGraha)
+						int combinedGrahaNo = int.Parse(combinedGrahaNos[i]);
+						if (grahaCollections[combinedGrahaNo].isPapaGraha)
 						{
-							num36++;
+							papaCount++;
 						}
 						else
 						{
-							num35++;
+							shubhaCount++;
 						}
 					}
-					if (num36 == 0 && num35 > 0)
+					if (papaCount == 0 && shubhaCount > 0)
 					{
-						grahaCollections[num34].Yuthi = GrahaCollections.EnumYuthi.Shubha;
+						grahaCollections[grahaNo].Yuthi = GrahaCollections.EnumYuthi.Shubha;
 					}
-					if (num36 > 0 && num35 == 0)
+					if (papaCount > 0 && shubhaCount == 0)
 					{
-						grahaCollections[num34].Yuthi = GrahaCollections.EnumYuthi.Papa;
+						grahaCollections[grahaNo].Yuthi = GrahaCollections.EnumYuthi.Papa;
 					}
-					if (num36 > 0 && num35 > 0)
+					if (papaCount > 0 && shubhaCount > 0)
 					{
-						grahaCollections[num34].Yuthi = GrahaCollections.EnumYuthi.Mishra;
+						grahaCollections[grahaNo].Yuthi = GrahaCollections.EnumYuthi.Mishra;
 					}
 				}
 			}
-			for (int num39 = 1; num39 <= 10; num39++)
+			for (int grahaNo = 1; grahaNo <= 10; grahaNo++)
 			{
 				// The drekkana ranges are checked in order, and later ones overwrite earlier ones.
 				// 130–140 matches Ayudha and then Pashu, and ends as Pashu. Longitudes in no
 				// range, and exact boundaries, keep the default.
-				if ((plnt[num39] > 0.0 && plnt[num39] < 10.0) || (plnt[num39] > 20.0 && plnt[num39] < 30.0) || (plnt[num39] > 80.0 && plnt[num39] < 90.0) || (plnt[num39] > 130.0 && plnt[num39] < 150.0) || (plnt[num39] > 170.0 && plnt[num39] < 180.0) || (plnt[num39] > 240.0 && plnt[num39] < 250.0) || (plnt[num39] > 260.0 && plnt[num39] < 270.0))
+				if ((plnt[grahaNo] > 0.0 && plnt[grahaNo] < 10.0) || (plnt[grahaNo] > 20.0 && plnt[grahaNo] < 30.0) || (plnt[grahaNo] > 80.0 && plnt[grahaNo] < 90.0) || (plnt[grahaNo] > 130.0 && plnt[grahaNo] < 150.0) || (plnt[grahaNo] > 170.0 && plnt[grahaNo] < 180.0) || (plnt[grahaNo] > 240.0 && plnt[grahaNo] < 250.0) || (plnt[grahaNo] > 260.0 && plnt[grahaNo] < 270.0))
 				{
-					grahaCollections[num39].EnumDrekana = GrahaCollections.EnumDrekana.Ayudha;
+					grahaCollections[grahaNo].EnumDrekana = GrahaCollections.EnumDrekana.Ayudha;
 				}
-				if ((plnt[num39] > 100.0 && plnt[num39] < 120.0) || (plnt[num39] > 210.0 && plnt[num39] < 230.0) || (plnt[num39] > 350.0 && plnt[num39] < 360.0))
+				if ((plnt[grahaNo] > 100.0 && plnt[grahaNo] < 120.0) || (plnt[grahaNo] > 210.0 && plnt[grahaNo] < 230.0) || (plnt[grahaNo] > 350.0 && plnt[grahaNo] < 360.0))
 				{
-					grahaCollections[num39].EnumDrekana = GrahaCollections.EnumDrekana.Sarpa;
+					grahaCollections[grahaNo].EnumDrekana = GrahaCollections.EnumDrekana.Sarpa;
 				}
-				if ((plnt[num39] > 10.0 && plnt[num39] < 20.0) || (plnt[num39] > 40.0 && plnt[num39] < 60.0) || (plnt[num39] > 90.0 && plnt[num39] < 100.0) || (plnt[num39] > 130.0 && plnt[num39] < 140.0) || (plnt[num39] > 230.0 && plnt[num39] < 240.0) || (plnt[num39] > 250.0 && plnt[num39] < 260.0))
+				if ((plnt[grahaNo] > 10.0 && plnt[grahaNo] < 20.0) || (plnt[grahaNo] > 40.0 && plnt[grahaNo] < 60.0) || (plnt[grahaNo] > 90.0 && plnt[grahaNo] < 100.0) || (plnt[grahaNo] > 130.0 && plnt[grahaNo] < 140.0) || (plnt[grahaNo] > 230.0 && plnt[grahaNo] < 240.0) || (plnt[grahaNo] > 250.0 && plnt[grahaNo] < 260.0))
 				{
-					grahaCollections[num39].EnumDrekana = GrahaCollections.EnumDrekana.Pashu;
+					grahaCollections[grahaNo].EnumDrekana = GrahaCollections.EnumDrekana.Pashu;
 				}
-				if ((plnt[num39] > 120.0 && plnt[num39] < 130.0) || (plnt[num39] > 190.0 && plnt[num39] < 200.0) || (plnt[num39] > 300.0 && plnt[num39] < 310.0))
+				if ((plnt[grahaNo] > 120.0 && plnt[grahaNo] < 130.0) || (plnt[grahaNo] > 190.0 && plnt[grahaNo] < 200.0) || (plnt[grahaNo] > 300.0 && plnt[grahaNo] < 310.0))
 				{
-					grahaCollections[num39].EnumDrekana = GrahaCollections.EnumDrekana.Pakshi;
+					grahaCollections[grahaNo].EnumDrekana = GrahaCollections.EnumDrekana.Pakshi;
 				}
-				if (plnt[num39] > 70.0 && plnt[num39] < 80.0)
+				if (plnt[grahaNo] > 70.0 && plnt[grahaNo] < 80.0)
 				{
-					grahaCollections[num39].EnumDrekana = GrahaCollections.EnumDrekana.AyudhaPakshi;
+					grahaCollections[grahaNo].EnumDrekana = GrahaCollections.EnumDrekana.AyudhaPakshi;
 				}
 			}
 			// Runs for indices 1..9 only, unlike the neighbouring loops that go to 10.
-			for (int num40 = 1; num40 < 10; num40++)
+			for (int grahaNo = 1; grahaNo < 10; grahaNo++)
 			{
 				// Shashtyamsha index is 1..60: each 30-degree sign splits into sixty half-degree
 				// parts. Example: longitude 47.3 gives 17.3 / 0.5 = 34.6, truncated to 34, plus 1
 				// = 35.
-				int num41 = (int)(plnt[num40] % 30.0 / 0.5) + 1;
+				int shashtyamsha = (int)(plnt[grahaNo] % 30.0 / 0.5) + 1;
 				// Even signs (Vrishabha, Kataka, ...) count the parts in reverse, so they have the
 				// mirrored list; odd signs take the else branch.
-				if (((int)(plnt[num40] / 30.0) + 1) % 2 == 0)
+				if (((int)(plnt[grahaNo] / 30.0) + 1) % 2 == 0)
 				{
-					switch (num41)
+					switch (shashtyamsha)
 					{
 					case 2:
 					case 4:
@@ -838,7 +838,7 @@ namespace Phal
 					case 54:
 					case 59:
 					case 60:
-						grahaCollections[num40].EnumShashtyamsha = GrahaCollections.EnumShashtyamsha.Khroora;
+						grahaCollections[grahaNo].EnumShashtyamsha = GrahaCollections.EnumShashtyamsha.Khroora;
 						// The continue skips the Soumya assignment below, so Khroora stays. Any
 						// index not listed in either switch falls through to Soumya.
 						continue;
@@ -846,7 +846,7 @@ namespace Phal
 				}
 				else
 				{
-					switch (num41)
+					switch (shashtyamsha)
 					{
 					case 1:
 					case 2:
@@ -875,7 +875,7 @@ namespace Phal
 					case 56:
 					case 57:
 					case 59:
-						grahaCollections[num40].EnumShashtyamsha = GrahaCollections.EnumShashtyamsha.Khroora;
+						grahaCollections[grahaNo].EnumShashtyamsha = GrahaCollections.EnumShashtyamsha.Khroora;
 						continue;
 					case 3:
 					case 4:
@@ -899,7 +899,7 @@ namespace Phal
 						break;
 					}
 				}
-				grahaCollections[num40].EnumShashtyamsha = GrahaCollections.EnumShashtyamsha.Soumya;
+				grahaCollections[grahaNo].EnumShashtyamsha = GrahaCollections.EnumShashtyamsha.Soumya;
 			}
 			return grahaCollections;
 		}
