@@ -734,17 +734,12 @@ namespace Phal
 				{
 					grahaCollections[grahaNo].Yuthi = GrahaCollections.EnumYuthi.None;
 				}
-				string combinedGrahas = grahaCollections[grahaNo].combinedGrahas;
-				char[] separator = new char[1]
-				{
-					','
-				};
-				string[] combinedGrahaNos = combinedGrahas.Split(separator);
+				string[] combinedGrahaNos = grahaCollections[grahaNo].combinedGrahas.Split(',');
 				int shubhaCount = 0;
 				int papaCount = 0;
 				// Splitting an empty string yields one empty element, which int.Parse would
 				// reject, so the empty case is skipped.
-				if (!(grahaCollections[grahaNo].combinedGrahas == string.Empty))
+				if (grahaCollections[grahaNo].combinedGrahas != string.Empty)
 				{
 					for (int i = 0; i < combinedGrahaNos.Length; i++)
 					{
