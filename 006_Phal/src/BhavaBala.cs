@@ -91,10 +91,10 @@ namespace Phal
 
 				// A house midpoint of 95 degrees gives 95/30 = 3, so sign 4 and rasiAdhipa[4] = 4.
 				// The midpoint must lie in [0, 360), or the index runs past the table.
-				int rasiNumber = rasiAdhipa[ (int)(bhavaMadhya[i] / 30) + 1];
+				int adhipathi = rasiAdhipa[ (int)(bhavaMadhya[i] / 30) + 1];
 				row["Bhava"] = i + 1;
-				row["Adhipathi"] = grahaNameList[rasiNumber];
-				row["Value"] = shadBala[rasiNumber];
+				row["Adhipathi"] = grahaNameList[adhipathi];
+				row["Value"] = shadBala[adhipathi];
 				bhavaBalaDS.Tables["BhavadhipathiBala"].Rows.Add(row);
 			}
 			return bhavaBalaDS;
@@ -124,35 +124,35 @@ namespace Phal
 			{
 				DataRow row = bhavaBalaDS.Tables["DrushtiBala"].NewRow();
 				row["Bhava"] = i + 1;
-				for(int j = Graha.RAVI; j <= Graha.SHANI; j++)
+				for(int graha = Graha.RAVI; graha <= Graha.SHANI; graha++)
 				{
 					// Distance is measured from the planet forward to the house midpoint and
 					// wrapped into [0, 360). For example, a midpoint of 10 and a planet at 350
 					// give 20.
-					double bhavaPlanetDistance = bhavaMadhya[i] - plnt[j];
+					double bhavaPlanetDistance = bhavaMadhya[i] - plnt[graha];
 					if(bhavaPlanetDistance < 0)
 						bhavaPlanetDistance += 360;
 
 					double draktaValue = 0;
 					//Specific dishtis for Parinata
 					if(((bhavaPlanetDistance > 60.0) && 
-						(bhavaPlanetDistance < 90.0) && (j == Graha.SHANI)) ||
+						(bhavaPlanetDistance < 90.0) && (graha == Graha.SHANI)) ||
 						((bhavaPlanetDistance > 270.0) && (bhavaPlanetDistance < 300.0) 
-						&& (j == Graha.SHANI)))
+						&& (graha == Graha.SHANI)))
 						draktaValue += 45;
 
 					// The special aspects add to the general value below, but all bounds are
 					// strict, so exact boundary degrees get nothing.
 					if(((bhavaPlanetDistance > 120.0) && 
-						(bhavaPlanetDistance < 150.0)  && (j == Graha.GURU)) ||
+						(bhavaPlanetDistance < 150.0)  && (graha == Graha.GURU)) ||
 						((bhavaPlanetDistance > 240.0) && 
-						(bhavaPlanetDistance < 270.0)  && (j == Graha.GURU)))
+						(bhavaPlanetDistance < 270.0)  && (graha == Graha.GURU)))
 						draktaValue += 30;
 
 					if(((bhavaPlanetDistance > 90.0) && 
-						(bhavaPlanetDistance < 120.0)  && (j == Graha.KUJA)) ||
+						(bhavaPlanetDistance < 120.0)  && (graha == Graha.KUJA)) ||
 						((bhavaPlanetDistance > 210.0) && 
-						(bhavaPlanetDistance < 240.0) && (j == Graha.KUJA)))
+						(bhavaPlanetDistance < 240.0) && (graha == Graha.KUJA)))
 						draktaValue += 15;
 
 					// For example, a distance of 200 gives (300 - 200) / 2 = 50. A distance of 170
@@ -174,7 +174,7 @@ namespace Phal
 					else
 						draktaValue = 0.0;
 
-					switch(j)
+					switch(graha)
 					{
 						case Graha.RAVI:  
 						case Graha.SHANI: 
@@ -186,7 +186,7 @@ namespace Phal
 						case Graha.CHANDRA:
 							// Chandra's sign depends on the isPapaGraha flag from the collection,
 							// so the collection must hold an entry at Chandra's index.
-							if(grahaCollections[j].isPapaGraha)
+							if(grahaCollections[graha].isPapaGraha)
 							{
 								draktaValue = draktaValue / 4.0 * -1.0; 
 								row["PTotal"] = double.Parse(row["PTotal"].ToString()) + draktaValue; 
@@ -199,13 +199,13 @@ namespace Phal
 							break;
 						// Budha and Guru go to the benefic total unscaled. Only Shukra is divided
 						// by 4 here, since Chandra is handled above.
-						default: if(j == Graha.CHANDRA || j == Graha.SHUKRA)
+						default: if(graha == Graha.CHANDRA || graha == Graha.SHUKRA)
 									 draktaValue /= 4.0; 
 								row["STotal"] = double.Parse(row["STotal"].ToString()) + draktaValue; 
 							break;
 					}
 
-					switch (j)
+					switch (graha)
 					{
 						case Graha.RAVI:   row[Graha.RAVI_STR] = draktaValue; break;
 						case Graha.CHANDRA:row[Graha.CHANDRA_STR] = draktaValue; break;
@@ -238,21 +238,21 @@ namespace Phal
 				double digbalavalue = 0.0;
 				// Sign number 1 to 12 from the midpoint. The 240 to 300 band is split by degree,
 				// so those midpoints fall into the groups below by their exact value.
-				double trirashiNumber =(int)(bhavaMadhya[i] / 30) + 1;
-				if((trirashiNumber == 3) ||(trirashiNumber == 6) ||(trirashiNumber == 7) 
-					||(trirashiNumber == 11) || ((bhavaMadhya[i] > 240) &&(bhavaMadhya[i] < 255)))
+				double rasiNumber =(int)(bhavaMadhya[i] / 30) + 1;
+				if((rasiNumber == 3) ||(rasiNumber == 6) ||(rasiNumber == 7) 
+					||(rasiNumber == 11) || ((bhavaMadhya[i] > 240) &&(bhavaMadhya[i] < 255)))
 				{
 					digbala_in_rupas = (7 - (i+1));
 				}
-				else if((trirashiNumber == 4) ||(trirashiNumber == 12) || ((bhavaMadhya[i] > 285) && (bhavaMadhya[i] < 300)))
+				else if((rasiNumber == 4) ||(rasiNumber == 12) || ((bhavaMadhya[i] > 285) && (bhavaMadhya[i] < 300)))
 				{
 					digbala_in_rupas = (10 - (i+1));
 				}
-				else if((trirashiNumber == 1) ||(trirashiNumber == 2) || (trirashiNumber == 5) || ((bhavaMadhya[i] > 255)&&(bhavaMadhya[i] < 285)))
+				else if((rasiNumber == 1) ||(rasiNumber == 2) || (rasiNumber == 5) || ((bhavaMadhya[i] > 255)&&(bhavaMadhya[i] < 285)))
 				{
 					digbala_in_rupas = (4 - (i+1));
 				}
-				else if(trirashiNumber == 8)
+				else if(rasiNumber == 8)
 				{
 					digbala_in_rupas = (1 - (i+1));
 				}
