@@ -40,12 +40,12 @@ namespace Phal
 			PanchangaDB panchanga = new PanchangaDB();
 			string moudyaString = string.Empty;
 
-			string[] grahaeNameList = panchanga.grahaNameList();
+			string[] grahaNameList = panchanga.grahaNameList();
 			// Assumes the name list has at least as many entries as the flag array.
 			for(int j = 0; j < moudyaArray.Length; j++)
 			{
 				if(moudyaArray[j] == 1)
-					moudyaString += grahaeNameList[j] + " ";
+					moudyaString += grahaNameList[j] + " ";
 			}
 			if(!String.IsNullOrEmpty(moudyaString))
 			{
