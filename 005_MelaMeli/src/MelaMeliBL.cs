@@ -46,7 +46,7 @@ namespace MelaMeli
             // missing. The column reads below would then fail.
             DataRow dashaKutaRow = dashaKuta.Tables[0].Rows.Find(dashaKutaID);
 
-            double totDashaKumta = 0;
+            double totDashaKuta = 0;
             string vedha = string.Empty;
 
             //Dina Kuta
@@ -90,21 +90,21 @@ namespace MelaMeli
 
             // The stored total is taken from the resource row, and the three factors worked out in
             // code are added to it.
-            totDashaKumta = double.Parse(dashaKutaRow["DashakootaTot"].ToString());
+            totDashaKuta = double.Parse(dashaKutaRow["DashakootaTot"].ToString());
 
-            totDashaKumta += dinaKuta;
-            totDashaKumta += int.Parse(strDeergha);
-            totDashaKumta +=  rashyadhipaKuta;
-            datagridValues[0, 11] = totDashaKumta.ToString();
+            totDashaKuta += dinaKuta;
+            totDashaKuta += int.Parse(strDeergha);
+            totDashaKuta +=  rashyadhipaKuta;
+            datagridValues[0, 11] = totDashaKuta.ToString();
 
             // Lower totals grade worse. 40 or less is grade 3, 41 to 50 is grade 2 and above 50 is
             // grade 1, the best. Example: a stored 35 plus 10 from Dina Kuta and 10 from Stree
             // Deergha gives 55, which is grade 1.
-            if (totDashaKumta <= 40)
+            if (totDashaKuta <= 40)
             {
                 kutaGrade = 3;
             }
-            else if (totDashaKumta <= 50)
+            else if (totDashaKuta <= 50)
             {
                 kutaGrade = 2;
             }
@@ -113,14 +113,14 @@ namespace MelaMeli
                 kutaGrade = 1;
             }
 
-            double totaGunasKumta = double.Parse(dashaKutaRow["GunaTot"].ToString()) +dinaKutaGuna + rashyadhipaGuna;
-            double rasgdhyadhipaDouble = 0;
+            double totDashaKutaGuna = double.Parse(dashaKutaRow["GunaTot"].ToString()) +dinaKutaGuna + rashyadhipaGuna;
+            double streeDeerghaGunaValue = 0;
             // getStreeDeergha only sets "+" or "-", and double.TryParse reads neither as a number,
             // so this adds 0 to the guna total.
-            double.TryParse(streeDeerghaGuna, out rasgdhyadhipaDouble);
+            double.TryParse(streeDeerghaGuna, out streeDeerghaGunaValue);
 
-            totaGunasKumta += rasgdhyadhipaDouble;
-            datagridValues[1, 11] = totaGunasKumta.ToString();
+            totDashaKutaGuna += streeDeerghaGunaValue;
+            datagridValues[1, 11] = totDashaKutaGuna.ToString();
 
             datagridValues[0, 15] = dashaKutaRow["VarnaKuta"].ToString();
             datagridValues[1, 15] = dashaKutaRow["VarnaKutaGuna"].ToString();
