@@ -182,7 +182,7 @@ namespace MelaMeli
 
            
 
-            bool isRemmind = false;
+            bool isSecondPass = false;
             rashyadhipaKuta = 0;
             rashyadhipaGuna = 0;
 
@@ -457,7 +457,7 @@ namespace MelaMeli
 
                 // Getting here on the second pass means neither pair of signs matched any rule, so
                 // the result is zero.
-                if (isRemmind)
+                if (isSecondPass)
                 {
                     rashyadhipaKuta = 0;
                     rashyadhipaGuna = 0;
@@ -480,7 +480,7 @@ namespace MelaMeli
                         fRashi = fRashi + 12;
                     if (mRashi <= 0)
                         mRashi = mRashi + 12;
-                    isRemmind = true;
+                    isSecondPass = true;
                 }
                 else
                 {
@@ -490,7 +490,7 @@ namespace MelaMeli
 
             // A match found only on the second pass is worth half. 10 becomes 5 and a guna of 5
             // becomes 2.5, but the kuta is an int, so a 1 halves to 0.
-            if (isRemmind == true)
+            if (isSecondPass == true)
             {
                 rashyadhipaKuta = rashyadhipaKuta / 2;
                 rashyadhipaGuna = rashyadhipaGuna / 2;
