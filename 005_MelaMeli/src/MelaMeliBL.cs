@@ -537,10 +537,10 @@ namespace MelaMeli
                 // The pada index runs from 1 to 108 across the 27 nakshatras. Example: nak 1 pada
                 // 1 is 1 and nak 27 pada 4 is 108, which gives padaDiff = 108. The 108th pada
                 // (0 or 108) and the 88th (88, or -20 counted past Revati) score zero.
-                int femaleDgNak = femaleNak * 4 + femalePada - 4;
-                int maleDgNak = maleNak * 4 + malePada - 4;
+                int femalePadaIndex = femaleNak * 4 + femalePada - 4;
+                int malePadaIndex = maleNak * 4 + malePada - 4;
 
-                int padaDiff = maleDgNak - femaleDgNak + 1;
+                int padaDiff = malePadaIndex - femalePadaIndex + 1;
                 if (padaDiff == 0 || padaDiff == 108 || padaDiff == 88 || padaDiff == -20)
                 {
                     dinaKuta = 0;
