@@ -627,13 +627,13 @@ namespace MelaMeli
             Hashtable ht = new Hashtable();
             string cntPred = string.Empty;
             string predictionStr = string.Empty;
-            string mjht=string.Empty;
-            string mjba=string.Empty;
+            string lag7ndGrahas=string.Empty;
+            string lag8ndGrahas=string.Empty;
 
-            string mlht = string.Empty;
-            string mlba = string.Empty;
-            string mmgm = string.Empty;
-            string mmvy = string.Empty;
+            string moo7ndGrahas = string.Empty;
+            string moo8ndGrahas = string.Empty;
+            string sukra7ndGrahas = string.Empty;
+            string sukra8ndGrahas = string.Empty;
 
             int cntSap = 0;
             int cntAsh = 0;
@@ -671,36 +671,36 @@ namespace MelaMeli
                 if (model.personHoro.varga[1, planetItr] == lag7nd)
                 {
                     cntSap += 1;
-                    mjht = mjht + this.grahaList[planetItr] + " ";
+                    lag7ndGrahas = lag7ndGrahas + this.grahaList[planetItr] + " ";
                 }
 
                 if (model.personHoro.varga[1, planetItr] == lag8nd)
                 {
                     cntAsh += 1;
-                    mjba = mjba + this.grahaList[planetItr] + " ";
+                    lag8ndGrahas = lag8ndGrahas + this.grahaList[planetItr] + " ";
                 }
 
                 if (model.personHoro.varga[1, planetItr] == moo7nd)
                 {
                     cntSap += 1;
-                    mlht = mlht + this.grahaList[planetItr] + " ";
+                    moo7ndGrahas = moo7ndGrahas + this.grahaList[planetItr] + " ";
                 }
 
                 if (model.personHoro.varga[1, planetItr] == moo8nd)
                 {
                     cntAsh += 1;
-                    mlba = mlba + this.grahaList[planetItr] + " ";
+                    moo8ndGrahas = moo8ndGrahas + this.grahaList[planetItr] + " ";
                 }
 
                 if (model.personHoro.varga[1, planetItr] == sukra7nd)
                 {
                     cntSap += 1;
-                    mmgm = mmgm + this.grahaList[planetItr] + " ";
+                    sukra7ndGrahas = sukra7ndGrahas + this.grahaList[planetItr] + " ";
                 }
                 if (model.personHoro.varga[1, planetItr] == sukra8nd)
                 {
                     cntAsh += 1;
-                    mmvy = mmvy + this.grahaList[planetItr] + " ";
+                    sukra8ndGrahas = sukra8ndGrahas + this.grahaList[planetItr] + " ";
                 }
                 //**** total malefics *****
 
@@ -731,60 +731,60 @@ namespace MelaMeli
             }
                 
             // When two reference points share a sign, their 7th signs are the same, so one list
-            // (mjht, or mlht for Moon and Venus) stands for both. The combined texts are then used
+            // (lag7ndGrahas, or moo7ndGrahas for Moon and Venus) stands for both. The combined texts are then used
             // instead of the separate ones. Only the last branch can print Venus's own list.
-            if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 2] && model.personHoro.varga[1, 2] == model.personHoro.varga[1, 6] && mjht != string.Empty)
+            if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 2] && model.personHoro.varga[1, 2] == model.personHoro.varga[1, 6] && lag7ndGrahas != string.Empty)
             {
-                predictionStr = string.Format(this.ht["10-2-6SAP"].ToString(), mjht);
+                predictionStr = string.Format(this.ht["10-2-6SAP"].ToString(), lag7ndGrahas);
             }
-            else if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 2] && mjht != string.Empty)
+            else if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 2] && lag7ndGrahas != string.Empty)
             {
-                predictionStr = string.Format(this.ht["10-2SAP"].ToString(), mjht);
+                predictionStr = string.Format(this.ht["10-2SAP"].ToString(), lag7ndGrahas);
             }
-            else if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 6] && mjht != string.Empty)
+            else if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 6] && lag7ndGrahas != string.Empty)
             {
-                predictionStr = string.Format(this.ht["10-6SAP"].ToString(), mjht);
+                predictionStr = string.Format(this.ht["10-6SAP"].ToString(), lag7ndGrahas);
             }
-            else if (model.personHoro.varga[1, 2] == model.personHoro.varga[1, 6] && mlht != string.Empty)
+            else if (model.personHoro.varga[1, 2] == model.personHoro.varga[1, 6] && moo7ndGrahas != string.Empty)
             {
-                predictionStr = string.Format(this.ht["2-6SAP"].ToString(), mlht);
+                predictionStr = string.Format(this.ht["2-6SAP"].ToString(), moo7ndGrahas);
             }
             else
             {
-                if (mjht != string.Empty)
-                    predictionStr = string.Format(this.ht["L-7SAP"].ToString(), mjht);
-                if (mlht != string.Empty)
-                    predictionStr += string.Format(this.ht["C-7SAP"].ToString(), mlht);
-                if (mmgm != string.Empty)
-                    predictionStr += string.Format(this.ht["S-7SAP"].ToString(), mmgm);
+                if (lag7ndGrahas != string.Empty)
+                    predictionStr = string.Format(this.ht["L-7SAP"].ToString(), lag7ndGrahas);
+                if (moo7ndGrahas != string.Empty)
+                    predictionStr += string.Format(this.ht["C-7SAP"].ToString(), moo7ndGrahas);
+                if (sukra7ndGrahas != string.Empty)
+                    predictionStr += string.Format(this.ht["S-7SAP"].ToString(), sukra7ndGrahas);
             }
 
             // The 8th-house text is appended after the 7th-house text in the same way, so
             // predictionStr can hold both.
-            if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 2] && model.personHoro.varga[1, 2] == model.personHoro.varga[1, 6] && mjba != string.Empty)
+            if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 2] && model.personHoro.varga[1, 2] == model.personHoro.varga[1, 6] && lag8ndGrahas != string.Empty)
             {
-                predictionStr += string.Format(this.ht["10-2-6ASH"].ToString(), mjba);
+                predictionStr += string.Format(this.ht["10-2-6ASH"].ToString(), lag8ndGrahas);
             }
-            else if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 2] && mjba != string.Empty)
+            else if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 2] && lag8ndGrahas != string.Empty)
             {
-                predictionStr += string.Format(this.ht["10-2ASH"].ToString(), mjba);
+                predictionStr += string.Format(this.ht["10-2ASH"].ToString(), lag8ndGrahas);
             }
-            else if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 6] && mjba != string.Empty)
+            else if (model.personHoro.varga[1, 10] == model.personHoro.varga[1, 6] && lag8ndGrahas != string.Empty)
             {
-                predictionStr += string.Format(this.ht["10-6ASH"].ToString(), mjba);
+                predictionStr += string.Format(this.ht["10-6ASH"].ToString(), lag8ndGrahas);
             }
-            else if (model.personHoro.varga[1, 2] == model.personHoro.varga[1, 6] && mlba != string.Empty)
+            else if (model.personHoro.varga[1, 2] == model.personHoro.varga[1, 6] && moo8ndGrahas != string.Empty)
             {
-                predictionStr += string.Format(this.ht["2-6ASH"].ToString(), mlba);
+                predictionStr += string.Format(this.ht["2-6ASH"].ToString(), moo8ndGrahas);
             }
             else
             {
-                if (mjba != string.Empty)
-                    predictionStr += string.Format(this.ht["L-8ASH"].ToString(), mjba);
-                if (mlba != string.Empty)
-                    predictionStr += string.Format(this.ht["C-8ASH"].ToString(), mlba);
-                if (mmvy != string.Empty)
-                    predictionStr += string.Format(this.ht["S-8ASH"].ToString(), mmvy);
+                if (lag8ndGrahas != string.Empty)
+                    predictionStr += string.Format(this.ht["L-8ASH"].ToString(), lag8ndGrahas);
+                if (moo8ndGrahas != string.Empty)
+                    predictionStr += string.Format(this.ht["C-8ASH"].ToString(), moo8ndGrahas);
+                if (sukra8ndGrahas != string.Empty)
+                    predictionStr += string.Format(this.ht["S-8ASH"].ToString(), sukra8ndGrahas);
             }
 
             // Callers read the keys SapthamaCount, AshtamaCount, TotalCount, Prediction and
