@@ -1178,36 +1178,36 @@ namespace MelaMeli
 
             double vimdasvar, vimdasting, vimdasdin, vimdasgati;
 
-            DateTime endDate;
+            DateTime dashaStartDt;
             HoroScope.DAL.PanchangaDB panchangaDB = new HoroScope.DAL.PanchangaDB();
             string[] grahaStr = panchangaDB.grahaNameList();
 
             sandhi = string.Empty;
 
-            double tenthHouseLongitude, longitude;
+            double chandraSputa, dashaBalance;
 
-            tenthHouseLongitude = model.personHoro.plnt[2];
+            chandraSputa = model.personHoro.plnt[2];
             // The longitude in plnt[2] is reduced to its position within a 120-degree span, then
             // scaled by 9, so the integer part (0..8) picks the ruling planet in ketuDasa and the
             // fraction is how far that period has already run. Example: 50 degrees gives 50/120 =
             // 0.4167, times 9 = 3.75, so planetNumber is 3 and x is 0.75.
-            tenthHouseLongitude = (9 * HoroScope.HoroUtil.fract((tenthHouseLongitude / 120.0)));
+            chandraSputa = (9 * HoroScope.HoroUtil.fract((chandraSputa / 120.0)));
 
-            double x = HoroScope.HoroUtil.fract(tenthHouseLongitude);
-            planetNumber = (int)tenthHouseLongitude;
-            // y is the part of the birth period already used up, so longitude is the balance left
+            double x = HoroScope.HoroUtil.fract(chandraSputa);
+            planetNumber = (int)chandraSputa;
+            // y is the part of the birth period already used up, so dashaBalance is the balance left
             // in years. With index 3 (10 years) and x = 0.75, y = 7.5 and the balance is 2.5
             // years.
             double y = x * dasaDuration[planetNumber];
-            longitude = dasaDuration[planetNumber] - y;
+            dashaBalance = dasaDuration[planetNumber] - y;
 
             // The balance is split into whole years, months (twelfths of the leftover), days
             // (thirtieths of the leftover month) and ghati (sixtieths of the leftover day). For
             // 2.5 years this gives 2 years, 6 months, 0 days and 0 ghati.
-            vimdasvar = (int)longitude;
-            vimdasting = (int)(((longitude - vimdasvar)) * 12);
-            vimdasdin = (int)(HoroScope.HoroUtil.fract((longitude - vimdasvar) * 12) * 30);
-            vimdasgati = (int)((HoroScope.HoroUtil.fract((longitude - vimdasvar) * 12) * 30 - vimdasdin) * 60);
+            vimdasvar = (int)dashaBalance;
+            vimdasting = (int)(((dashaBalance - vimdasvar)) * 12);
+            vimdasdin = (int)(HoroScope.HoroUtil.fract((dashaBalance - vimdasvar) * 12) * 30);
+            vimdasgati = (int)((HoroScope.HoroUtil.fract((dashaBalance - vimdasvar) * 12) * 30 - vimdasdin) * 60);
 
             shishtaDasha = getShishtaDasha(grahaStr[ketuDasa[planetNumber]], vimdasvar, vimdasting, vimdasdin, vimdasgati);
 
@@ -1216,25 +1216,25 @@ namespace MelaMeli
             // to the day.
             DateTime endDt = model.dob.AddDays(vimdasvar * 365.25 + vimdasting * 30.4375 + vimdasdin);
 
-            DateTime stDt = endDt;
+            DateTime dashaEndDt = endDt;
 
             int dashaCount = 0;
-            bool isRemind = true;
+            bool isFirstPeriod = true;
 
             // The loop starts at the birth planet because itr takes the value planetNumber had
             // before the increment. The increment does not affect this loop.
             for (int itr = planetNumber++; itr < 17; itr++)
             {
 
-                // On the first pass stDt already holds the end of the birth balance period. From
+                // On the first pass dashaEndDt already holds the end of the birth balance period. From
                 // the second pass on, each period's full length is added to reach its end date.
-                if (isRemind)
+                if (isFirstPeriod)
                 {
-                    isRemind = false;
+                    isFirstPeriod = false;
                 }
                 else
                 {
-                    stDt = stDt.AddDays(dasaDuration[itr] * 365.25);
+                    dashaEndDt = dashaEndDt.AddDays(dasaDuration[itr] * 365.25);
                 }
 
                 // At most five rows are added, because the count is checked before each add.
@@ -1247,24 +1247,24 @@ namespace MelaMeli
                 // The start is worked back from the end by the full period length. For the birth
                 // period this lands before the date of birth, so the start is clamped to
                 // model.dob.
-                endDate = stDt.AddDays(-(dasaDuration[itr] * 365.25));
+                dashaStartDt = dashaEndDt.AddDays(-(dasaDuration[itr] * 365.25));
 
                 DataRow row = dtDasa.NewRow();
                 row["Graha"] = ketuDasa[itr];
                 row["GrahaPos"] = model.personHoro.varga[1, ketuDasa[itr]];
 
-                if (endDate < model.dob)
+                if (dashaStartDt < model.dob)
                 {
                     row["StartDt"] = util.getDateString(model.dob, "D");
                     row["StDt"] = model.dob;
                 }
                 else
                 {
-                    row["StartDt"] = util.getDateString(endDate, "D");
-                    row["StDt"] = endDate;
+                    row["StartDt"] = util.getDateString(dashaStartDt, "D");
+                    row["StDt"] = dashaStartDt;
                 }
-                row["EndDt"] = util.getDateString(stDt, "D");
-                row["EnDt"] = stDt;
+                row["EndDt"] = util.getDateString(dashaEndDt, "D");
+                row["EnDt"] = dashaEndDt;
                 row["Dasha"] = grahaStr[ketuDasa[itr]];
                 //Disha sandhi
                 if (itr == 1 || itr == 10)
@@ -1281,7 +1281,7 @@ namespace MelaMeli
                 }
                 // Only periods that end after the current clock time become rows. A later call can
                 // therefore return fewer or different rows for the same chart.
-                if(stDt>DateTime.Now)
+                if(dashaEndDt>DateTime.Now)
                 {
                     dashaCount++;
                     dtDasa.Rows.Add(row);
