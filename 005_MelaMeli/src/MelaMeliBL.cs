@@ -1505,14 +1505,14 @@ namespace MelaMeli
                     }
 
                     // These are differences of sign numbers from 1 to 12. ±5 and ±7 cover the
-                    // 6th/8th and 5th/9th relationships, depending on direction. moola1 and other
+                    // 6th/8th and 5th/9th relationships, depending on direction. grahaFromLagna and lordFromLagna
                     // are taken from varga[1,10] and accept only 7 or -5.
                     int adhipatya1 = maleVarga[1, graha] - maleVarga[1, lordGraha];
-                    int moola1 = maleVarga[1, graha] - maleVarga[1, 10];
-                    int other = maleVarga[1, lordGraha] - maleVarga[1, 10];
+                    int grahaFromLagna = maleVarga[1, graha] - maleVarga[1, 10];
+                    int lordFromLagna = maleVarga[1, lordGraha] - maleVarga[1, 10];
 
                     if (adhipatya1 == 7 || adhipatya1 == -7 || adhipatya1 == 5 || adhipatya1 == -5 || 
-                           moola1 == 7 || moola1 == -5 || other == 7 || other == -5)
+                           grahaFromLagna == 7 || grahaFromLagna == -5 || lordFromLagna == 7 || lordFromLagna == -5)
                     {
                          dashaGrade = 3;
                          return dashaDosha;
@@ -1562,11 +1562,11 @@ namespace MelaMeli
                                         break;
                            }
                            int adhipatya1 = femaleVarga[1, graha] - femaleVarga[1, lordGraha];
-                           int moola1 = femaleVarga[1, graha] - femaleVarga[1, 10];
-                           int other = femaleVarga[1, lordGraha] - femaleVarga[1, 10];
+                           int grahaFromLagna = femaleVarga[1, graha] - femaleVarga[1, 10];
+                           int lordFromLagna = femaleVarga[1, lordGraha] - femaleVarga[1, 10];
 
                            if (adhipatya1 == 7 || adhipatya1 == -7 || adhipatya1 == 5 || adhipatya1 == -5 ||
-                                  moola1 == 7 || moola1 == -5 || other == 7 || other == -5)
+                                  grahaFromLagna == 7 || grahaFromLagna == -5 || lordFromLagna == 7 || lordFromLagna == -5)
                            {
                                 dashaGrade = 3;
                                 return dashaDosha + "\n" + dashaMsg;
