@@ -10,7 +10,7 @@ namespace Phal
         {
             // Index 0 is never set and stays 0; bhavas occupy indices 1..12.
             int[] dwadashaBhava = new int[13];
-            for (int bhav = 0; bhav <= 11; bhav++)
+            for (int bhav = 0; bhav <= Bhava.DWADHASHA; bhav++)
             {
                 // Wraps into 1..12: a remainder of 0 becomes 12 below. Example: varga[1,10]=11
                 // gives 11,12,1,...,10 for bhavas 1..12. The loop always starts at varga[1,10]
