@@ -7,7 +7,6 @@ namespace Phal
 	{
 		internal GrahaCollections getGrahaCollection(double[] plnt, int[,] varga)
 		{
-			HoroScope.HoroUtil horoUtil = new HoroScope.HoroUtil();
 			GrahaCollections grahaCollections = new GrahaCollections(plnt);
 			GrahaCollections.Graha graha = new GrahaCollections.Graha();
 			GrahaCollections.Graha ravi = new GrahaCollections.Graha();
