@@ -144,7 +144,6 @@ namespace Phal
 					row["uthivalue"] = plDegree % 30;
 					uthiTable.Rows.Add(row);
 				}
-				Phal.Model.UthiTable uthiTable1 = new Phal.Model.UthiTable();
 			}
 
 			/// <summary>
