@@ -1319,12 +1319,12 @@ namespace MelaMeli
         {
             string[] kundali = new string[13];
 
-            for (int itr = 1; itr <= 11; itr++)
+            for (int grahaNo = 1; grahaNo <= 11; grahaNo++)
             {
-                var index = varga[1, itr];
-                String grahaName = grahaList[itr];
+                var rashi = varga[1, grahaNo];
+                String grahaName = grahaList[grahaNo];
 
-                kundali[index] = kundali[varga[1, itr]] + " " + grahaName + " " + varga[4, itr];
+                kundali[rashi] = kundali[varga[1, grahaNo]] + " " + grahaName + " " + varga[4, grahaNo];
             }
 
             return kundali;
