@@ -909,17 +909,17 @@ namespace ShadBalas
                         if (diff > 60 && diff < 90 && grh1 == (int)Constants.GRAHA.SHANI
                             || diff > 270 && diff < 300 && grh1 == (int)Constants.GRAHA.SHANI)
                         {
-                            dkBala = dkBala + (double)45;
+                            dkBala = dkBala + 45;
                         }
                         if (diff > 120 && diff < 150 && grh1 == (int)Constants.GRAHA.GURU
                             || diff > 240 && diff < 270 && grh1 == (int)Constants.GRAHA.GURU)
                         {
-                            dkBala = dkBala + (double)30;
+                            dkBala = dkBala + 30;
                         }
                         if (diff > 90 && diff < 120 && grh1 == (int)Constants.GRAHA.KUJA
                             || diff > 210 && diff < 240 && grh1 == (int)Constants.GRAHA.KUJA)
                         {
-                            dkBala = dkBala + (double)15;
+                            dkBala = dkBala + 15;
                         }
 
                         // Piecewise aspect curve peaking at 60 at 180°. For example, diff 90 (at
@@ -1250,8 +1250,8 @@ namespace ShadBalas
                 double absDif1 = HoroScope.HoroUtil.fract(absDif / 15);
                 // Interpolates within a 15° step. Example: absDif 20 gives (362 + 0.333·341)/60 ≈
                 // 7.93. When absDif is exactly 90, index 7 is read past the end of ayanachalanam.
-                double ayanaChsthangshatha = (double)((double)caraKandaAntha[(int)(absDif / 15)]
-                    + (double)((double)(absDif1 * (double)ayanachalanam[(int)((absDif / 15) + 1)]))) / 60;
+                double ayanaChsthangshatha = (caraKandaAntha[(int)(absDif / 15)]
+                    + absDif1 * ayanachalanam[(int)((absDif / 15) + 1)]) / 60;
                 string ns = string.Empty;
                 if (ayana > 0 && ayana < 180)
                 {
@@ -1842,7 +1842,7 @@ namespace ShadBalas
                 int planetNo;
                 foreach (string icVar in g)
                 {
-                    planetNo = int.Parse((icVar).ToString());
+                    planetNo = int.Parse(icVar);
                     switch (planetNo)
                     {
                         case (int)Constants.GRAHA.RAVI:
@@ -1878,7 +1878,7 @@ namespace ShadBalas
                 int planetNo;
                 foreach (string icVar in g)
                 {
-                    planetNo = int.Parse((icVar).ToString());
+                    planetNo = int.Parse(icVar);
                     switch (planetNo)
                     {
                         case (int)Constants.GRAHA.RAVI:
@@ -1914,7 +1914,7 @@ namespace ShadBalas
                 int planetNo;
                 foreach (string icVar in g)
                 {
-                    planetNo = int.Parse((icVar).ToString());
+                    planetNo = int.Parse(icVar);
                     switch (planetNo)
                     {
                         case (int)Constants.GRAHA.RAVI:
@@ -2197,12 +2197,12 @@ namespace ShadBalas
                     }
                     if (rdCh == "AM")
                     {
-                        marks = (double)22.50;
+                        marks = 22.50;
                         sVal = namesHTbl["AM"].ToString();
                     }
                     else if (rdCh == "MI")
                     {
-                        marks = (double)15;
+                        marks = 15;
                         sVal = namesHTbl["MI"].ToString();
                     }
                     else if (rdCh == "SM")
