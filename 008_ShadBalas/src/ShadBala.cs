@@ -627,11 +627,11 @@ namespace ShadBalas
             yBala["PNameMH"] = string.Empty;
             yBala["PNameSH"] = namesHTbl["YuddaBala"].ToString();
             yBala["Bala"] = "YuddaBala";
-            yBala["Kuja"] = yuddaValue[3];
-            yBala["Budha"] = yuddaValue[4];
-            yBala["Guru"] = yuddaValue[5];
-            yBala["Shukra"] = yuddaValue[6];
-            yBala["Shani"] = yuddaValue[7];
+            yBala["Kuja"] = yuddaValue[(int)Constants.GRAHA.KUJA];
+            yBala["Budha"] = yuddaValue[(int)Constants.GRAHA.BUDHA];
+            yBala["Guru"] = yuddaValue[(int)Constants.GRAHA.GURU];
+            yBala["Shukra"] = yuddaValue[(int)Constants.GRAHA.SHUKRA];
+            yBala["Shani"] = yuddaValue[(int)Constants.GRAHA.SHANI];
             shadBala.Tables[0].Rows.Add(yBala);
 
             // Looks up the KalaBala total from getAyanaBala. The new row leaves Total empty, so
@@ -646,11 +646,11 @@ namespace ShadBalas
             ykBala["PNameSH"] = namesHTbl["KalaBalaTotal"].ToString();
             ykBala["Ravi"] = double.Parse(kBala[0]["Ravi"].ToString());
             ykBala["Chandra"] = double.Parse(kBala[0]["Chandra"].ToString());
-            ykBala["Kuja"] = double.Parse(kBala[0]["Kuja"].ToString()) + yuddaValue[3];
-            ykBala["Budha"] = double.Parse(kBala[0]["Budha"].ToString()) + yuddaValue[4];
-            ykBala["Guru"] = double.Parse(kBala[0]["Guru"].ToString()) + yuddaValue[5];
-            ykBala["Shukra"] = double.Parse(kBala[0]["Shukra"].ToString()) + yuddaValue[6];
-            ykBala["Shani"] = double.Parse(kBala[0]["Shani"].ToString()) + yuddaValue[7];
+            ykBala["Kuja"] = double.Parse(kBala[0]["Kuja"].ToString()) + yuddaValue[(int)Constants.GRAHA.KUJA];
+            ykBala["Budha"] = double.Parse(kBala[0]["Budha"].ToString()) + yuddaValue[(int)Constants.GRAHA.BUDHA];
+            ykBala["Guru"] = double.Parse(kBala[0]["Guru"].ToString()) + yuddaValue[(int)Constants.GRAHA.GURU];
+            ykBala["Shukra"] = double.Parse(kBala[0]["Shukra"].ToString()) + yuddaValue[(int)Constants.GRAHA.SHUKRA];
+            ykBala["Shani"] = double.Parse(kBala[0]["Shani"].ToString()) + yuddaValue[(int)Constants.GRAHA.SHANI];
             shadBala.Tables[0].Rows.Add(ykBala);
         }
 
@@ -806,23 +806,23 @@ namespace ShadBalas
             // Index 1 holds the Sun's mean longitude from 0.71455 + 99.99826 revolutions per
             // century. Budha and Shukra reuse it in chBLL, and the outer planets reuse it in
             // chBPtL.
-            chBLL[1] = 360 * HoroScope.HoroUtil.fract(0.71455 + 99.99826 * T1);
-            chBLL[4] = chBLL[1];
+            chBLL[(int)Constants.GRAHA.RAVI] = 360 * HoroScope.HoroUtil.fract(0.71455 + 99.99826 * T1);
+            chBLL[(int)Constants.GRAHA.BUDHA] = chBLL[(int)Constants.GRAHA.RAVI];
             chBLL[(int)Constants.GRAHA.KUJA] = 360 * HoroScope.HoroUtil.fract(0.75358 + 53.16751 * T1);
             chBLL[(int)Constants.GRAHA.GURU] = jupG0;
-            chBLL[6] = chBLL[1];
+            chBLL[(int)Constants.GRAHA.SHUKRA] = chBLL[(int)Constants.GRAHA.RAVI];
             chBLL[(int)Constants.GRAHA.SHANI] = satG0;
 
-            chBPtL[(int)Constants.GRAHA.KUJA] = chBLL[1];
+            chBPtL[(int)Constants.GRAHA.KUJA] = chBLL[(int)Constants.GRAHA.RAVI];
             // 4.092318111 and 1.602146455 are daily motions in degrees. With ×36525 they turn T1
             // back into days. The year-dependent terms are small offsets computed from years since
             // 1900.
             chBPtL[(int)Constants.GRAHA.BUDHA] = (T1 * 36525 * 4.092318111 + 164 +
                 (6.67 - 0.00133 * (dob.Year - 1900))) % 360;
-            chBPtL[(int)Constants.GRAHA.GURU] = chBLL[1];
+            chBPtL[(int)Constants.GRAHA.GURU] = chBLL[(int)Constants.GRAHA.RAVI];
             chBPtL[(int)Constants.GRAHA.SHUKRA] = (T1 * 36525 * 1.602146455 + 328.51 -
                 (5 + 0.001 * (dob.Year - 1900))) % 360;
-            chBPtL[(int)Constants.GRAHA.SHANI] = chBLL[1];
+            chBPtL[(int)Constants.GRAHA.SHANI] = chBLL[(int)Constants.GRAHA.RAVI];
 
             DataRow chestaBala = shadBalaDS.Tables["ShadBala"].NewRow();
             chestaBala["SortOrderM"] = 17;
@@ -881,7 +881,7 @@ namespace ShadBalas
             GrahaCollections grahaCollections)
         {
             double dkBala = 0;
-            for (int grh1 = 1; grh1 <= 7; grh1++)
+            for (int grh1 = (int)Constants.GRAHA.RAVI; grh1 <= (int)Constants.GRAHA.SHANI; grh1++)
             {
                 DataRow drD = shadBalaDS.Tables["ShadBala"].NewRow();
                 drD["SortOrderM"] = 19;
@@ -892,7 +892,7 @@ namespace ShadBalas
                 drD["PNameSH"] = namesHTbl["DrikBala"].ToString();
                 drD["Planet"] = grahaNames[grh1];
 
-                for (int grh2 = 1; grh2 <= 7; grh2++)
+                for (int grh2 = (int)Constants.GRAHA.RAVI; grh2 <= (int)Constants.GRAHA.SHANI; grh2++)
                 {
                     dkBala = 0;
                     if (grh1 != grh2)
@@ -1221,7 +1221,7 @@ namespace ShadBalas
             ayBala["PNameSH"] = namesHTbl["AyanaBala"].ToString();
             ayBala["Planet"] = namesHTbl["AyanaBala"].ToString();
             ayBala["Total"] = "SubTotal";
-            for (int grh = 1; grh <= 7; grh++)
+            for (int grh = (int)Constants.GRAHA.RAVI; grh <= (int)Constants.GRAHA.SHANI; grh++)
             {
                 // plnt[0] is added to each longitude before the hemisphere test.
                 ayana = plnt[grh] + plnt[0];
@@ -1621,7 +1621,7 @@ namespace ShadBalas
             drPB["Total"] = "SubTotal";
             double absDifE = 0;
 
-            absDifE = plnt[2] - plnt[1];
+            absDifE = plnt[(int)Constants.GRAHA.CHANDRA] - plnt[(int)Constants.GRAHA.RAVI];
             if (absDifE < 0)
                 absDifE = absDifE + 360;
             if (absDifE > 180)
@@ -1835,9 +1835,9 @@ namespace ShadBalas
             drK["SubBala"] = "KendraBala";
             drK["Total"] = "SubTotal";
 
-            if (grahaCollections[10].kendaraGraha != string.Empty)
+            if (grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].kendaraGraha != string.Empty)
             {
-                string kegj = grahaCollections[10].kendaraGraha;
+                string kegj = grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].kendaraGraha;
                 string[] g = kegj.Split(',');
                 int planetNo;
                 foreach (string icVar in g)
@@ -1870,10 +1870,10 @@ namespace ShadBalas
                 }
             }
 
-            if (grahaCollections[10].panapara != string.Empty)
+            if (grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].panapara != string.Empty)
             {
                 string pnpr =
-                    grahaCollections[10].panapara;
+                    grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].panapara;
                 string[] g = pnpr.Split(',');
                 int planetNo;
                 foreach (string icVar in g)
@@ -1906,10 +1906,10 @@ namespace ShadBalas
                 }
             }
 
-            if (grahaCollections[10].apoklimaGraha != string.Empty)
+            if (grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].apoklimaGraha != string.Empty)
             {
                 string apklga =
-                    grahaCollections[10].apoklimaGraha;
+                    grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].apoklimaGraha;
                 string[] g = apklga.Split(',');
                 int planetNo;
                 foreach (string icVar in g)
@@ -2056,10 +2056,10 @@ namespace ShadBalas
 
             HoroScope.HoroUtil hu = new HoroScope.HoroUtil();
 
-            for (int grh1 = 1; grh1 <= 7; grh1++)
+            for (int grh1 = (int)Constants.GRAHA.RAVI; grh1 <= (int)Constants.GRAHA.SHANI; grh1++)
             {
                 HoroScope.Model.GrahaNaisagika sGN = hu.getGrahaNaisagika(grh1);
-                for (int grh2 = 1; grh2 <= 7; grh2++)
+                for (int grh2 = (int)Constants.GRAHA.RAVI; grh2 <= (int)Constants.GRAHA.SHANI; grh2++)
                 {
                     if (grh1 != grh2)
                     {
@@ -2181,7 +2181,7 @@ namespace ShadBalas
                     vargas = new int[] { 0, 3, 6, 4, 2, 1, 4, 6, 3, 5, 7, 7, 5 };
                 }
 
-                for (int grh = 1; grh <= 7; grh++)
+                for (int grh = (int)Constants.GRAHA.RAVI; grh <= (int)Constants.GRAHA.SHANI; grh++)
                 {
                     // A planet in its own sign gives radches[grh,grh], which is never set, so rdCh
                     // is null and the own-sign mark of 30 stands.
