@@ -108,8 +108,8 @@ namespace ShadBalas
             getYuddaBala(shadBalaDS, plnt);
             // Time correction in Julian centuries that getCheshtaBala adds to the centuries since
             // 1900.
-            double plntChshtaBala = getCheshtaBalaCrrn(longDeg, longMt, eW, dob);
-            getCheshtaBala(shadBalaDS, plnt, jupG0, satG0, dob, plntChshtaBala);
+            double timeCorrection = getCheshtaBalaCrrn(longDeg, longMt, eW, dob);
+            getCheshtaBala(shadBalaDS, plnt, jupG0, satG0, dob, timeCorrection);
             getNisargikaBala(shadBalaDS);
             // Writes the drik rows and then the grand total, Rupa, minimum, ratio and rank rows.
             // Any Total row added after this call is left out of the grand total.
@@ -136,20 +136,20 @@ namespace ShadBalas
         {
             double k = 0.0;
             // Minutes of arc are folded into decimal degrees: 30′ adds 0.5.
-            double y = (longMt / 60) + longDeg;
+            double longitude = (longMt / 60) + longDeg;
             if (eW.ToLower() == "w")
             {
-                y = -1 * y;
+                longitude = -1 * longitude;
             }
-            if (y < 76)
+            if (longitude < 76)
             {
                 // Four minutes of time per degree, divided by 60 to give hours. East of 76° the
                 // value goes negative.
-                k = ((76 - y) * 4) / 60;
+                k = ((76 - longitude) * 4) / 60;
             }
             else
             {
-                k = ((76 - y) * 4) / 60;
+                k = ((76 - longitude) * 4) / 60;
             }
             // 60.0 and 3600.0 force floating division. With integer literals the minutes and
             // seconds would truncate to zero.
@@ -574,13 +574,13 @@ namespace ShadBalas
             DataRow[] drv = shadBalaDS.Tables[0].Select("Bala='Yudda'");
             // The "Yudda" row must already exist, since getAyanaBala adds it. Without it drv[0]
             // throws.
-            double Me = double.Parse(drv[0]["Kuja"].ToString());
+            double Ku = double.Parse(drv[0]["Kuja"].ToString());
             double Bu = double.Parse(drv[0]["Budha"].ToString());
             double Gu = double.Parse(drv[0]["Guru"].ToString());
             double Sh = double.Parse(drv[0]["Shukra"].ToString());
             double Sa = double.Parse(drv[0]["Shani"].ToString());
 
-            double[] shadShatbalBala = { Me, Bu, Gu, Sh, Sa };
+            double[] shadShatbalBala = { Ku, Bu, Gu, Sh, Sa };
             double[] DTLST = { 9.4, 6.6, 190.4, 16.6, 158.0 };
 
             // Indexed by GRAHA number (3..7 used), so grh-3 maps Kuja..Shani to 0..4 in the two
@@ -671,32 +671,32 @@ namespace ShadBalas
 
             // plnt[0] is added to the Sun's longitude plus 90°, then folded into 0..180. Dividing
             // by 3 gives 0..60.
-            double snbBala1 = plnt[1] + plnt[0] + 90;
-            if (snbBala1 > 180 && snbBala1 < 360)
+            double raviArc = plnt[1] + plnt[0] + 90;
+            if (raviArc > 180 && raviArc < 360)
             {
-                snbBala1 = 360 - snbBala1;
+                raviArc = 360 - raviArc;
             }
-            else if (snbBala1 > 360)
+            else if (raviArc > 360)
             {
-                snbBala1 = snbBala1 - 360;
+                raviArc = raviArc - 360;
             }
             // Moon-Sun elongation folded into 0..180, the same measure Paksha Bala uses.
-            double snbBala2 = plnt[2] - plnt[1];
-            if (snbBala2 > 180 && snbBala2 < 360)
+            double chandraArc = plnt[2] - plnt[1];
+            if (chandraArc > 180 && chandraArc < 360)
             {
-                snbBala2 = 360 - snbBala2;
+                chandraArc = 360 - chandraArc;
             }
-            else if (snbBala2 < 0 && snbBala2 > -180)
+            else if (chandraArc < 0 && chandraArc > -180)
             {
-                snbBala2 = Math.Abs(snbBala2);
+                chandraArc = Math.Abs(chandraArc);
             }
-            else if (snbBala2 < -180)
+            else if (chandraArc < -180)
             {
-                snbBala2 = snbBala2 + 360;
+                chandraArc = chandraArc + 360;
             }
 
-            double shBala = snbBala1 / 3;
-            double chBala = snbBala2 / 3;
+            double raviCheshta = raviArc / 3;
+            double chandraCheshta = chandraArc / 3;
             // The uchcha row's SubBala is "UchaBala" (single c), so this filter must match that
             // spelling.
             DataRow[] uBala = shadBalaDS.Tables["ShadBala"].Select("SubBala = 'UchaBala'");
@@ -707,8 +707,8 @@ namespace ShadBalas
             ishBala["PNameMH"] = namesHTbl["IshtaPhala"].ToString();
             ishBala["PNameSH"] = string.Empty;
             ishBala["Planet"] = namesHTbl["IshtaPhala"].ToString();
-            ishBala["Ravi"] = Math.Sqrt(double.Parse(uBala[0]["Ravi"].ToString()) * (shBala));
-            ishBala["Chandra"] = Math.Sqrt(double.Parse(uBala[0]["Chandra"].ToString()) * (chBala));
+            ishBala["Ravi"] = Math.Sqrt(double.Parse(uBala[0]["Ravi"].ToString()) * (raviCheshta));
+            ishBala["Chandra"] = Math.Sqrt(double.Parse(uBala[0]["Chandra"].ToString()) * (chandraCheshta));
             ishBala["Kuja"] = Math.Sqrt(double.Parse(uBala[0]["Kuja"].ToString())
                 * (double.Parse(cheshtaBala[0]["Kuja"].ToString())));
             ishBala["Budha"] = Math.Sqrt(double.Parse(uBala[0]["Budha"].ToString())
@@ -728,9 +728,9 @@ namespace ShadBalas
             kashBala["PNameSH"] = string.Empty;
             kashBala["Planet"] = namesHTbl["KashtaPhala"].ToString();
             kashBala["Ravi"] = Math.Sqrt((60 - double.Parse(uBala[0]["Ravi"].ToString()))
-                * (60 - (shBala)));
+                * (60 - (raviCheshta)));
             kashBala["Chandra"] = Math.Sqrt((60 - double.Parse(uBala[0]["Chandra"].ToString()))
-                * (60 - (chBala)));
+                * (60 - (chandraCheshta)));
             kashBala["Kuja"] = Math.Sqrt((60 - double.Parse(uBala[0]["Kuja"].ToString()))
                 * (60 - (double.Parse(cheshtaBala[0]["Kuja"].ToString()))));
             kashBala["Budha"] = Math.Sqrt((60 - double.Parse(uBala[0]["Budha"].ToString()))
@@ -792,7 +792,7 @@ namespace ShadBalas
         /// by 3, giving 0..60.
         /// </summary>
         private DataSet getCheshtaBala(DataSet shadBalaDS, double[] plnt, double jupG0,
-            double satG0, DateTime dob, double chestaLong)
+            double satG0, DateTime dob, double timeCorrection)
         {
             double[] chBLL = new Double[8];
             double[] chBPtL = new Double[8];
@@ -801,7 +801,7 @@ namespace ShadBalas
 
             // Julian centuries since 1900-01-01 (days / 36525) plus the local-time correction.
             // Only whole days of the interval are used.
-            double T1 = chestaLong + (tsDOB.Days / 36525.0);
+            double T1 = timeCorrection + (tsDOB.Days / 36525.0);
 
             // Index 1 holds the Sun's mean longitude from 0.71455 + 99.99826 revolutions per
             // century. Budha and Shukra reuse it in chBLL, and the outer planets reuse it in
@@ -1016,45 +1016,45 @@ namespace ShadBalas
             drv["PNameMH"] = string.Empty;
             drv["YBala"] = 1;
 
-            object drvtmp = 0;
+            object pindaSum = 0;
             // 'Drikbala' differs in case from the 'DrikBala' stored above. DataTable comparisons
             // are case-insensitive by default, so these rows still match. A DBNull result leaves
             // the column at its default of 0.
-            drvtmp = shadBalaDS.Tables[0].Compute("Sum(Ravi)", "Ravi <> 0 and Bala = 'Drikbala'");
-            if (drvtmp != System.DBNull.Value)
+            pindaSum = shadBalaDS.Tables[0].Compute("Sum(Ravi)", "Ravi <> 0 and Bala = 'Drikbala'");
+            if (pindaSum != System.DBNull.Value)
             {
-                drv["Ravi"] = drvtmp;
+                drv["Ravi"] = pindaSum;
             }
 
-            drvtmp = shadBalaDS.Tables[0].Compute("Sum(Chandra)", "Chandra <> 0 and Bala = 'Drikbala'");
-            if (drvtmp != System.DBNull.Value)
+            pindaSum = shadBalaDS.Tables[0].Compute("Sum(Chandra)", "Chandra <> 0 and Bala = 'Drikbala'");
+            if (pindaSum != System.DBNull.Value)
             {
-                drv["Chandra"] = drvtmp;
+                drv["Chandra"] = pindaSum;
             }
-            drvtmp = shadBalaDS.Tables[0].Compute("Sum(Kuja)", "Kuja <> 0 and Bala = 'Drikbala'");
-            if (drvtmp != System.DBNull.Value)
+            pindaSum = shadBalaDS.Tables[0].Compute("Sum(Kuja)", "Kuja <> 0 and Bala = 'Drikbala'");
+            if (pindaSum != System.DBNull.Value)
             {
-                drv["Kuja"] = drvtmp;
+                drv["Kuja"] = pindaSum;
             }
-            drvtmp = shadBalaDS.Tables[0].Compute("Sum(Budha)", "Budha <> 0 and Bala = 'Drikbala'");
-            if (drvtmp != System.DBNull.Value)
+            pindaSum = shadBalaDS.Tables[0].Compute("Sum(Budha)", "Budha <> 0 and Bala = 'Drikbala'");
+            if (pindaSum != System.DBNull.Value)
             {
-                drv["Budha"] = drvtmp;
+                drv["Budha"] = pindaSum;
             }
-            drvtmp = shadBalaDS.Tables[0].Compute("Sum(Guru)", "Guru <> 0 and Bala = 'Drikbala'");
-            if (drvtmp != System.DBNull.Value)
+            pindaSum = shadBalaDS.Tables[0].Compute("Sum(Guru)", "Guru <> 0 and Bala = 'Drikbala'");
+            if (pindaSum != System.DBNull.Value)
             {
-                drv["Guru"] = drvtmp;
+                drv["Guru"] = pindaSum;
             }
-            drvtmp = shadBalaDS.Tables[0].Compute("Sum(Shukra)", "Shukra <> 0 and Bala = 'Drikbala'");
-            if (drvtmp != System.DBNull.Value)
+            pindaSum = shadBalaDS.Tables[0].Compute("Sum(Shukra)", "Shukra <> 0 and Bala = 'Drikbala'");
+            if (pindaSum != System.DBNull.Value)
             {
-                drv["Shukra"] = drvtmp;
+                drv["Shukra"] = pindaSum;
             }
-            drvtmp = shadBalaDS.Tables[0].Compute("Sum(Shani)", "Shani <> 0 and Bala = 'Drikbala'");
-            if (drvtmp != System.DBNull.Value)
+            pindaSum = shadBalaDS.Tables[0].Compute("Sum(Shani)", "Shani <> 0 and Bala = 'Drikbala'");
+            if (pindaSum != System.DBNull.Value)
             {
-                drv["Shani"] = drvtmp;
+                drv["Shani"] = pindaSum;
             }
             shadBalaDS.Tables["ShadBala"].Rows.Add(drv);
 
@@ -1068,16 +1068,16 @@ namespace ShadBalas
             drE["Planet"] = namesHTbl["DrikBala"].ToString();
             drE["PNameSH"] = namesHTbl["DrikBala"].ToString();
             drE["PNameMH"] = string.Empty;
-            DataRow[] dd = shadBalaDS.Tables["ShadBala"].Select(
+            DataRow[] drushtiPinda = shadBalaDS.Tables["ShadBala"].Select(
                 "Bala = 'DrikBala' and SubBala ='DrushtiPinda'");
             // Drik Bala is a quarter of the Drushti Pinda.
-            drE["Ravi"] = double.Parse(dd[0]["Ravi"].ToString()) / 4;
-            drE["Chandra"] = double.Parse(dd[0]["Chandra"].ToString()) / 4;
-            drE["Kuja"] = double.Parse(dd[0]["Kuja"].ToString()) / 4;
-            drE["Budha"] = double.Parse(dd[0]["Budha"].ToString()) / 4;
-            drE["Guru"] = double.Parse(dd[0]["Guru"].ToString()) / 4;
-            drE["Shukra"] = double.Parse(dd[0]["Shukra"].ToString()) / 4;
-            drE["Shani"] = double.Parse(dd[0]["Shani"].ToString()) / 4;
+            drE["Ravi"] = double.Parse(drushtiPinda[0]["Ravi"].ToString()) / 4;
+            drE["Chandra"] = double.Parse(drushtiPinda[0]["Chandra"].ToString()) / 4;
+            drE["Kuja"] = double.Parse(drushtiPinda[0]["Kuja"].ToString()) / 4;
+            drE["Budha"] = double.Parse(drushtiPinda[0]["Budha"].ToString()) / 4;
+            drE["Guru"] = double.Parse(drushtiPinda[0]["Guru"].ToString()) / 4;
+            drE["Shukra"] = double.Parse(drushtiPinda[0]["Shukra"].ToString()) / 4;
+            drE["Shani"] = double.Parse(drushtiPinda[0]["Shani"].ToString()) / 4;
             shadBalaDS.Tables["ShadBala"].Rows.Add(drE);
 
             DataRow drT = shadBalaDS.Tables["ShadBala"].NewRow();
@@ -1491,23 +1491,23 @@ namespace ShadBalas
 
             // The digit string lists weekday numbers. The hora count starts from the position of
             // the weekday of birth within it.
-            string val = "06420531";
-            int tmp3 = val.LastIndexOf(intOfSavana.ToString());
+            string horaLords = "06420531";
+            int weekdayPos = horaLords.LastIndexOf(intOfSavana.ToString());
             // One hora lasts 2.5 ghatis. The value is reduced modulo 7 and then offset by the
             // weekday's position.
             int hrI = (int)(udayadiGhati / 2.5 + 1) % 7;
-            int tmp5 = tmp3 + (hrI - 1);
-            // Index 7 stays valid because the string holds eight digits. If hrI is 0, tmp5 can
+            int horaPos = weekdayPos + (hrI - 1);
+            // Index 7 stays valid because the string holds eight digits. If hrI is 0, horaPos can
             // drop to the pad at index 0, so it wraps to 7.
-            if (tmp5 > 7)
+            if (horaPos > 7)
             {
-                tmp5 = tmp5 - 7;
+                horaPos = horaPos - 7;
             }
-            else if (tmp5 < 1)
+            else if (horaPos < 1)
             {
-                tmp5 = tmp5 + 7;
+                horaPos = horaPos + 7;
             }
-            int savanaVal = int.Parse(val.Substring(tmp5, 1));
+            int savanaVal = int.Parse(horaLords.Substring(horaPos, 1));
             drHR["SubBala"] = "Hora Bala";
             switch (savanaVal)
             {
@@ -1557,17 +1557,17 @@ namespace ShadBalas
             int tribhagaNo;
             // Day length in ghatis: dinardha is half the day in hours, and 5 converts it (2 × 2.5
             // ghatis per hour).
-            double sundayTotal = dinardha * 5;
-            double tribhagaPeriods = sundayTotal / 3;
-            if (udayadiGhati < sundayTotal)
+            double dayTotal = dinardha * 5;
+            double tribhagaPeriods = dayTotal / 3;
+            if (udayadiGhati < dayTotal)
             {
                 tribhagaNo = (int)(udayadiGhati / tribhagaPeriods) + 1;
             }
             else
             {
-                double sundownTotal = 60 - sundayTotal;
-                tribhagaPeriods = sundownTotal / 3;
-                tribhagaNo = (int)((udayadiGhati - sundayTotal) / tribhagaPeriods) + 4;
+                double nightTotal = 60 - dayTotal;
+                tribhagaPeriods = nightTotal / 3;
+                tribhagaNo = (int)((udayadiGhati - dayTotal) / tribhagaPeriods) + 4;
             }
 
 
@@ -1837,12 +1837,12 @@ namespace ShadBalas
 
             if (grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].kendaraGraha != string.Empty)
             {
-                string kegj = grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].kendaraGraha;
-                string[] g = kegj.Split(',');
+                string kendraGrahas = grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].kendaraGraha;
+                string[] g = kendraGrahas.Split(',');
                 int planetNo;
-                foreach (string icVar in g)
+                foreach (string grahaText in g)
                 {
-                    planetNo = int.Parse(icVar);
+                    planetNo = int.Parse(grahaText);
                     switch (planetNo)
                     {
                         case (int)Constants.GRAHA.RAVI:
@@ -1872,13 +1872,13 @@ namespace ShadBalas
 
             if (grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].panapara != string.Empty)
             {
-                string pnpr =
+                string panaparaGrahas =
                     grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].panapara;
-                string[] g = pnpr.Split(',');
+                string[] g = panaparaGrahas.Split(',');
                 int planetNo;
-                foreach (string icVar in g)
+                foreach (string grahaText in g)
                 {
-                    planetNo = int.Parse(icVar);
+                    planetNo = int.Parse(grahaText);
                     switch (planetNo)
                     {
                         case (int)Constants.GRAHA.RAVI:
@@ -1908,13 +1908,13 @@ namespace ShadBalas
 
             if (grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].apoklimaGraha != string.Empty)
             {
-                string apklga =
+                string apoklimaGrahas =
                     grahaCollections[(int)Constants.BHAVAGRAHA.LAGNA].apoklimaGraha;
-                string[] g = apklga.Split(',');
+                string[] g = apoklimaGrahas.Split(',');
                 int planetNo;
-                foreach (string icVar in g)
+                foreach (string grahaText in g)
                 {
-                    planetNo = int.Parse(icVar);
+                    planetNo = int.Parse(grahaText);
                     switch (planetNo)
                     {
                         case (int)Constants.GRAHA.RAVI:
@@ -1952,16 +1952,16 @@ namespace ShadBalas
         /// </summary>
         private DataSet getUchchaBala(DataSet shadBalaDS, double[] plnt)
         {
-            DataRow drD3 = shadBalaDS.Tables["ShadBala"].NewRow();
+            DataRow drUB = shadBalaDS.Tables["ShadBala"].NewRow();
 
-            drD3["SortOrderM"] = 1;
-            drD3["SortOrderS"] = 1;
-            drD3["Bala"] = "SthanaBala";
-            drD3["PNameMH"] = namesHTbl["SthanaBala"].ToString();
-            drD3["PNameSH"] = namesHTbl["UchchaBala"].ToString();
-            drD3["Planet"] = namesHTbl["UchchaBala"].ToString();
-            drD3["SubBala"] = "UchaBala";
-            drD3["Total"] = "SubTotal";
+            drUB["SortOrderM"] = 1;
+            drUB["SortOrderS"] = 1;
+            drUB["Bala"] = "SthanaBala";
+            drUB["PNameMH"] = namesHTbl["SthanaBala"].ToString();
+            drUB["PNameSH"] = namesHTbl["UchchaBala"].ToString();
+            drUB["Planet"] = namesHTbl["UchchaBala"].ToString();
+            drUB["SubBala"] = "UchaBala";
+            drUB["Total"] = "SubTotal";
             // Example: Sun at 100° gives 100-190 = -90, folded to 90, so 30.
             double dipBala = plnt[1] - 190;
             if (dipBala < -180)
@@ -1972,7 +1972,7 @@ namespace ShadBalas
             {
                 dipBala = Math.Abs(dipBala);
             }
-            drD3["Ravi"] = dipBala / 3;
+            drUB["Ravi"] = dipBala / 3;
 
             dipBala = plnt[2] - 213;
             if (dipBala < -180)
@@ -1983,7 +1983,7 @@ namespace ShadBalas
             {
                 dipBala = Math.Abs(dipBala);
             }
-            drD3["Chandra"] = dipBala / 3;
+            drUB["Chandra"] = dipBala / 3;
 
             dipBala = plnt[3] - 118;
             if (dipBala > 180)
@@ -1994,7 +1994,7 @@ namespace ShadBalas
             {
                 dipBala = Math.Abs(dipBala);
             }
-            drD3["Kuja"] = dipBala / 3;
+            drUB["Kuja"] = dipBala / 3;
 
             dipBala = plnt[4] - 345;
             if (dipBala < -180)
@@ -2005,7 +2005,7 @@ namespace ShadBalas
             {
                 dipBala = Math.Abs(dipBala);
             }
-            drD3["Budha"] = dipBala / 3;
+            drUB["Budha"] = dipBala / 3;
 
             dipBala = plnt[5] - 275;
             if (dipBala < -180)
@@ -2016,7 +2016,7 @@ namespace ShadBalas
             {
                 dipBala = Math.Abs(dipBala);
             }
-            drD3["Guru"] = dipBala / 3;
+            drUB["Guru"] = dipBala / 3;
 
             dipBala = plnt[6] - 177;
             if (dipBala > 180)
@@ -2027,7 +2027,7 @@ namespace ShadBalas
             {
                 dipBala = Math.Abs(dipBala);
             }
-            drD3["Shukra"] = dipBala / 3;
+            drUB["Shukra"] = dipBala / 3;
 
             dipBala = plnt[7] - 20;
             if (dipBala > 180)
@@ -2038,9 +2038,9 @@ namespace ShadBalas
             {
                 dipBala = Math.Abs(dipBala);
             }
-            drD3["Shani"] = dipBala / 3;
+            drUB["Shani"] = dipBala / 3;
 
-            shadBalaDS.Tables["ShadBala"].Rows.Add(drD3);
+            shadBalaDS.Tables["ShadBala"].Rows.Add(drUB);
 
             return shadBalaDS;
         }
@@ -2052,13 +2052,13 @@ namespace ShadBalas
         /// <returns></returns>
         private string[,] getAdhiMithShath(int[,] varga)
         {
-            string[,] radches = new string[8, 8];
+            string[,] relations = new string[8, 8];
 
             HoroScope.HoroUtil hu = new HoroScope.HoroUtil();
 
             for (int grh1 = (int)Constants.GRAHA.RAVI; grh1 <= (int)Constants.GRAHA.SHANI; grh1++)
             {
-                HoroScope.Model.GrahaNaisagika sGN = hu.getGrahaNaisagika(grh1);
+                HoroScope.Model.GrahaNaisagika naisargika = hu.getGrahaNaisagika(grh1);
                 for (int grh2 = (int)Constants.GRAHA.RAVI; grh2 <= (int)Constants.GRAHA.SHANI; grh2++)
                 {
                     if (grh1 != grh2)
@@ -2070,39 +2070,39 @@ namespace ShadBalas
                             varga[1, grh1] - varga[1, grh2] == -9 || varga[1, grh1] - varga[1, grh2] == 11 ||
                             varga[1, grh1] - varga[1, grh2] == 10 || varga[1, grh1] - varga[1, grh2] == 9)
                         {
-                            if (sGN.Friend.Contains(grh2))
+                            if (naisargika.Friend.Contains(grh2))
                             {
-                                radches[grh1, grh2] = "AM";
+                                relations[grh1, grh2] = "AM";
                             }
-                            if (sGN.Enemies.Contains(grh2))
+                            if (naisargika.Enemies.Contains(grh2))
                             {
-                                radches[grh1, grh2] = "SM";
+                                relations[grh1, grh2] = "SM";
                             }
-                            if (sGN.Neutrals.Contains(grh2))
+                            if (naisargika.Neutrals.Contains(grh2))
                             {
-                                radches[grh1, grh2] = "MI";
+                                relations[grh1, grh2] = "MI";
                             }
                         }
                         else
                         {
-                            if (sGN.Friend.Contains(grh2))
+                            if (naisargika.Friend.Contains(grh2))
                             {
-                                radches[grh1, grh2] = "SM";
+                                relations[grh1, grh2] = "SM";
                             }
-                            if (sGN.Enemies.Contains(grh2))
+                            if (naisargika.Enemies.Contains(grh2))
                             {
-                                radches[grh1, grh2] = "AS";
+                                relations[grh1, grh2] = "AS";
                             }
-                            if (sGN.Neutrals.Contains(grh2))
+                            if (naisargika.Neutrals.Contains(grh2))
                             {
-                                radches[grh1, grh2] = "ST";
+                                relations[grh1, grh2] = "ST";
                             }
                         }
                     }
                 }
             }
 
-            return radches;
+            return relations;
         }
 
         /// <summary>
@@ -2113,55 +2113,55 @@ namespace ShadBalas
         internal DataSet getSapthaVargajaBala(DataSet shadBalaDS,
             int[,] varga, GrahaCollections grahaCollections)
         {
-            string[,] radches = new string[8, 8];
+            string[,] relations = new string[8, 8];
             HoroScope.DAL.PanchangaDB dataBase = new HoroScope.DAL.PanchangaDB();
 
-            radches = getAdhiMithShath(varga);
-            string rdCh;
+            relations = getAdhiMithShath(varga);
+            string relation;
             double marks;
-            string sVal = string.Empty;
+            string relationName = string.Empty;
 
             for (int vargaNo = 1; vargaNo <= 7; vargaNo++)
             {
                 DataRow drBalaName = shadBalaDS.Tables["ShadBalaName"].NewRow();
 
-                DataRow drD3 = shadBalaDS.Tables["ShadBala"].NewRow();
+                DataRow drSV = shadBalaDS.Tables["ShadBala"].NewRow();
 
-                drD3["SortOrderM"] = 2;
-                drD3["SortOrderS"] = 2;
-                drD3["Bala"] = "SthanaBala";
-                drD3["PNameMH"] = string.Empty;
-                drD3["PNameSH"] = namesHTbl["SapthaVargajaBala"].ToString();
+                drSV["SortOrderM"] = 2;
+                drSV["SortOrderS"] = 2;
+                drSV["Bala"] = "SthanaBala";
+                drSV["PNameMH"] = string.Empty;
+                drSV["PNameSH"] = namesHTbl["SapthaVargajaBala"].ToString();
                 drBalaName["Bala"] = "SthanaBala";
-                drD3["SubBala"] = "SapthaVargajaBala";
+                drSV["SubBala"] = "SapthaVargajaBala";
                 switch (vargaNo)
                 {
                     case 1:
-                        drD3["Planet"] = namesHTbl["Rashi"].ToString();
+                        drSV["Planet"] = namesHTbl["Rashi"].ToString();
                         drBalaName["Planet"] = namesHTbl["Rashi"].ToString();
                         break;
                     case 2:
-                        drD3["Planet"] = namesHTbl["Drekana"].ToString();
+                        drSV["Planet"] = namesHTbl["Drekana"].ToString();
                         drBalaName["Planet"] = namesHTbl["Drekana"].ToString();
                         break;
                     case 3:
-                        drD3["Planet"] = namesHTbl["Sapthamsha"].ToString();
+                        drSV["Planet"] = namesHTbl["Sapthamsha"].ToString();
                         drBalaName["Planet"] = namesHTbl["Sapthamsha"].ToString();
                         break;
                     case 4:
-                        drD3["Planet"] = namesHTbl["Navamsha"].ToString();
+                        drSV["Planet"] = namesHTbl["Navamsha"].ToString();
                         drBalaName["Planet"] = namesHTbl["Navamsha"].ToString();
                         break;
                     case 5:
-                        drD3["Planet"] = namesHTbl["Trimshamsha"].ToString();
+                        drSV["Planet"] = namesHTbl["Trimshamsha"].ToString();
                         drBalaName["Planet"] = namesHTbl["Trimshamsha"].ToString();
                         break;
                     case 6:
-                        drD3["Planet"] = namesHTbl["Dwadashamsha"].ToString();
+                        drSV["Planet"] = namesHTbl["Dwadashamsha"].ToString();
                         drBalaName["Planet"] = namesHTbl["Dwadashamsha"].ToString();
                         break;
                     case 7:
-                        drD3["Planet"] = namesHTbl["Hora"].ToString();
+                        drSV["Planet"] = namesHTbl["Hora"].ToString();
                         drBalaName["Planet"] = namesHTbl["Hora"].ToString();
                         break;
                 }
@@ -2183,92 +2183,92 @@ namespace ShadBalas
 
                 for (int grh = (int)Constants.GRAHA.RAVI; grh <= (int)Constants.GRAHA.SHANI; grh++)
                 {
-                    // A planet in its own sign gives radches[grh,grh], which is never set, so rdCh
+                    // A planet in its own sign gives relations[grh,grh], which is never set, so relation
                     // is null and the own-sign mark of 30 stands.
-                    rdCh = radches[grh, vargas[varga[vargaNo, grh]]];
+                    relation = relations[grh, vargas[varga[vargaNo, grh]]];
                     marks = 0;
                     //the planet is in its own sign
                     if (grh == vargas[varga[vargaNo, grh]])
                     {
                         marks = 30;
-                        // sVal is declared outside the loop. If no branch matches, the previous
+                        // relationName is declared outside the loop. If no branch matches, the previous
                         // planet's label carries over.
-                        sVal = namesHTbl["SWA"].ToString();
+                        relationName = namesHTbl["SWA"].ToString();
                     }
-                    if (rdCh == "AM")
+                    if (relation == "AM")
                     {
                         marks = 22.50;
-                        sVal = namesHTbl["AM"].ToString();
+                        relationName = namesHTbl["AM"].ToString();
                     }
-                    else if (rdCh == "MI")
+                    else if (relation == "MI")
                     {
                         marks = 15;
-                        sVal = namesHTbl["MI"].ToString();
+                        relationName = namesHTbl["MI"].ToString();
                     }
-                    else if (rdCh == "SM")
+                    else if (relation == "SM")
                     {
                         marks = 7.50;
-                        sVal = namesHTbl["SM"].ToString();
+                        relationName = namesHTbl["SM"].ToString();
                     }
-                    else if (rdCh == "ST")
+                    else if (relation == "ST")
                     {
                         marks = 3.75;
-                        sVal = namesHTbl["ST"].ToString();
+                        relationName = namesHTbl["ST"].ToString();
                     }
-                    else if (rdCh == "AS")
+                    else if (relation == "AS")
                     {
                         marks = 1.8750;
-                        sVal = namesHTbl["AS"].ToString();
+                        relationName = namesHTbl["AS"].ToString();
                     }
                     // Moolatrikona overrides every other mark in the Rashi row only.
                     if (vargaNo == 1 &&
                         grahaCollections[grh].isMoolaTrikona)
                     {
                         marks = 45;
-                        sVal = namesHTbl["MTR"].ToString();
+                        relationName = namesHTbl["MTR"].ToString();
                     }
 
                     switch (grh)
                     {
                         case (int)Constants.GRAHA.RAVI:
                             drBalaName["Ravi"] =
-                                sVal;
-                            drD3["Ravi"] = marks;
+                                relationName;
+                            drSV["Ravi"] = marks;
                             break;
                         case (int)Constants.GRAHA.CHANDRA:
                             drBalaName["Chandra"] =
-                                sVal;
-                            drD3["Chandra"] = marks;
+                                relationName;
+                            drSV["Chandra"] = marks;
                             break;
                         case (int)Constants.GRAHA.KUJA:
                             drBalaName["Kuja"] =
-                                sVal;
-                            drD3["Kuja"] = marks;
+                                relationName;
+                            drSV["Kuja"] = marks;
                             break;
                         case (int)Constants.GRAHA.BUDHA:
                             drBalaName["Budha"] =
-                                sVal;
-                            drD3["Budha"] = marks;
+                                relationName;
+                            drSV["Budha"] = marks;
                             break;
                         case (int)Constants.GRAHA.GURU:
                             drBalaName["Guru"] =
-                                sVal;
-                            drD3["Guru"] = marks;
+                                relationName;
+                            drSV["Guru"] = marks;
                             break;
                         case (int)Constants.GRAHA.SHUKRA:
                             drBalaName["Shukra"] =
-                                sVal;
-                            drD3["Shukra"] = marks;
+                                relationName;
+                            drSV["Shukra"] = marks;
                             break;
                         case (int)Constants.GRAHA.SHANI:
                             drBalaName["Shani"] =
-                                sVal;
-                            drD3["Shani"] = marks;
+                                relationName;
+                            drSV["Shani"] = marks;
                             break;
                     }
                 }
                 shadBalaDS.Tables["ShadBalaName"].Rows.Add(drBalaName);
-                shadBalaDS.Tables["ShadBala"].Rows.Add(drD3);
+                shadBalaDS.Tables["ShadBala"].Rows.Add(drSV);
             }
 
             // The total row shares the filter SubBala = 'SapthaVargajaBala', so it must be added
