@@ -308,17 +308,17 @@ namespace ShadBalas
         {
             string deg, min, sec, secPra;
 
-            int deti = (int)degree;
-            double mintRem = (degree - deti) * 60;
+            int degNum = (int)degree;
+            double mintRem = (degree - degNum) * 60;
             int mintNum = (int)(mintRem);
             double secRem = (mintRem - mintNum) * 60;
             int secNum = (int)(secRem);
             int secPraNum = (int)((secRem - secNum) * 60);
 
-            if (deti < 10)
-                deg = "0" + deti.ToString();
+            if (degNum < 10)
+                deg = "0" + degNum.ToString();
             else
-                deg = deti.ToString();
+                deg = degNum.ToString();
 
             if (mintNum < 10)
                 min = "0" + mintNum.ToString();
