@@ -72,8 +72,8 @@ namespace PrashnaMarga
             // plnt[10] is the ascendant longitude. Sign numbers are 1-based (1..12), matching the
             // indexing of adhipathis.
             int lagnaRashi = (int)(plnt[10] / 30) + 1;
-            int lagnaMsha = adhipathis[lagnaRashi];
-            GrahaNaisagika lagnaNaisaga = horoUtil.getGrahaNaisagika(lagnaMsha);
+            int lagnaAdhipathi = adhipathis[lagnaRashi];
+            GrahaNaisagika lagnaNaisaga = horoUtil.getGrahaNaisagika(lagnaAdhipathi);
             // sputaRectification removes only one turn, so its input must already lie within one
             // turn of 0..360. Each sum here is reduced with % 360 first.
             double trisputaDegree = sputaRectification((plnt[10] + plnt[2] + plnt[11]) % 360);//Brusupa padham
@@ -214,51 +214,51 @@ namespace PrashnaMarga
             #endregion
 
             #region "Adhipa Sutra"			
-            if (adhipathis[swarna] == lagnaMsha)
+            if (adhipathis[swarna] == lagnaAdhipathi)
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[1];
             }
-            else if (swarnaNaisaga.Friend.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Friend.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Friend.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[1];
             }
-            else if (swarnaNaisaga.Friend.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Friend.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Neutrals.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[1];
             }
-            else if (swarnaNaisaga.Friend.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Friend.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Enemies.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[2];
             }
-            else if (swarnaNaisaga.Neutrals.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Neutrals.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Friend.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[1];
             }
-            else if (swarnaNaisaga.Neutrals.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Neutrals.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Neutrals.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[2];
             }
-            else if (swarnaNaisaga.Neutrals.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Neutrals.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Enemies.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[3];
             }
-            else if (swarnaNaisaga.Enemies.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Enemies.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Friend.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[2];
             }
-            else if (swarnaNaisaga.Enemies.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Enemies.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Neutrals.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[3];
             }
-            else if (swarnaNaisaga.Enemies.Contains(lagnaMsha) &&
+            else if (swarnaNaisaga.Enemies.Contains(lagnaAdhipathi) &&
                 lagnaNaisaga.Enemies.Contains(adhipathis[swarna]))
             {
                 prashnaModel.adhipaSuthraStr = mruthJeeva[3];
@@ -444,8 +444,8 @@ namespace PrashnaMarga
 
             #region "balanna Varjya"
 
-            bool tempBalannaVarjya = getBalannaVarjya(nakNo);
-            if (tempBalannaVarjya)
+            bool isBalannaVarjya = getBalannaVarjya(nakNo);
+            if (isBalannaVarjya)
             {
                 prashnaModel.balannaVarjya = yesNo[1] + sloka["Bhuktudbhava"];
             }
@@ -453,7 +453,7 @@ namespace PrashnaMarga
             {
                 prashnaModel.balannaVarjya = yesNo[2];
             }
-            if (tempBalannaVarjya)
+            if (isBalannaVarjya)
                 prashnaModel.actualNakName = panchangaDB.nakshathraNames(nakNo);
             else
                 prashnaModel.actualNakName = string.Empty;
@@ -855,19 +855,19 @@ namespace PrashnaMarga
 
             // Dividing ghatis by 2.5 gives hours. The day, or the night of 24 - day hours, is cut
             // into 8 parts, and each part into 15 steps numbered 1..15.
-            double newUdayadiGhati = udayadiGhati / 2.5;
+            double udayadiHours = udayadiGhati / 2.5;
             double day = udayadi.dinardha * 2;
 
-            if (newUdayadiGhati < day)
+            if (udayadiHours < day)
             {
-                odd_even = (int)(newUdayadiGhati / (day / 8));
-                remain = newUdayadiGhati % (day / 8);
+                odd_even = (int)(udayadiHours / (day / 8));
+                remain = udayadiHours % (day / 8);
                 ghathi = (int)(remain / (day / 8 / 15)) + 1;
             }
             else
             {
-                odd_even = (int)((newUdayadiGhati - day) / ((24 - day) / 8));
-                remain = (newUdayadiGhati - day) % ((24 - day) / 8);
+                odd_even = (int)((udayadiHours - day) / ((24 - day) / 8));
+                remain = (udayadiHours - day) % ((24 - day) / 8);
                 ghathi = (int)(remain / ((24 - day) / 8 / 15)) + 1;
             }
 
@@ -937,13 +937,13 @@ namespace PrashnaMarga
 
         private string getaSMangalaSankyaPhala(double raviSputa, double chandraSputa, string ashtaMangalaNo)
         {
-            double phalaNoSlain = getSnkyaPhalaMrSaniSputaPreReq(raviSputa, chandraSputa, ashtaMangalaNo);
+            double phalaRashi = getSnkyaPhalaMrSaniSputaPreReq(raviSputa, chandraSputa, ashtaMangalaNo);
 
             // Number of whole 84-blocks, wrapped to a sign 1..12. Example: 377 / 84 = 4, giving
             // sign 5, whose name is at index 4.
-            phalaNoSlain = (int)(phalaNoSlain / 84) % 12 + 1;
+            phalaRashi = (int)(phalaRashi / 84) % 12 + 1;
 
-            return panchangaDB.rashiNameFetching(phalaNoSlain - 1);
+            return panchangaDB.rashiNameFetching(phalaRashi - 1);
         }
 
         private int getSnkyaPhalaMrSaniSputaPreReq(double raviSputa, double chandraSputa, string ashtaMangalaNo)
@@ -1070,15 +1070,15 @@ namespace PrashnaMarga
             DateTime dt = dtTemp;
             DateTime dt1;
 
-            bool firstTireBool = true;
+            bool firstPeriod = true;
             // i starts at the old yogadiInt while the bound uses the incremented value, so nine
             // rows are written, beginning with the current period. The tables repeat after nine
             // entries, so index i + 8 stays within the 18 elements.
             for (int i = yogadiInt++; i < yogadiInt + 8; i++)
             {
-                if (firstTireBool)
+                if (firstPeriod)
                 {
-                    firstTireBool = false;
+                    firstPeriod = false;
                 }
                 else
                 {
@@ -1107,22 +1107,22 @@ namespace PrashnaMarga
 
         private string getDinashtaBhagaPhala(double udayadiGhati)
         {
-            int nakSutNew = ((int)(udayadiGhati * 7) + 1) % 8;
-            if (nakSutNew == 0)
+            int ashtaBhagaNo = ((int)(udayadiGhati * 7) + 1) % 8;
+            if (ashtaBhagaNo == 0)
             {
-                nakSutNew = 8;
+                ashtaBhagaNo = 8;
             }
-            return prashnaName.getDinashtaBhagaNames(nakSutNew);
+            return prashnaName.getDinashtaBhagaNames(ashtaBhagaNo);
         }
 
         private string getPAntarAcharyaSputa(double[] plnt, int lagnaRashi)
         {
-            double pachantarAch3 = (plnt[1] + plnt[2] + plnt[10] + plnt[11]) % 360;
+            double pakshantaraSum = (plnt[1] + plnt[2] + plnt[10] + plnt[11]) % 360;
 
             int addValue = 0;
-            int val = (int)(pachantarAch3 / 30);
-            int PashantarAch1 = val + 1;
-            double remainder = pachantarAch3 % 30;
+            int rashiIndex = (int)(pakshantaraSum / 30);
+            int pakshantaraRashi = rashiIndex + 1;
+            double remainder = pakshantaraSum % 30;
             if (remainder >= 0 && remainder < 10)
             {
                 addValue = 1;
@@ -1135,9 +1135,9 @@ namespace PrashnaMarga
             {
                 addValue = 9;
             }
-            PashantarAch1 = val + addValue;
-            // PashantarAch1 folded into a sign 1..12, so 12 is Meena and not the unused entry 0.
-            int realValue = (PashantarAch1 - 1) % 12 + 1;
+            pakshantaraRashi = rashiIndex + addValue;
+            // pakshantaraRashi folded into a sign 1..12, so 12 is Meena and not the unused entry 0.
+            int realValue = (pakshantaraRashi - 1) % 12 + 1;
             double seventhSputa = plnt[adhipathis[realValue]];
             return horoUtil.sputaCorrectin((plnt[adhipathis[lagnaRashi]] + seventhSputa) % 360);
         }
@@ -1155,7 +1155,7 @@ namespace PrashnaMarga
             double udayadiGhati,
             double[] plnt)
         {
-            int temp = 0;
+            int grahaIndex = 0;
             double remainder = trisputaDegree % 30;
             // In odd signs the first 15° choose plnt[1] and the rest plnt[2]; even signs reverse
             // this.
@@ -1163,26 +1163,26 @@ namespace PrashnaMarga
             {
                 if (remainder >= 0 && remainder < 15)
                 {
-                    temp = 1;
+                    grahaIndex = 1;
                 }
                 else if (remainder >= 15 && remainder < 30)
                 {
-                    temp = 2;
+                    grahaIndex = 2;
                 }
             }
             else
             {
                 if (remainder >= 0 && remainder < 15)
                 {
-                    temp = 2;
+                    grahaIndex = 2;
                 }
                 else if (remainder >= 15 && remainder < 30)
                 {
-                    temp = 1;
+                    grahaIndex = 1;
                 }
             }
 
-            return horoUtil.sputaCorrectin((plnt[temp] + chaturthadhipathi) * udayadiGhati % 360);
+            return horoUtil.sputaCorrectin((plnt[grahaIndex] + chaturthadhipathi) * udayadiGhati % 360);
         }
 
         private string getDhwajaSputa(double chaturtadhipathiSputa,
@@ -1215,20 +1215,20 @@ namespace PrashnaMarga
         private string getPAntarPrasadaSputa(double trisputaDegree,
             double udayadiGhati, int[] dwadashaBhava, double[] plnt)
         {
-            int pantarPrasada3 = (int)(trisputaDegree / 30);
-            double reminder = trisputaDegree % 30;
+            int trisputaRashiIndex = (int)(trisputaDegree / 30);
+            double remainder = trisputaDegree % 30;
             int addVal = 0;
-            if (reminder >= 0 && reminder < 10)
+            if (remainder >= 0 && remainder < 10)
             {
-                addVal = pantarPrasada3 + 1;
+                addVal = trisputaRashiIndex + 1;
             }
-            else if (reminder >= 10 && reminder < 20)
+            else if (remainder >= 10 && remainder < 20)
             {
-                addVal = pantarPrasada3 + 5;
+                addVal = trisputaRashiIndex + 5;
             }
             else
             {
-                addVal = pantarPrasada3 + 9;
+                addVal = trisputaRashiIndex + 9;
             }
             // The same fold into a sign 1..12 as in the acharya point.
             int realValue = (addVal - 1) % 12 + 1;
@@ -1332,7 +1332,7 @@ namespace PrashnaMarga
             BhavaCalc bc = new BhavaCalc();
             double jd;
             double[] tdh = new double[7];
-            double trvSunmean, vdiv, rmetl, ystrd, rmet, dobtim;
+            double trvSunmean, vdiv, varaIndex, dayLength, nightLength, dobtim;
             double timetoday = julianModel.dob.Hour + julianModel.dob.Minute / 60.0;
 
             if (julianModel.pn == "-")
@@ -1342,7 +1342,7 @@ namespace PrashnaMarga
             vdiv = (dobtim - 17.5) / 24.0;
 
             // Weekday index 0..6 taken from the day number. It selects one entry of tdh below.
-            rmetl = (julianModel.julianDay + 4) % 7;
+            varaIndex = (julianModel.julianDay + 4) % 7;
 
             // The three tables hold the same seven values rotated. The type letter only chooses
             // the rotation and must be y, k or a. Any other letter leaves tdh all zero.
@@ -1376,25 +1376,25 @@ namespace PrashnaMarga
                 tdh[5] = 8.8;
                 tdh[6] = 7.2;
             }
-            ystrd = udayadi.dinardha * 2;
-            rmet = 24 - (udayadi.dinardha * 2);
+            dayLength = udayadi.dinardha * 2;
+            nightLength = 24 - (udayadi.dinardha * 2);
             timetoday = julianModel.dob.Hour + julianModel.dob.Minute / 60.0;
 
             // Before sunrise the previous day's weekday applies. Adding 3 and then subtracting 7
             // below amounts to stepping back one weekday.
             if ((timetoday < udayadi.udayaHours) == true)
             {
-                rmetl = rmetl + 3;
+                varaIndex = varaIndex + 3;
             }
-            if (rmetl > 6)
-                rmetl = rmetl - 7;
+            if (varaIndex > 6)
+                varaIndex = varaIndex - 7;
             // After sunset the offset of 4 (mod 7) moves the index to the night table position for
             // that weekday.
             if (timetoday > udayadi.asthaHours + 12)
             {
-                rmetl = rmetl + 4;
-                if (rmetl > 6)
-                    rmetl = rmetl - 7;
+                varaIndex = varaIndex + 4;
+                if (varaIndex > 6)
+                    varaIndex = varaIndex - 7;
                 // The night is measured back from the next sunrise, so its time falls on the next
                 // day. julianModel is a copy, so the caller's day number stays as it was.
                 julianModel.julianDay = julianModel.julianDay + 1;
@@ -1404,19 +1404,19 @@ namespace PrashnaMarga
             {
                 // tdh is scaled by day length against a 12-hour day. A longer day stretches the
                 // offset and a shorter one shrinks it, measured from sunrise.
-                if (ystrd < 12)
-                    trvSunmean = udayadi.udayaHours + (tdh[(int)rmetl] - ((12 - ystrd) * tdh[(int)rmetl]) / 12);
+                if (dayLength < 12)
+                    trvSunmean = udayadi.udayaHours + (tdh[(int)varaIndex] - ((12 - dayLength) * tdh[(int)varaIndex]) / 12);
                 else
-                    trvSunmean = udayadi.udayaHours + (tdh[(int)rmetl] + ((ystrd - 12) * tdh[(int)rmetl]) / 12);
+                    trvSunmean = udayadi.udayaHours + (tdh[(int)varaIndex] + ((dayLength - 12) * tdh[(int)varaIndex]) / 12);
             }
             else
             {
-                // At night the offset is measured backward from sunrise over the night length
-                // rmet, scaled against 12 hours in the same way.
-                if (rmet < 12)
-                    trvSunmean = udayadi.udayaHours - (rmet - (tdh[(int)rmetl] - ((12 - rmet) * tdh[(int)rmetl]) / 12));
+                // At night the offset is measured backward from sunrise over nightLength, scaled
+                // against 12 hours in the same way.
+                if (nightLength < 12)
+                    trvSunmean = udayadi.udayaHours - (nightLength - (tdh[(int)varaIndex] - ((12 - nightLength) * tdh[(int)varaIndex]) / 12));
                 else
-                    trvSunmean = udayadi.udayaHours - (rmet - (tdh[(int)rmetl] + ((rmet - 12) * tdh[(int)rmetl]) / 12));
+                    trvSunmean = udayadi.udayaHours - (nightLength - (tdh[(int)varaIndex] + ((nightLength - 12) * tdh[(int)varaIndex]) / 12));
             }
             // The sign in pn decides whether the zone total adds to or subtracts from the fixed
             // 5.5-hour base.
@@ -1445,24 +1445,24 @@ namespace PrashnaMarga
 
         private bool getShubhaMuhurtha(double udayadiGhati, Udayadi udayadi)
         {
-            double ghati = 0.0, ghati1;
+            double muhurthaNo = 0.0, nightGhati;
             // The day of dinardha * 5 ghatis holds 15 muhurtas of dinardha / 3 ghatis each. The
             // night uses (12 - dinardha) / 3 in the same way.
             if (udayadiGhati < udayadi.dinardha * 5)
             {
-                ghati = (int)((udayadiGhati) / (udayadi.dinardha / 3)) + 1;
-                if (ghati == 3 || ghati == 5 || ghati == 7 ||
-                    ghati == 8 || ghati == 9 || ghati == 13 || ghati == 15)
+                muhurthaNo = (int)((udayadiGhati) / (udayadi.dinardha / 3)) + 1;
+                if (muhurthaNo == 3 || muhurthaNo == 5 || muhurthaNo == 7 ||
+                    muhurthaNo == 8 || muhurthaNo == 9 || muhurthaNo == 13 || muhurthaNo == 15)
                 {
                     return true;
                 }
             }
             else
             {
-                ghati1 = udayadiGhati - (udayadi.dinardha * 5);
-                double tempNum = (12 - udayadi.dinardha) / 3;
-                ghati = (int)((ghati1) / tempNum) + 1;
-                if (ghati != 1 && ghati != 2 && ghati != 6 && ghati != 7)
+                nightGhati = udayadiGhati - (udayadi.dinardha * 5);
+                double nightMuhurtha = (12 - udayadi.dinardha) / 3;
+                muhurthaNo = (int)((nightGhati) / nightMuhurtha) + 1;
+                if (muhurthaNo != 1 && muhurthaNo != 2 && muhurthaNo != 6 && muhurthaNo != 7)
                 {
                     return true;
                 }
@@ -1707,14 +1707,14 @@ namespace PrashnaMarga
         {
             string taranuKoola = string.Empty;
             // Count from pruchhaka to nakNo, wrapped into 0..26 and then taken mod 9, giving 0..8.
-            int taranuKola = nakNo - pruchhaka; if (taranuKola < 0)
+            int taraNo = nakNo - pruchhaka; if (taraNo < 0)
             {
-                taranuKola = taranuKola + 27;
+                taraNo = taraNo + 27;
             }
-            taranuKola = taranuKola % 9;
+            taraNo = taraNo % 9;
 
-            taranuKoola = panchangaDB.getTaraName(taranuKola);
-            if (taranuKola == 2 || taranuKola == 4 || taranuKola == 6)
+            taranuKoola = panchangaDB.getTaraName(taraNo);
+            if (taraNo == 2 || taraNo == 4 || taraNo == 6)
             {
                 taranuKoola += sloka["Dhichalanam"];
             }
@@ -1778,9 +1778,9 @@ namespace PrashnaMarga
             return false;
         }
 
-        private bool getahiShiras(double plntTemp)
+        private bool getahiShiras(double sputaSum)
         {
-            if (((plntTemp) % 360) > 220 && ((plntTemp) % 360) < 226.666666)
+            if (((sputaSum) % 360) > 220 && ((sputaSum) % 360) < 226.666666)
             {
                 return true;
             }
@@ -1801,8 +1801,8 @@ namespace PrashnaMarga
         private bool getnakshtraSandhi(double chandraSputa)
         {
             // Within about 0.22° of a nakshatra boundary.
-            double nakNum = chandraSputa % 13.33333;
-            if ((nakNum > 13.11111) || (nakNum < 0.222))
+            double nakOffset = chandraSputa % 13.33333;
+            if ((nakOffset > 13.11111) || (nakOffset < 0.222))
             {
                 return true;
             }
@@ -1811,13 +1811,13 @@ namespace PrashnaMarga
 
         private bool getThithiSandhi(double[] plnt)
         {
-            double thithiNo = plnt[2] - plnt[1];
-            if (thithiNo < 0)
-                thithiNo = thithiNo + 360;
+            double tithiArc = plnt[2] - plnt[1];
+            if (tithiArc < 0)
+                tithiArc = tithiArc + 360;
             // Each tithi spans 12° of Moon-Sun elongation. The test allows 0.2° on either side of
             // a boundary.
-            thithiNo = thithiNo % 12;
-            if ((thithiNo > 11.8) || (thithiNo < 0.2))
+            tithiArc = tithiArc % 12;
+            if ((tithiArc > 11.8) || (tithiArc < 0.2))
             {
                 return true;
             }
@@ -1871,7 +1871,7 @@ namespace PrashnaMarga
         }
 
         #region"Sub Methods"
-        private string getValueFromDS(string pKey, string xmlName, string rowName)
+        private string getValueFromDS(string pKey, string xmlName, string columnName)
         {
             DataRow dr;
             // The XML is loaded again on every call. Rows.Find needs a primary key on the first
@@ -1882,7 +1882,7 @@ namespace PrashnaMarga
                 // A missing key leaves dr null and the next line throws. Every failure is replaced
                 // by one message naming the file, and the inner exception is not kept.
                 dr = dset.Tables[0].Rows.Find(pKey);
-                return dr[rowName].ToString();
+                return dr[columnName].ToString();
             }
             catch (Exception)
             {
