@@ -1066,8 +1066,7 @@ namespace PrashnaMarga
             double dasaPraih1 = grahaYears[yogadiInt] - dasaPraih;
 
             // Dates advance through AddDays by the grahaYears values.
-            DateTime dtTemp = dob.AddDays(dasaPraih1);
-            DateTime dt = dtTemp;
+            DateTime dt = dob.AddDays(dasaPraih1);
             DateTime dt1;
 
             bool firstPeriod = true;
