@@ -110,656 +110,656 @@ namespace PrashnaMarga
             row["GroupP"] = prashnaNamesHT["TrisputadiG"].ToString(); //"Trisputadi Ganitha";
             prashnaDS.Tables["Prashna"].Rows.Add(row);
 
-            // row1 starts the Doomadi Pancha Sputa section. Using a new variable only marks the
+            // doomadiRow starts the Doomadi Pancha Sputa section. Using a new variable only marks the
             // section; each row still comes from its own NewRow call.
-            DataRow row1 = prashnaDS.Tables["Prashna"].NewRow();
-            row1["Name"] = prashnaNamesHT["DoomaSputa"].ToString(); //"DoomaSputa";
-            row1["Value"] = prashnaModel.doomasputa;
-            row1["Group"] = "Doomadi Pancha Sputa";
-            row1["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
-            prashnaDS.Tables["Prashna"].Rows.Add(row1);
+            DataRow doomadiRow = prashnaDS.Tables["Prashna"].NewRow();
+            doomadiRow["Name"] = prashnaNamesHT["DoomaSputa"].ToString(); //"DoomaSputa";
+            doomadiRow["Value"] = prashnaModel.doomasputa;
+            doomadiRow["Group"] = "Doomadi Pancha Sputa";
+            doomadiRow["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
+            prashnaDS.Tables["Prashna"].Rows.Add(doomadiRow);
 
-            row1 = prashnaDS.Tables["Prashna"].NewRow();
-            row1["Name"] = prashnaNamesHT["VyateepathaSputa"].ToString(); //"VyateepathaSputa";
-            row1["Value"] = prashnaModel.vyateePathaSputa;
-            row1["Group"] = "Doomadi Pancha Sputa";
-            row1["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
-            prashnaDS.Tables["Prashna"].Rows.Add(row1);
+            doomadiRow = prashnaDS.Tables["Prashna"].NewRow();
+            doomadiRow["Name"] = prashnaNamesHT["VyateepathaSputa"].ToString(); //"VyateepathaSputa";
+            doomadiRow["Value"] = prashnaModel.vyateePathaSputa;
+            doomadiRow["Group"] = "Doomadi Pancha Sputa";
+            doomadiRow["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
+            prashnaDS.Tables["Prashna"].Rows.Add(doomadiRow);
 
-            row1 = prashnaDS.Tables["Prashna"].NewRow();
-            row1["Name"] = prashnaNamesHT["PariveshaSputa"].ToString(); //"PariveshaSputa";
-            row1["Value"] = prashnaModel.pariVeshaSputa;
-            row1["Group"] = "Doomadi Pancha Sputa";
-            row1["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
-            prashnaDS.Tables["Prashna"].Rows.Add(row1);
+            doomadiRow = prashnaDS.Tables["Prashna"].NewRow();
+            doomadiRow["Name"] = prashnaNamesHT["PariveshaSputa"].ToString(); //"PariveshaSputa";
+            doomadiRow["Value"] = prashnaModel.pariVeshaSputa;
+            doomadiRow["Group"] = "Doomadi Pancha Sputa";
+            doomadiRow["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
+            prashnaDS.Tables["Prashna"].Rows.Add(doomadiRow);
 
-            row1 = prashnaDS.Tables["Prashna"].NewRow();
-            row1["Name"] = prashnaNamesHT["IndraChapaSputa"].ToString(); //"IndraChapaSputa";
-            row1["Value"] = prashnaModel.indraChapaSputa;
-            row1["Group"] = "Doomadi Pancha Sputa";
-            row1["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
-            prashnaDS.Tables["Prashna"].Rows.Add(row1);
+            doomadiRow = prashnaDS.Tables["Prashna"].NewRow();
+            doomadiRow["Name"] = prashnaNamesHT["IndraChapaSputa"].ToString(); //"IndraChapaSputa";
+            doomadiRow["Value"] = prashnaModel.indraChapaSputa;
+            doomadiRow["Group"] = "Doomadi Pancha Sputa";
+            doomadiRow["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
+            prashnaDS.Tables["Prashna"].Rows.Add(doomadiRow);
 
-            row1 = prashnaDS.Tables["Prashna"].NewRow();
-            row1["Name"] = prashnaNamesHT["Upakethu"].ToString(); //"Upakethu";
-            row1["Value"] = prashnaModel.upaKethuSputa;
-            row1["Group"] = "Doomadi Pancha Sputa";
-            row1["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
-            prashnaDS.Tables["Prashna"].Rows.Add(row1);
+            doomadiRow = prashnaDS.Tables["Prashna"].NewRow();
+            doomadiRow["Name"] = prashnaNamesHT["Upakethu"].ToString(); //"Upakethu";
+            doomadiRow["Value"] = prashnaModel.upaKethuSputa;
+            doomadiRow["Group"] = "Doomadi Pancha Sputa";
+            doomadiRow["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
+            prashnaDS.Tables["Prashna"].Rows.Add(doomadiRow);
 
-            row1 = prashnaDS.Tables["Prashna"].NewRow();
-            row1["Name"] = prashnaNamesHT["ChandraKriya"].ToString(); //"ChandraKriya";
-            row1["Value"] = prashnaModel.chandraKriyaStr;
-            row1["Group"] = "Doomadi Pancha Sputa";
-            row1["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
-            prashnaDS.Tables["Prashna"].Rows.Add(row1);
+            doomadiRow = prashnaDS.Tables["Prashna"].NewRow();
+            doomadiRow["Name"] = prashnaNamesHT["ChandraKriya"].ToString(); //"ChandraKriya";
+            doomadiRow["Value"] = prashnaModel.chandraKriyaStr;
+            doomadiRow["Group"] = "Doomadi Pancha Sputa";
+            doomadiRow["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
+            prashnaDS.Tables["Prashna"].Rows.Add(doomadiRow);
 
-            row1 = prashnaDS.Tables["Prashna"].NewRow();
-            row1["Name"] = prashnaNamesHT["Chandravastha"].ToString(); //"Chandravastha";
-            row1["Value"] = prashnaModel.chandraAvasthaStr;
-            row1["Group"] = "Doomadi Pancha Sputa";
-            row1["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
-            prashnaDS.Tables["Prashna"].Rows.Add(row1);
+            doomadiRow = prashnaDS.Tables["Prashna"].NewRow();
+            doomadiRow["Name"] = prashnaNamesHT["Chandravastha"].ToString(); //"Chandravastha";
+            doomadiRow["Value"] = prashnaModel.chandraAvasthaStr;
+            doomadiRow["Group"] = "Doomadi Pancha Sputa";
+            doomadiRow["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
+            prashnaDS.Tables["Prashna"].Rows.Add(doomadiRow);
 
-            row1 = prashnaDS.Tables["Prashna"].NewRow();
-            row1["Name"] = prashnaNamesHT["ChandraVela"].ToString(); //"ChandraVela";
-            row1["Value"] = prashnaModel.chandraVelaStr;
-            row1["Group"] = "Doomadi Pancha Sputa";
-            row1["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
-            prashnaDS.Tables["Prashna"].Rows.Add(row1);
+            doomadiRow = prashnaDS.Tables["Prashna"].NewRow();
+            doomadiRow["Name"] = prashnaNamesHT["ChandraVela"].ToString(); //"ChandraVela";
+            doomadiRow["Value"] = prashnaModel.chandraVelaStr;
+            doomadiRow["Group"] = "Doomadi Pancha Sputa";
+            doomadiRow["GroupP"] = prashnaNamesHT["DoomadiG"].ToString(); //"Doomadi Pancha Sputa";
+            prashnaDS.Tables["Prashna"].Rows.Add(doomadiRow);
 
-            // row2 starts the PanchaSuthra section. The five Suthra rows are always present, and
+            // suthraRow starts the PanchaSuthra section. The five Suthra rows are always present, and
             // the Beeja/Kshetra rows after them are optional.
-            DataRow row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["SamanyaSputa"].ToString(); //"Samanya Suthra";
-            row2["Value"] = prashnaModel.samanyaSuthraStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            DataRow suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["SamanyaSputa"].ToString(); //"Samanya Suthra";
+            suthraRow["Value"] = prashnaModel.samanyaSuthraStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["AdhipaSuthra"].ToString(); //"Adhipa Suthra";
-            row2["Value"] = prashnaModel.adhipaSuthraStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["AdhipaSuthra"].ToString(); //"Adhipa Suthra";
+            suthraRow["Value"] = prashnaModel.adhipaSuthraStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["AmshaSuthra"].ToString(); //"AmshaSuthra";
-            row2["Value"] = prashnaModel.amshaSuthraStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["AmshaSuthra"].ToString(); //"AmshaSuthra";
+            suthraRow["Value"] = prashnaModel.amshaSuthraStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["NakSuthra"].ToString(); //"Nakshtra Suthra";
-            row2["Value"] = prashnaModel.nakshatraSuthraStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["NakSuthra"].ToString(); //"Nakshtra Suthra";
+            suthraRow["Value"] = prashnaModel.nakshatraSuthraStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["MahaSuthra"].ToString(); //"Maha Suthra";
-            row2["Value"] = prashnaModel.mahaSuthraStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["MahaSuthra"].ToString(); //"Maha Suthra";
+            suthraRow["Value"] = prashnaModel.mahaSuthraStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
             // This row and the three below are added only when the model string is neither null
             // nor empty, so the section can have between zero and four of them. Labels BeejaSputa3
             // and KshetraSputa3 exist in every language branch but are not read in this method.
             if (!string.IsNullOrEmpty(prashnaModel.beejaSputaOneStr))
             {
-                row2 = prashnaDS.Tables["Prashna"].NewRow();
-                row2["Name"] = prashnaNamesHT["BeejaSputa1"].ToString(); //"Beeja Sputa:Jeevadhishtitha..";
-                row2["Value"] = prashnaModel.beejaSputaOneStr;
-                row2["Group"] = "PanchaSuthra";
-                row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-                prashnaDS.Tables["Prashna"].Rows.Add(row2);
+                suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+                suthraRow["Name"] = prashnaNamesHT["BeejaSputa1"].ToString(); //"Beeja Sputa:Jeevadhishtitha..";
+                suthraRow["Value"] = prashnaModel.beejaSputaOneStr;
+                suthraRow["Group"] = "PanchaSuthra";
+                suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+                prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
             }
 
             if (!string.IsNullOrEmpty(prashnaModel.kshethraSputaOneStr))
             {
-                row2 = prashnaDS.Tables["Prashna"].NewRow();
-                row2["Name"] = prashnaNamesHT["KshetraSputa1"].ToString(); //"Kshetra Sputa:Jeevadhishtitha..";
-                row2["Value"] = prashnaModel.kshethraSputaOneStr;
-                row2["Group"] = "PanchaSuthra";
-                row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-                prashnaDS.Tables["Prashna"].Rows.Add(row2);
+                suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+                suthraRow["Name"] = prashnaNamesHT["KshetraSputa1"].ToString(); //"Kshetra Sputa:Jeevadhishtitha..";
+                suthraRow["Value"] = prashnaModel.kshethraSputaOneStr;
+                suthraRow["Group"] = "PanchaSuthra";
+                suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+                prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
             }
             // The second Beeja/Kshetra pair is tested separately from the first, so either pair,
             // both or neither may appear.
             if (!string.IsNullOrEmpty(prashnaModel.beejaSputaTwoStr))
             {
-                row2 = prashnaDS.Tables["Prashna"].NewRow();
-                row2["Name"] = prashnaNamesHT["BeejaSputa2"].ToString(); //"Beeja Sputa:JeevenduKshithija ";
-                row2["Value"] = prashnaModel.beejaSputaTwoStr;
-                row2["Group"] = "PanchaSuthra";
-                row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-                prashnaDS.Tables["Prashna"].Rows.Add(row2);
+                suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+                suthraRow["Name"] = prashnaNamesHT["BeejaSputa2"].ToString(); //"Beeja Sputa:JeevenduKshithija ";
+                suthraRow["Value"] = prashnaModel.beejaSputaTwoStr;
+                suthraRow["Group"] = "PanchaSuthra";
+                suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+                prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
             }
 
             if (!string.IsNullOrEmpty(prashnaModel.kshethraSputaTwoStr))
             {
-                row2 = prashnaDS.Tables["Prashna"].NewRow();
-                row2["Name"] = prashnaNamesHT["KshetraSputa2"].ToString(); //"Kshetra Sputa:JeevenduKshithija ";
-                row2["Value"] = prashnaModel.kshethraSputaTwoStr;
-                row2["Group"] = "PanchaSuthra";
-                row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-                prashnaDS.Tables["Prashna"].Rows.Add(row2);
+                suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+                suthraRow["Name"] = prashnaNamesHT["KshetraSputa2"].ToString(); //"Kshetra Sputa:JeevenduKshithija ";
+                suthraRow["Value"] = prashnaModel.kshethraSputaTwoStr;
+                suthraRow["Group"] = "PanchaSuthra";
+                suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+                prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
             }
 
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["DinaSapthaBhaga"].ToString(); //"DinaSaptha Bhaga";
-            row2["Value"] = prashnaModel.dinaSapthaBhagaStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["DinaSapthaBhaga"].ToString(); //"DinaSaptha Bhaga";
+            suthraRow["Value"] = prashnaModel.dinaSapthaBhagaStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
             // This check tests only for null, unlike the IsNullOrEmpty checks above. An empty
             // dinaAshtaBhagaStr still adds a row with a blank value.
             if (prashnaModel.dinaAshtaBhagaStr != null)
             {
-                row2 = prashnaDS.Tables["Prashna"].NewRow();
-                row2["Name"] = prashnaNamesHT["DinaAshtaBhaga"].ToString(); //"DinaAshta Bhaga";
-                row2["Value"] = prashnaModel.dinaAshtaBhagaStr;
-                row2["Group"] = "PanchaSuthra";
-                row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-                prashnaDS.Tables["Prashna"].Rows.Add(row2);
+                suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+                suthraRow["Name"] = prashnaNamesHT["DinaAshtaBhaga"].ToString(); //"DinaAshta Bhaga";
+                suthraRow["Value"] = prashnaModel.dinaAshtaBhagaStr;
+                suthraRow["Group"] = "PanchaSuthra";
+                suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+                prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
             }
 
             // This check also tests only for null, and it is independent of the DinaAshtaBhaga row
             // above it. Either row can appear without the other.
             if (prashnaModel.dinashtaBhagaPhalStr != null)
             {
-                row2 = prashnaDS.Tables["Prashna"].NewRow();
-                row2["Name"] = prashnaNamesHT["DinaAshtaBhagaPhal"].ToString(); //"DinaAshta Bhaga Phal";
-                row2["Value"] = prashnaModel.dinashtaBhagaPhalStr;
-                row2["Group"] = "PanchaSuthra";
-                row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-                prashnaDS.Tables["Prashna"].Rows.Add(row2);
+                suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+                suthraRow["Name"] = prashnaNamesHT["DinaAshtaBhagaPhal"].ToString(); //"DinaAshta Bhaga Phal";
+                suthraRow["Value"] = prashnaModel.dinashtaBhagaPhalStr;
+                suthraRow["Group"] = "PanchaSuthra";
+                suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+                prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
             }
 
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["TambulaGraha"].ToString(); //"Tambula Graha";
-            row2["Value"] = prashnaModel.thambulaGrahaStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["TambulaGraha"].ToString(); //"Tambula Graha";
+            suthraRow["Value"] = prashnaModel.thambulaGrahaStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
             //santanaThitiSputaOne ,santanaThitiSputaTwo, santanaThitiSputaThree
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["santanaThiti1"].ToString(); //"santanaThitiSputaOne";
-            row2["Value"] = prashnaModel.santanaThitiSputaOneStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["santanaThiti1"].ToString(); //"santanaThitiSputaOne";
+            suthraRow["Value"] = prashnaModel.santanaThitiSputaOneStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["santanaThiti2"].ToString(); //"santanaThitiSputaTwo";
-            row2["Value"] = prashnaModel.santanaThitiSputaTwoStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["santanaThiti2"].ToString(); //"santanaThitiSputaTwo";
+            suthraRow["Value"] = prashnaModel.santanaThitiSputaTwoStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
-            row2 = prashnaDS.Tables["Prashna"].NewRow();
-            row2["Name"] = prashnaNamesHT["santanaThiti3"].ToString(); //"santanaThitiSputaThree";
-            row2["Value"] = prashnaModel.santanaThitiSputaThreeStr;
-            row2["Group"] = "PanchaSuthra";
-            row2["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
-            prashnaDS.Tables["Prashna"].Rows.Add(row2);
+            suthraRow = prashnaDS.Tables["Prashna"].NewRow();
+            suthraRow["Name"] = prashnaNamesHT["santanaThiti3"].ToString(); //"santanaThitiSputaThree";
+            suthraRow["Value"] = prashnaModel.santanaThitiSputaThreeStr;
+            suthraRow["Group"] = "PanchaSuthra";
+            suthraRow["GroupP"] = prashnaNamesHT["PanchaSuthraG"].ToString(); //"PanchaSuthra";
+            prashnaDS.Tables["Prashna"].Rows.Add(suthraRow);
 
-            // row3 starts the Prasne Samaya section. Its group label comes from key "SamahithaG",
+            // samayaRow starts the Prasne Samaya section. Its group label comes from key "SamahithaG",
             // not from a key named after the section.
-            DataRow row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Balanna"].ToString(); //"Balanna Varjya Nakshathra";
-            row3["Value"] = prashnaModel.balannaVarjya;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            DataRow samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Balanna"].ToString(); //"Balanna Varjya Nakshathra";
+            samayaRow["Value"] = prashnaModel.balannaVarjya;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Gandantha"].ToString(); //"Gandantha";
-            row3["Value"] = prashnaModel.nakshatraGandanthaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Gandantha"].ToString(); //"Gandantha";
+            samayaRow["Value"] = prashnaModel.nakshatraGandanthaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Ushna"].ToString(); //"Ushna Shikha";
-            row3["Value"] = prashnaModel.ushnaShikhaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Ushna"].ToString(); //"Ushna Shikha";
+            samayaRow["Value"] = prashnaModel.ushnaShikhaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Visha"].ToString(); //"Visha";
-            row3["Value"] = prashnaModel.vishaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Visha"].ToString(); //"Visha";
+            samayaRow["Value"] = prashnaModel.vishaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Ashtami"].ToString(); //"Ashtami";
-            row3["Value"] = prashnaModel.ashtamiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Ashtami"].ToString(); //"Ashtami";
+            samayaRow["Value"] = prashnaModel.ashtamiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["VishtiKarana"].ToString(); //"Vishti Karana";
-            row3["Value"] = prashnaModel.vishtiKaranaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["VishtiKarana"].ToString(); //"Vishti Karana";
+            samayaRow["Value"] = prashnaModel.vishtiKaranaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["RikthaTithi"].ToString(); //"Riktha Tithi";
-            row3["Value"] = prashnaModel.rikthaTithiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["RikthaTithi"].ToString(); //"Riktha Tithi";
+            samayaRow["Value"] = prashnaModel.rikthaTithiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["SthiraKarana"].ToString(); //"Sthira Karana";
-            row3["Value"] = prashnaModel.sthiraKaranaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["SthiraKarana"].ToString(); //"Sthira Karana";
+            samayaRow["Value"] = prashnaModel.sthiraKaranaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["TithiSandhi"].ToString(); //"Tithi Sandhi";
-            row3["Value"] = prashnaModel.thithiSandhiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["TithiSandhi"].ToString(); //"Tithi Sandhi";
+            samayaRow["Value"] = prashnaModel.thithiSandhiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["NakSandhi"].ToString(); //"Nakshtra Sandhi";
-            row3["Value"] = prashnaModel.nakshtraSandhiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["NakSandhi"].ToString(); //"Nakshtra Sandhi";
+            samayaRow["Value"] = prashnaModel.nakshtraSandhiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["RashiSandhi"].ToString(); //"Rashi Sandhi";
-            row3["Value"] = prashnaModel.rashiSandhiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["RashiSandhi"].ToString(); //"Rashi Sandhi";
+            samayaRow["Value"] = prashnaModel.rashiSandhiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["AmshaSandhi"].ToString(); //"Amsha Sandhi";
-            row3["Value"] = prashnaModel.amshaSandhiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["AmshaSandhi"].ToString(); //"Amsha Sandhi";
+            samayaRow["Value"] = prashnaModel.amshaSandhiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Gulikodaya"].ToString(); //"Gulikodaya";
-            row3["Value"] = prashnaModel.gulikodayaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Gulikodaya"].ToString(); //"Gulikodaya";
+            samayaRow["Value"] = prashnaModel.gulikodayaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["SarpaShira"].ToString(); //"Sarpa Shira";
-            row3["Value"] = prashnaModel.ahiShirasStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["SarpaShira"].ToString(); //"Sarpa Shira";
+            samayaRow["Value"] = prashnaModel.ahiShirasStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Ekargala"].ToString(); //"Ekargala";
-            row3["Value"] = prashnaModel.ekargalaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Ekargala"].ToString(); //"Ekargala";
+            samayaRow["Value"] = prashnaModel.ekargalaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["MruthyuYoga"].ToString(); //"MruthyuYoga";
-            row3["Value"] = prashnaModel.dinaMrutyuStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["MruthyuYoga"].ToString(); //"MruthyuYoga";
+            samayaRow["Value"] = prashnaModel.dinaMrutyuStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["DagdhaYoga"].ToString(); //"Dagdha Yoga";
-            row3["Value"] = prashnaModel.dagdaYogaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["DagdhaYoga"].ToString(); //"Dagdha Yoga";
+            samayaRow["Value"] = prashnaModel.dagdaYogaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["PapaDrushti"].ToString(); //"Papa Drushti";
-            row3["Value"] = prashnaModel.papaDrushtiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["PapaDrushti"].ToString(); //"Papa Drushti";
+            samayaRow["Value"] = prashnaModel.papaDrushtiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["PapaUdaya"].ToString(); //"Papa Udaya";
-            row3["Value"] = prashnaModel.papaUdayaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["PapaUdaya"].ToString(); //"Papa Udaya";
+            samayaRow["Value"] = prashnaModel.papaUdayaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Trayodashi"].ToString(); //"Trayodashi";
-            row3["Value"] = prashnaModel.trayodashiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Trayodashi"].ToString(); //"Trayodashi";
+            samayaRow["Value"] = prashnaModel.trayodashiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Pradosha"].ToString(); //"Pradosha";
-            row3["Value"] = prashnaModel.pradoshaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Pradosha"].ToString(); //"Pradosha";
+            samayaRow["Value"] = prashnaModel.pradoshaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["RaviDrushti"].ToString(); //"RaviDrushti";
-            row3["Value"] = prashnaModel.raviDrushtiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["RaviDrushti"].ToString(); //"RaviDrushti";
+            samayaRow["Value"] = prashnaModel.raviDrushtiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Sankranthi"].ToString(); //"Sankranthi";
-            row3["Value"] = prashnaModel.sankranthiStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Sankranthi"].ToString(); //"Sankranthi";
+            samayaRow["Value"] = prashnaModel.sankranthiStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Taranukula"].ToString(); //"Taranukula";
-            row3["Value"] = prashnaModel.taranukoolaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Taranukula"].ToString(); //"Taranukula";
+            samayaRow["Value"] = prashnaModel.taranukoolaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            row3 = prashnaDS.Tables["Prashna"].NewRow();
-            row3["Name"] = prashnaNamesHT["Janmashtama"].ToString(); //"Janmashtama";
-            row3["Value"] = prashnaModel.janmashtamaStr;
-            row3["Group"] = "Prasne Samaya";
-            row3["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
-            prashnaDS.Tables["Prashna"].Rows.Add(row3);
+            samayaRow = prashnaDS.Tables["Prashna"].NewRow();
+            samayaRow["Name"] = prashnaNamesHT["Janmashtama"].ToString(); //"Janmashtama";
+            samayaRow["Value"] = prashnaModel.janmashtamaStr;
+            samayaRow["Group"] = "Prasne Samaya";
+            samayaRow["GroupP"] = prashnaNamesHT["SamahithaG"].ToString(); //"Prasne Samaya";
+            prashnaDS.Tables["Prashna"].Rows.Add(samayaRow);
 
-            // row4 starts the Shubhakala section.
-            DataRow row4 = prashnaDS.Tables["Prashna"].NewRow();
-            row4["Name"] = prashnaNamesHT["Amritha"].ToString(); //"Amritha Ghati";
-            row4["Value"] = prashnaModel.amruthaStr;
-            row4["Group"] = "Shubhakala";
-            row4["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row4);
+            // shubhaRow starts the Shubhakala section.
+            DataRow shubhaRow = prashnaDS.Tables["Prashna"].NewRow();
+            shubhaRow["Name"] = prashnaNamesHT["Amritha"].ToString(); //"Amritha Ghati";
+            shubhaRow["Value"] = prashnaModel.amruthaStr;
+            shubhaRow["Group"] = "Shubhakala";
+            shubhaRow["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
+            prashnaDS.Tables["Prashna"].Rows.Add(shubhaRow);
 
-            row4 = prashnaDS.Tables["Prashna"].NewRow();
-            row4["Name"] = prashnaNamesHT["Shubhodaya"].ToString(); //"Shubhodaya";
-            row4["Value"] = prashnaModel.shubhodayaStr;
-            row4["Group"] = "Shubhakala";
-            row4["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row4);
+            shubhaRow = prashnaDS.Tables["Prashna"].NewRow();
+            shubhaRow["Name"] = prashnaNamesHT["Shubhodaya"].ToString(); //"Shubhodaya";
+            shubhaRow["Value"] = prashnaModel.shubhodayaStr;
+            shubhaRow["Group"] = "Shubhakala";
+            shubhaRow["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
+            prashnaDS.Tables["Prashna"].Rows.Add(shubhaRow);
 
             // Group is set before Value here, unlike the other rows. The assignments are
             // independent, so the order makes no difference.
-            row4 = prashnaDS.Tables["Prashna"].NewRow();
-            row4["Name"] = prashnaNamesHT["ShubhaDrushti"].ToString(); //"ShubhaDrushti";
-            row4["Group"] = "Shubhakala";
-            row4["Value"] = prashnaModel.shubhaDrushtiStr;
-            row4["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row4);
+            shubhaRow = prashnaDS.Tables["Prashna"].NewRow();
+            shubhaRow["Name"] = prashnaNamesHT["ShubhaDrushti"].ToString(); //"ShubhaDrushti";
+            shubhaRow["Group"] = "Shubhakala";
+            shubhaRow["Value"] = prashnaModel.shubhaDrushtiStr;
+            shubhaRow["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
+            prashnaDS.Tables["Prashna"].Rows.Add(shubhaRow);
 
-            row4 = prashnaDS.Tables["Prashna"].NewRow();
-            row4["Name"] = prashnaNamesHT["ShubhaMuhurtha"].ToString(); //"ShubhaMuhurtha";
-            row4["Value"] = prashnaModel.shubhaMuhurthaStr;
-            row4["Group"] = "Shubhakala";
-            row4["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row4);
+            shubhaRow = prashnaDS.Tables["Prashna"].NewRow();
+            shubhaRow["Name"] = prashnaNamesHT["ShubhaMuhurtha"].ToString(); //"ShubhaMuhurtha";
+            shubhaRow["Value"] = prashnaModel.shubhaMuhurthaStr;
+            shubhaRow["Group"] = "Shubhakala";
+            shubhaRow["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
+            prashnaDS.Tables["Prashna"].Rows.Add(shubhaRow);
 
-            row4 = prashnaDS.Tables["Prashna"].NewRow();
-            row4["Name"] = prashnaNamesHT["AmruhaSiddaYoga"].ToString(); //"Amruha SiddaYoga";
-            row4["Value"] = prashnaModel.shubhaSiddaYogaStr;
-            row4["Group"] = "Shubhakala";
-            row4["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row4);
+            shubhaRow = prashnaDS.Tables["Prashna"].NewRow();
+            shubhaRow["Name"] = prashnaNamesHT["AmruhaSiddaYoga"].ToString(); //"Amruha SiddaYoga";
+            shubhaRow["Value"] = prashnaModel.shubhaSiddaYogaStr;
+            shubhaRow["Group"] = "Shubhakala";
+            shubhaRow["GroupP"] = prashnaNamesHT["ShubhakalaG"].ToString(); //"Shubhakala";
+            prashnaDS.Tables["Prashna"].Rows.Add(shubhaRow);
 
-            // row5 starts the Ashtamangala section.
-            DataRow row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMNo"].ToString(); //"AshtaMangalaNo";
-            row5["Value"] = prashnaModel.ashtaMangalaNoStr;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            // mangalaRow starts the Ashtamangala section.
+            DataRow mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMNo"].ToString(); //"AshtaMangalaNo";
+            mangalaRow["Value"] = prashnaModel.ashtaMangalaNoStr;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMGraha"].ToString(); //"AshtaMangalaGraha";
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMGraha"].ToString(); //"AshtaMangalaGraha";
             // Three model values are joined with "-" into one cell. For example, the values A, B
             // and C give "A-B-C". A null or empty part keeps its separators, so B missing gives
             // "A--C". The same pattern is used for Yoni, Jantu and Panchabuta.
-            row5["Value"] = prashnaModel.ashtaMangalaGrahaOne + "-" + prashnaModel.ashtaMangalaGrahaTwo + "-" + prashnaModel.ashtaMangalaGrahaThree;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow["Value"] = prashnaModel.ashtaMangalaGrahaOne + "-" + prashnaModel.ashtaMangalaGrahaTwo + "-" + prashnaModel.ashtaMangalaGrahaThree;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMYoni"].ToString(); //"Ashta Mangala Yoni";
-            row5["Value"] = prashnaModel.ashtaMangalaYoniOne + "-" + prashnaModel.ashtaMangalaYoniTwo + "-" + prashnaModel.ashtaMangalaYoniThree;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMYoni"].ToString(); //"Ashta Mangala Yoni";
+            mangalaRow["Value"] = prashnaModel.ashtaMangalaYoniOne + "-" + prashnaModel.ashtaMangalaYoniTwo + "-" + prashnaModel.ashtaMangalaYoniThree;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMJantu"].ToString(); //"Ashta Mangala Jantu";
-            row5["Value"] = prashnaModel.ashtaMangalaJantuOne + "-" + prashnaModel.ashtaMangalaJantuTwo + "-" + prashnaModel.ashtaMangalaJantuThree;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMJantu"].ToString(); //"Ashta Mangala Jantu";
+            mangalaRow["Value"] = prashnaModel.ashtaMangalaJantuOne + "-" + prashnaModel.ashtaMangalaJantuTwo + "-" + prashnaModel.ashtaMangalaJantuThree;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMPanchabuta"].ToString(); //"AshtaMangalaPanchabuta";
-            row5["Value"] = prashnaModel.ashtaMangalaPBOne + "-" + prashnaModel.ashtaMangalaPBTwo + "-" + prashnaModel.ashtaMangalaPBThree;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMPanchabuta"].ToString(); //"AshtaMangalaPanchabuta";
+            mangalaRow["Value"] = prashnaModel.ashtaMangalaPBOne + "-" + prashnaModel.ashtaMangalaPBTwo + "-" + prashnaModel.ashtaMangalaPBThree;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMPaksha"].ToString(); //"AshtaMangalaPaksha";
-            row5["Value"] = prashnaModel.pakshaName;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMPaksha"].ToString(); //"AshtaMangalaPaksha";
+            mangalaRow["Value"] = prashnaModel.pakshaName;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMThithi"].ToString(); //"AshtaMangalaThithi";
-            row5["Value"] = prashnaModel.ashtaMangalaTithi;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMThithi"].ToString(); //"AshtaMangalaThithi";
+            mangalaRow["Value"] = prashnaModel.ashtaMangalaTithi;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMNakshtra"].ToString(); //"AshtaMangala Nakshtra";
-            row5["Value"] = prashnaModel.asmNakName;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMNakshtra"].ToString(); //"AshtaMangala Nakshtra";
+            mangalaRow["Value"] = prashnaModel.asmNakName;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMVara"].ToString(); //"AshtaMangala Vara";
-            row5["Value"] = prashnaModel.asmVaraName;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMVara"].ToString(); //"AshtaMangala Vara";
+            mangalaRow["Value"] = prashnaModel.asmVaraName;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            row5 = prashnaDS.Tables["Prashna"].NewRow();
-            row5["Name"] = prashnaNamesHT["AMRashi"].ToString(); //"AshtaMangala Rashi";
-            row5["Value"] = prashnaModel.asmRashiName;
-            row5["Group"] = "Ashtamangala";
-            row5["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
-            prashnaDS.Tables["Prashna"].Rows.Add(row5);
+            mangalaRow = prashnaDS.Tables["Prashna"].NewRow();
+            mangalaRow["Name"] = prashnaNamesHT["AMRashi"].ToString(); //"AshtaMangala Rashi";
+            mangalaRow["Value"] = prashnaModel.asmRashiName;
+            mangalaRow["Group"] = "Ashtamangala";
+            mangalaRow["GroupP"] = prashnaNamesHT["AshtamangalaG"].ToString(); //"Ashtamangala";
+            prashnaDS.Tables["Prashna"].Rows.Add(mangalaRow);
 
-            // row6 starts the Special Prashna Part section, which runs to the end of the table.
+            // visheshaRow starts the Special Prashna Part section, which runs to the end of the table.
             // Its group label key is "VisheshaG".
-            DataRow row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["bimbaSpta"].ToString(); //"Bimba Sputa";
-            row6["Value"] = prashnaModel.bimbaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            DataRow visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["bimbaSpta"].ToString(); //"Bimba Sputa";
+            visheshaRow["Value"] = prashnaModel.bimbaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["pakBimbaSpta"].ToString(); //"Pakshantara Bimba Sputa";
-            row6["Value"] = prashnaModel.pakshanBimbaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["pakBimbaSpta"].ToString(); //"Pakshantara Bimba Sputa";
+            visheshaRow["Value"] = prashnaModel.pakshanBimbaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["YamaKantaka"].ToString(); //"YamaKantaka";
-            row6["Value"] = prashnaModel.yamaKantakaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["YamaKantaka"].ToString(); //"YamaKantaka";
+            visheshaRow["Value"] = prashnaModel.yamaKantakaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["KalaSputa"].ToString(); //"Kala Sputa";
-            row6["Value"] = prashnaModel.kalaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["KalaSputa"].ToString(); //"Kala Sputa";
+            visheshaRow["Value"] = prashnaModel.kalaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["Ardha"].ToString(); //"Ardha Prahara Sputa";
-            row6["Value"] = prashnaModel.ardhaPraharaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["Ardha"].ToString(); //"Ardha Prahara Sputa";
+            visheshaRow["Value"] = prashnaModel.ardhaPraharaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["Bhutodaya"].ToString(); //"Bhutodaya";
-            row6["Value"] = prashnaModel.bhutodayaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["Bhutodaya"].ToString(); //"Bhutodaya";
+            visheshaRow["Value"] = prashnaModel.bhutodayaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["AroodaSputa"].ToString(); //"Arooda Sputa";
-            row6["Value"] = prashnaModel.aroodaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["AroodaSputa"].ToString(); //"Arooda Sputa";
+            visheshaRow["Value"] = prashnaModel.aroodaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["VeethiSputa"].ToString(); //"Veethi Sputa";
-            row6["Value"] = prashnaModel.veethiSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["VeethiSputa"].ToString(); //"Veethi Sputa";
+            visheshaRow["Value"] = prashnaModel.veethiSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["ChathraSputa"].ToString(); //"Chathra Sputa";
-            row6["Value"] = prashnaModel.chathraSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["ChathraSputa"].ToString(); //"Chathra Sputa";
+            visheshaRow["Value"] = prashnaModel.chathraSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["LagnaRaviYoga"].ToString(); //"Lagna-Ravi Yoga";
-            row6["Value"] = prashnaModel.lagnaRaviYogaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["LagnaRaviYoga"].ToString(); //"Lagna-Ravi Yoga";
+            visheshaRow["Value"] = prashnaModel.lagnaRaviYogaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["SannidhyaSputa"].ToString(); //"Sannidhya Sputa";
-            row6["Value"] = prashnaModel.sannidhyaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["SannidhyaSputa"].ToString(); //"Sannidhya Sputa";
+            visheshaRow["Value"] = prashnaModel.sannidhyaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["ChaitanyaSputa"].ToString(); //"Chaitanya Sputa";
-            row6["Value"] = prashnaModel.chaitanyaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["ChaitanyaSputa"].ToString(); //"Chaitanya Sputa";
+            visheshaRow["Value"] = prashnaModel.chaitanyaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["ChalanaSputa"].ToString(); //Chalana Sputa;
-            row6["Value"] = prashnaModel.chalanaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["ChalanaSputa"].ToString(); //Chalana Sputa;
+            visheshaRow["Value"] = prashnaModel.chalanaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["KaranaSputa"].ToString(); //"Karana Sputa";
-            row6["Value"] = prashnaModel.karanaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["KaranaSputa"].ToString(); //"Karana Sputa";
+            visheshaRow["Value"] = prashnaModel.karanaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["PrasadaSputa"].ToString(); //"Prasada Sputa";
-            row6["Value"] = prashnaModel.prasadaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["PrasadaSputa"].ToString(); //"Prasada Sputa";
+            visheshaRow["Value"] = prashnaModel.prasadaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["AntaraPrasadaSputa"].ToString(); //"Pakshantara Prasada Sputa";
-            row6["Value"] = prashnaModel.pAntarprasadaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["AntaraPrasadaSputa"].ToString(); //"Pakshantara Prasada Sputa";
+            visheshaRow["Value"] = prashnaModel.pAntarprasadaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["AnganaSputa"].ToString(); //"Angana Sputa";
-            row6["Value"] = prashnaModel.anganaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["AnganaSputa"].ToString(); //"Angana Sputa";
+            visheshaRow["Value"] = prashnaModel.anganaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["MukhaMandapaSputa"].ToString(); //"Mukha Mandapa Sputa";
-            row6["Value"] = prashnaModel.mukhaMandapaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["MukhaMandapaSputa"].ToString(); //"Mukha Mandapa Sputa";
+            visheshaRow["Value"] = prashnaModel.mukhaMandapaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["DeepaSputa"].ToString(); //"Deepa Sputa";
-            row6["Value"] = prashnaModel.deepaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["DeepaSputa"].ToString(); //"Deepa Sputa";
+            visheshaRow["Value"] = prashnaModel.deepaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["AcharyaSputa"].ToString(); //"Acharya Sputa";
-            row6["Value"] = prashnaModel.acharyaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["AcharyaSputa"].ToString(); //"Acharya Sputa";
+            visheshaRow["Value"] = prashnaModel.acharyaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["AntaraAcharyaSputa"].ToString(); //"Pakshantara Acharya Sputa";
-            row6["Value"] = prashnaModel.pAntarAcharyaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["AntaraAcharyaSputa"].ToString(); //"Pakshantara Acharya Sputa";
+            visheshaRow["Value"] = prashnaModel.pAntarAcharyaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["Devalaka"].ToString(); //"Devalaka Sputa";
-            row6["Value"] = prashnaModel.devalakaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["Devalaka"].ToString(); //"Devalaka Sputa";
+            visheshaRow["Value"] = prashnaModel.devalakaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
 
-            row6 = prashnaDS.Tables["Prashna"].NewRow();
-            row6["Name"] = prashnaNamesHT["Dhwaja"].ToString(); //"Dhwaja Sputa";
-            row6["Value"] = prashnaModel.dhwajaSputaStr;
-            row6["Group"] = "Special Prashna Part";
-            row6["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
-            prashnaDS.Tables["Prashna"].Rows.Add(row6);
+            visheshaRow = prashnaDS.Tables["Prashna"].NewRow();
+            visheshaRow["Name"] = prashnaNamesHT["Dhwaja"].ToString(); //"Dhwaja Sputa";
+            visheshaRow["Value"] = prashnaModel.dhwajaSputaStr;
+            visheshaRow["Group"] = "Special Prashna Part";
+            visheshaRow["GroupP"] = prashnaNamesHT["VisheshaG"].ToString(); //"Special Prashna Part";
+            prashnaDS.Tables["Prashna"].Rows.Add(visheshaRow);
             // The caller receives a DataSet whose only table is "Prashna", with columns Name,
             // Value, GroupP and Group in that order.
             return prashnaDS;
