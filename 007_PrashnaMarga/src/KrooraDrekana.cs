@@ -14,8 +14,8 @@ namespace PrashnaMarga
             // Every key read below must be added in each language branch of getHTable. A missing
             // key yields null, and ToString then throws NullReferenceException.
             Hashtable hashTable = getHTable();
-            DataSet dataSet1 = new DataSet();
-            DataTable dataTable = dataSet1.Tables.Add("Test");
+            DataSet krooraDS = new DataSet();
+            DataTable dataTable = krooraDS.Tables.Add("Test");
             dataTable.Columns.Add("Graha", typeof(string));
             dataTable.Columns.Add("US", typeof(string));
             dataTable.Columns.Add("Drekana", typeof(string));
@@ -26,7 +26,7 @@ namespace PrashnaMarga
             for (int i = 1; i <= 10; i++)
             {
                 // Tables[0] is the "Test" table, the only one in this DataSet.
-                DataRow row = dataSet1.Tables[0].NewRow();
+                DataRow row = krooraDS.Tables[0].NewRow();
                 row["Graha"] = grahaNameList[i].ToString();
                 if (grahaCollections[i].isUshnaShikha)
                 {
@@ -77,9 +77,9 @@ namespace PrashnaMarga
                 {
                     row["Amritha"] = hashTable["False"].ToString();
                 }
-                dataSet1.Tables[0].Rows.Add(row);
+                krooraDS.Tables[0].Rows.Add(row);
             }
-            return dataSet1; 
+            return krooraDS; 
         }
 
         /// <summary>
