@@ -143,19 +143,19 @@ namespace PrashnaMarga
             #region"SWARNA ,Sex,varga paisers"
             // The remainder mod 3 with 0 turned into 3 gives 1..3. Both factors lie in 1..3, so
             // the product is one of 1, 2, 3, 4, 6 or 9, and the switch covers all six.
-            int swarnaMangala1 = swarna % 3;
-            if (swarnaMangala1 == 0)
+            int swarnaMangala = swarna % 3;
+            if (swarnaMangala == 0)
             {
-                swarnaMangala1 = 3;
+                swarnaMangala = 3;
             }
 
-            int swarnaMangala2 = varga[1, 10] % 3;
-            if (swarnaMangala2 == 0)
+            int lagnaMangala = varga[1, 10] % 3;
+            if (lagnaMangala == 0)
             {
-                swarnaMangala2 = 3;
+                lagnaMangala = 3;
             }
 
-            int swarnaMangalaCommon = swarnaMangala1 * swarnaMangala2;
+            int swarnaMangalaCommon = swarnaMangala * lagnaMangala;
 
             switch (swarnaMangalaCommon)
             {
@@ -274,7 +274,7 @@ namespace PrashnaMarga
             }
             // Products 4, 6 and 9 are folded back to 3, 1 and 2. Every possible product then
             // indexes mruthJeeva within 1..3.
-            int commonForTattvic = swarnaMangala1 * amshaMangala;
+            int commonForTattvic = swarnaMangala * amshaMangala;
             switch (commonForTattvic)
             {
                 case 4:
@@ -1041,10 +1041,10 @@ namespace PrashnaMarga
         private DataSet getTriSputaNakDasha(double trisputaDegree, DateTime dob)
         {
             DataSet ds = new DataSet();
-            DataTable tt = ds.Tables.Add("TDasha");
-            tt.Columns.Add("Dasha", typeof(string));
-            tt.Columns.Add("StartDt", typeof(string));
-            tt.Columns.Add("EndDt", typeof(string));
+            DataTable dashaTable = ds.Tables.Add("TDasha");
+            dashaTable.Columns.Add("Dasha", typeof(string));
+            dashaTable.Columns.Add("StartDt", typeof(string));
+            dashaTable.Columns.Add("EndDt", typeof(string));
 
             string[] grahaNames = panchangaDB.grahaNameList();
             // The nine periods are listed twice so the loop can read past index 8 without
