@@ -671,7 +671,7 @@ namespace ShadBalas
 
             // plnt[0] is added to the Sun's longitude plus 90°, then folded into 0..180. Dividing
             // by 3 gives 0..60.
-            double raviArc = plnt[1] + plnt[0] + 90;
+            double raviArc = plnt[(int)Constants.GRAHA.RAVI] + plnt[0] + 90;
             if (raviArc > 180 && raviArc < 360)
             {
                 raviArc = 360 - raviArc;
@@ -681,7 +681,7 @@ namespace ShadBalas
                 raviArc = raviArc - 360;
             }
             // Moon-Sun elongation folded into 0..180, the same measure Paksha Bala uses.
-            double chandraArc = plnt[2] - plnt[1];
+            double chandraArc = plnt[(int)Constants.GRAHA.CHANDRA] - plnt[(int)Constants.GRAHA.RAVI];
             if (chandraArc > 180 && chandraArc < 360)
             {
                 chandraArc = 360 - chandraArc;
@@ -1667,7 +1667,7 @@ namespace ShadBalas
             drD["YBala"] = 1;
             double absDif = 0;
 
-            absDif = plnt[1] - bhavamadhya[3];
+            absDif = plnt[(int)Constants.GRAHA.RAVI] - bhavamadhya[3];
             if (absDif < 0)
             {
                 absDif += 360;
@@ -1678,7 +1678,7 @@ namespace ShadBalas
             }
             drD["Ravi"] = absDif / 3;
 
-            absDif = plnt[2] - bhavamadhya[9];
+            absDif = plnt[(int)Constants.GRAHA.CHANDRA] - bhavamadhya[9];
             if (absDif < 0)
             {
                 absDif += 360;
@@ -1689,7 +1689,7 @@ namespace ShadBalas
             }
             drD["Chandra"] = absDif / 3;
 
-            absDif = plnt[3] - bhavamadhya[3];
+            absDif = plnt[(int)Constants.GRAHA.KUJA] - bhavamadhya[3];
             if (absDif < 0)
             {
                 absDif += 360;
@@ -1700,7 +1700,7 @@ namespace ShadBalas
             }
             drD["Kuja"] = absDif / 3;
 
-            absDif = plnt[4] - bhavamadhya[6];
+            absDif = plnt[(int)Constants.GRAHA.BUDHA] - bhavamadhya[6];
             if (absDif < 0)
             {
                 absDif += 360;
@@ -1711,7 +1711,7 @@ namespace ShadBalas
             }
             drD["Budha"] = absDif / 3;
 
-            absDif = plnt[5] - bhavamadhya[6];
+            absDif = plnt[(int)Constants.GRAHA.GURU] - bhavamadhya[6];
             if (absDif < 0)
             {
                 absDif += 360;
@@ -1722,7 +1722,7 @@ namespace ShadBalas
             }
             drD["Guru"] = absDif / 3;
 
-            absDif = plnt[6] - bhavamadhya[9];
+            absDif = plnt[(int)Constants.GRAHA.SHUKRA] - bhavamadhya[9];
             if (absDif < 0)
             {
                 absDif += 360;
@@ -1733,7 +1733,7 @@ namespace ShadBalas
             }
             drD["Shukra"] = absDif / 3;
 
-            absDif = plnt[7] - bhavamadhya[0];
+            absDif = plnt[(int)Constants.GRAHA.SHANI] - bhavamadhya[0];
             if (absDif < 0)
             {
                 absDif += 360;
@@ -1765,31 +1765,31 @@ namespace ShadBalas
             drek["Planet"] = namesHTbl["DrekanaBala"].ToString();
             drek["SubBala"] = "DrekanaBala";
             drek["Total"] = "SubTotal";
-            if (plnt[1] % 30 < 10)
+            if (plnt[(int)Constants.GRAHA.RAVI] % 30 < 10)
             {
                 drek["Ravi"] = 15;
             }
-            if (plnt[2] % 30 > 20)
+            if (plnt[(int)Constants.GRAHA.CHANDRA] % 30 > 20)
             {
                 drek["Chandra"] = 15;
             }
-            if (plnt[3] % 30 < 10)
+            if (plnt[(int)Constants.GRAHA.KUJA] % 30 < 10)
             {
                 drek["Kuja"] = 15;
             }
-            if (plnt[4] % 30 > 10 && plnt[4] % 30 < 20)
+            if (plnt[(int)Constants.GRAHA.BUDHA] % 30 > 10 && plnt[(int)Constants.GRAHA.BUDHA] % 30 < 20)
             {
                 drek["Budha"] = 15;
             }
-            if (plnt[5] % 30 < 10)
+            if (plnt[(int)Constants.GRAHA.GURU] % 30 < 10)
             {
                 drek["Guru"] = 15;
             }
-            if (plnt[6] % 30 > 20)
+            if (plnt[(int)Constants.GRAHA.SHUKRA] % 30 > 20)
             {
                 drek["Shukra"] = 15;
             }
-            if (plnt[7] % 30 > 10 && plnt[7] % 30 < 20)
+            if (plnt[(int)Constants.GRAHA.SHANI] % 30 > 10 && plnt[(int)Constants.GRAHA.SHANI] % 30 < 20)
             {
                 drek["Shani"] = 15;
             }
@@ -1963,7 +1963,7 @@ namespace ShadBalas
             drUB["SubBala"] = "UchaBala";
             drUB["Total"] = "SubTotal";
             // Example: Sun at 100° gives 100-190 = -90, folded to 90, so 30.
-            double dipBala = plnt[1] - 190;
+            double dipBala = plnt[(int)Constants.GRAHA.RAVI] - 190;
             if (dipBala < -180)
             {
                 dipBala = dipBala + 360;
@@ -1974,7 +1974,7 @@ namespace ShadBalas
             }
             drUB["Ravi"] = dipBala / 3;
 
-            dipBala = plnt[2] - 213;
+            dipBala = plnt[(int)Constants.GRAHA.CHANDRA] - 213;
             if (dipBala < -180)
             {
                 dipBala = dipBala + 360;
@@ -1985,7 +1985,7 @@ namespace ShadBalas
             }
             drUB["Chandra"] = dipBala / 3;
 
-            dipBala = plnt[3] - 118;
+            dipBala = plnt[(int)Constants.GRAHA.KUJA] - 118;
             if (dipBala > 180)
             {
                 dipBala = 360 - dipBala;
@@ -1996,7 +1996,7 @@ namespace ShadBalas
             }
             drUB["Kuja"] = dipBala / 3;
 
-            dipBala = plnt[4] - 345;
+            dipBala = plnt[(int)Constants.GRAHA.BUDHA] - 345;
             if (dipBala < -180)
             {
                 dipBala = dipBala + 360;
@@ -2007,7 +2007,7 @@ namespace ShadBalas
             }
             drUB["Budha"] = dipBala / 3;
 
-            dipBala = plnt[5] - 275;
+            dipBala = plnt[(int)Constants.GRAHA.GURU] - 275;
             if (dipBala < -180)
             {
                 dipBala = dipBala + 360;
@@ -2018,7 +2018,7 @@ namespace ShadBalas
             }
             drUB["Guru"] = dipBala / 3;
 
-            dipBala = plnt[6] - 177;
+            dipBala = plnt[(int)Constants.GRAHA.SHUKRA] - 177;
             if (dipBala > 180)
             {
                 dipBala = 360 - dipBala;
@@ -2029,7 +2029,7 @@ namespace ShadBalas
             }
             drUB["Shukra"] = dipBala / 3;
 
-            dipBala = plnt[7] - 20;
+            dipBala = plnt[(int)Constants.GRAHA.SHANI] - 20;
             if (dipBala > 180)
             {
                 dipBala = 360 - dipBala;
