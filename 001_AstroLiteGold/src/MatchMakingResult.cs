@@ -79,9 +79,6 @@ namespace AstroLiteGold
 		}
 
 		private void showBMP(string type) {
-			Android.Graphics.Bitmap target;
-            BMPFactory bf = new BMPFactory();
-            
 			
 			System.IO.Stream stream = null;
             stream = this.Resources.OpenRawResource(Resource.Drawable.back);
