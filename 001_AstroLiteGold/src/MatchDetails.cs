@@ -178,53 +178,53 @@ namespace AstroLiteGold
                 string rashyadi = melaMeliModelFemale.nakNo + "_" + melaMeliModelFemale.rashiNo
                                 + "_" + melaMeliModelMale.nakNo + "_" + melaMeliModelMale.rashiNo;
 
-                int g1 = 0;
-                // strTemp row 0 holds each criterion's description and row 1 holds its points.
+                int kutaGrade = 0;
+                // kutaDetails row 0 holds each criterion's description and row 1 holds its points.
                 // Columns 1 to 10 are the ten kutas, 11 is the total, 13 and 14 are dosha text,
-                // and 15 and 16 are Varna and Naadi. Column 12 is not read here. g1 receives a
+                // and 15 and 16 are Varna and Naadi. Column 12 is not read here. kutaGrade receives a
                 // grade that getFinal uses later.
-                string[,] strTemp = melaMeliBL.getDashaKuta(rashyadi, melaMeliModelFemale, melaMeliModelMale, out g1);
-                dr["DinaKuta"] = strTemp[0, 1];
-                dr["DinaKutaGuna"] = strTemp[1, 1];
-                dr["GanaKuta"] = strTemp[0, 2];
-                dr["GanaKutaGuna"] = strTemp[1, 2];
-                dr["MahendraKuta"] = strTemp[0, 3];
-                dr["MahendraKutaGuna"] = strTemp[1, 3];
-                dr["StreeDeergha"] = strTemp[0, 4];
-                dr["StreeDeerghaGuna"] = strTemp[1, 4];
-                dr["YoniKuta"] = strTemp[0, 5];
-                dr["YoniKutaGuna"] = strTemp[1, 5];
-                dr["RashiKuta"] = strTemp[0, 6];
-                dr["RashiKutaGuna"] = strTemp[1, 6];
-                dr["RashyadhipaKuta"] = strTemp[0, 7];
-                dr["RashyadhipaGuna"] = strTemp[1, 7];
-                dr["RajjuKuta"] = strTemp[0, 8];
-                dr["RajjuKutaGuna"] = strTemp[1, 8];
-                dr["VashyaKuta"] = strTemp[0, 9];
-                dr["VashyaKutaGuna"] = strTemp[1, 9];
-                dr["VedhaKuta"] = strTemp[0, 10];
-                dr["VedhaKutaGuna"] = strTemp[1, 10];
-                dr["VarnaKuta"] = strTemp[0, 15];
-                dr["VarnaKutaGuna"] = strTemp[1, 15];
-                dr["naadiKuta"] = strTemp[0, 16];
-                dr["naadiKutaGuna"] = strTemp[1, 16];
+                string[,] kutaDetails = melaMeliBL.getDashaKuta(rashyadi, melaMeliModelFemale, melaMeliModelMale, out kutaGrade);
+                dr["DinaKuta"] = kutaDetails[0, 1];
+                dr["DinaKutaGuna"] = kutaDetails[1, 1];
+                dr["GanaKuta"] = kutaDetails[0, 2];
+                dr["GanaKutaGuna"] = kutaDetails[1, 2];
+                dr["MahendraKuta"] = kutaDetails[0, 3];
+                dr["MahendraKutaGuna"] = kutaDetails[1, 3];
+                dr["StreeDeergha"] = kutaDetails[0, 4];
+                dr["StreeDeerghaGuna"] = kutaDetails[1, 4];
+                dr["YoniKuta"] = kutaDetails[0, 5];
+                dr["YoniKutaGuna"] = kutaDetails[1, 5];
+                dr["RashiKuta"] = kutaDetails[0, 6];
+                dr["RashiKutaGuna"] = kutaDetails[1, 6];
+                dr["RashyadhipaKuta"] = kutaDetails[0, 7];
+                dr["RashyadhipaGuna"] = kutaDetails[1, 7];
+                dr["RajjuKuta"] = kutaDetails[0, 8];
+                dr["RajjuKutaGuna"] = kutaDetails[1, 8];
+                dr["VashyaKuta"] = kutaDetails[0, 9];
+                dr["VashyaKutaGuna"] = kutaDetails[1, 9];
+                dr["VedhaKuta"] = kutaDetails[0, 10];
+                dr["VedhaKutaGuna"] = kutaDetails[1, 10];
+                dr["VarnaKuta"] = kutaDetails[0, 15];
+                dr["VarnaKutaGuna"] = kutaDetails[1, 15];
+                dr["naadiKuta"] = kutaDetails[0, 16];
+                dr["naadiKutaGuna"] = kutaDetails[1, 16];
 
-                dr["NakKuta"] = strTemp[0, 11];
-                dr["GunaTot"] = double.Parse(strTemp[1, 11]);
+                dr["NakKuta"] = kutaDetails[0, 11];
+                dr["GunaTot"] = double.Parse(kutaDetails[1, 11]);
 
                 // The total is scored out of 36 points, so this turns it into a percentage; e.g.
                 // 27 points gives 27 * 100 / 36 = 75.
-                double d = double.Parse(strTemp[1, 11]) * 100 / 36;
+                double gunaPercent = double.Parse(kutaDetails[1, 11]) * 100 / 36;
                 // The percentage is cut to its first five characters of text, e.g. 83.333333
                 // becomes "83.33". Because the cut is on text, not on decimal places, "100" and
                 // "8.3333" have different precision. The GunaTotPer column is a double, so the
                 // string is converted back when it is stored.
-                if (d.ToString().Length > 5)
-                    dr["GunaTotPer"] = d.ToString().Substring(0, 5);
+                if (gunaPercent.ToString().Length > 5)
+                    dr["GunaTotPer"] = gunaPercent.ToString().Substring(0, 5);
                 else
-                    dr["GunaTotPer"] = d.ToString();
-                dr["VedadiDosha"] = strTemp[0, 13];
-                dr["EkaNakshatra"] = strTemp[0, 14];
+                    dr["GunaTotPer"] = gunaPercent.ToString();
+                dr["VedadiDosha"] = kutaDetails[0, 13];
+                dr["EkaNakshatra"] = kutaDetails[0, 14];
 
                 string[] Km = melaMeliBL.getKundali(melaMeliModelMale.personHoro.varga);
                 // Only indexes 1 to 12 are copied, one per chart house, so getKundali must return
@@ -266,11 +266,11 @@ namespace AstroLiteGold
                 dr["PapaPredictF"] = htFemale["PapaPredict"].ToString();
                 dr["SamyateCalc"] = melaMeliBL.getPapaComparison(htFemale, htMale);
 
-                // df feeds both getSapthamaShtamaGrade and getFinal, so it must be computed before
-                // either of them.
-                int df = melaMeliBL.getPapaSamyateGrade(htFemale, htMale);                
+                // papaSamyateGrade feeds both getSapthamaShtamaGrade and getFinal, so it must be
+                // computed before either of them.
+                int papaSamyateGrade = melaMeliBL.getPapaSamyateGrade(htFemale, htMale);                
                 string ShasthSaptemaDosha = string.Empty;
-                int hc = melaMeliBL.getSapthamaShtamaGrade(htFemale, htMale, df, out ShasthSaptemaDosha);
+                int sapthamaAshtamaGrade = melaMeliBL.getSapthamaShtamaGrade(htFemale, htMale, papaSamyateGrade, out ShasthSaptemaDosha);
                 dr["78Dosha"] = ShasthSaptemaDosha;
 
 
@@ -298,12 +298,12 @@ namespace AstroLiteGold
                                      , melaMeliModelMale.personHoro.varga, out DalpatyaMgt);
 
                 //Overall Comparison
-                int g2 = 0; string g3 = string.Empty;
-                // The final grade combines g1 from the kuta scoring, df, hc and DalpatyaMgt, so
-                // every step above has to run first.
-                dr["Final"] = melaMeliBL.getFinal(g1, df, hc, DalpatyaMgt, out g2, out g3);
-                dr["FinalGrade"] = g2;
-                dr["Compatibility"] = g3;
+                int finalGrade = 0; string compatibility = string.Empty;
+                // The final grade combines kutaGrade from the kuta scoring, papaSamyateGrade,
+                // sapthamaAshtamaGrade and DalpatyaMgt, so every step above has to run first.
+                dr["Final"] = melaMeliBL.getFinal(kutaGrade, papaSamyateGrade, sapthamaAshtamaGrade, DalpatyaMgt, out finalGrade, out compatibility);
+                dr["FinalGrade"] = finalGrade;
+                dr["Compatibility"] = compatibility;
 
                 // DayOfWeek runs from 0 for Sunday to 6 for Saturday, and that is the index
                 // varaNames receives.
