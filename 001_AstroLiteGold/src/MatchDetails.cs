@@ -257,7 +257,6 @@ namespace AstroLiteGold
                 dr["KF12"] = Kf[12];
 
                 //Papa Samyate Sapthnashtana 
-                string s1 = string.Empty;
                 Hashtable htFemale = melaMeliBL.getSapthnashtanaPapaSamyate(melaMeliModelFemale, "f");                
                 dr["PapaSamyateF"] = htFemale["Prediction"].ToString();
                 Hashtable htMale = melaMeliBL.getSapthnashtanaPapaSamyate(melaMeliModelMale, "m");
@@ -460,14 +459,14 @@ namespace AstroLiteGold
             if (requestCode == 1)
                 if (resultCode == Result.Ok && !string.IsNullOrEmpty(DroidModel.placeFields.placeName))
                 {
-                    femalePlace = DroidModel.placeFields; ;
+                    femalePlace = DroidModel.placeFields;
                     btnFPlace.Text = femalePlace.placeName;
                     calcFemaleRashiNakshathra();
                 }
             if (requestCode == 2)
                 if (resultCode == Result.Ok && !string.IsNullOrEmpty(DroidModel.placeFields.placeName))
                 {
-                    malePlace = DroidModel.placeFields; ;
+                    malePlace = DroidModel.placeFields;
                     btnMPlace.Text = malePlace.placeName;
                     calcMaleRashiNakshathra();
                 }
@@ -479,21 +478,19 @@ namespace AstroLiteGold
             {
 
                 DateTime f;
-                f = default(DateTime);
                 f = fDate.Date;
                 f = f.AddHours(fHour);
                 f = f.AddMinutes(fMinute);
                 // The time is adjusted by reference using the chosen time format before the chart
                 // is built. dob is set to the adjusted value below.
                 horoUtil.setTimeCorrectionFormat(ref f, tfFemale);
-                string fe = "f";
                 // If validation fails, the model is set to null so that btnGO shows the "enter
                 // details" message and does not score stale data.
                 melaMeliModelFemale = getRashiNakshathra(femalePlace.zoneHour, femalePlace.zoneMinte, femalePlace.posNeg
                                                     , femalePlace.northSouth
                                                     , femalePlace.longDegree, femalePlace.longMinute
                                                     , femalePlace.latDegree, femalePlace.latMinute, femalePlace.eastWest
-                                                    , f, fe, HoroCommon.ConfigValue.langCode);
+                                                    , f, "f", HoroCommon.ConfigValue.langCode);
 
                 lblFDet1.Text = melaMeliModelFemale.nakName + ":" + melaMeliModelFemale.padaNo;
                 lblFDet2.Text = melaMeliModelFemale.rashiName;
@@ -508,17 +505,15 @@ namespace AstroLiteGold
             if (plValidation("m"))
             {
                 DateTime m;
-                m = default(DateTime);
                 m = mDate.Date;
                 m = m.AddHours(mHour);
                 m = m.AddMinutes(mMinute);
                 horoUtil.setTimeCorrectionFormat(ref m, tfMale);
-                string ma = "m";
                 melaMeliModelMale = getRashiNakshathra(malePlace.zoneHour, malePlace.zoneMinte, malePlace.posNeg
                                                    , malePlace.northSouth
                                                    , malePlace.longDegree, malePlace.longMinute
                                                    , malePlace.latDegree, malePlace.latMinute, malePlace.eastWest
-                                                   , m, ma, HoroCommon.ConfigValue.langCode);
+                                                   , m, "m", HoroCommon.ConfigValue.langCode);
                 lblMDet1.Text = melaMeliModelMale.nakName + " : " + melaMeliModelMale.padaNo;
                 lblMDet2.Text = melaMeliModelMale.rashiName;
                 melaMeliModelMale.dob = m;
