@@ -141,7 +141,7 @@ namespace AstroLiteGold
 
         void btnGO_Click(object sender, EventArgs e)
         {
-            mVibrator = (Vibrator)GetSystemService("vibrator");
+            mVibrator = (Vibrator)GetSystemService(Context.VibratorService);
             // A short 50 ms vibration confirms the press before the long calculation starts.
             mVibrator.Vibrate(50);
 
