@@ -51,7 +51,7 @@ namespace AstroLiteGold
         {
             if (plValidate())
             {
-                mVibrator = (Vibrator)GetSystemService("vibrator");
+                mVibrator = (Vibrator)GetSystemService(Context.VibratorService);
                 mVibrator.Vibrate(50);
                 NityaPanchangaBL bl = new NityaPanchangaBL();
                 DataSet result = bl.getPanchanga(DroidModel.placeFields.zoneHour, DroidModel.placeFields.zoneMinte, DroidModel.placeFields.posNeg, DroidModel.placeFields.northSouth, DroidModel.placeFields.longDegree, DroidModel.placeFields.longMinute,
