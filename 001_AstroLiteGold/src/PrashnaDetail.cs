@@ -153,10 +153,10 @@ namespace AstroLiteGold
         private void spinner_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Spinner spinner = (Spinner)sender;
-            string toast = spinner.GetItemAtPosition(e.Position).ToString().ToUpper();
+            string selectedItem = spinner.GetItemAtPosition(e.Position).ToString().ToUpper();
             // Only the first word of the upper-cased item is kept. An item such as "am x" becomes
             // "AM".
-            timeFormat = toast.Split(' ')[0];
+            timeFormat = selectedItem.Split(' ')[0];
         }
 
         void btnAMInput_Click(object sender, EventArgs e)
@@ -181,14 +181,14 @@ namespace AstroLiteGold
             // A 50 ms vibration confirms the tap before the chart work starts.
             vibrator.Vibrate(50);
 
-            DateTime ds = new DateTime();
+            DateTime dob = new DateTime();
             DroidHelper droidHelper = new DroidHelper();
             // The date is always a midnight value (today or the picker's date), so adding the hour
             // and minute gives the chosen moment. For example, 14 h and 5 min give that day at
             // 14:05.
-            ds = date;
-            ds = ds.AddHours(hour);
-            ds = ds.AddMinutes(minute);
+            dob = date;
+            dob = dob.AddHours(hour);
+            dob = dob.AddMinutes(minute);
 
             if (rbMale.Checked)
             {
@@ -206,14 +206,14 @@ namespace AstroLiteGold
                 try
                 {
                     HoroUtil hUtil = new HoroUtil();
-                    // ds is passed by ref, so it may be changed according to timeFormat before the
+                    // dob is passed by ref, so it may be changed according to timeFormat before the
                     // chart is built. timeFormat stays null until the spinner reports a selection.
-                    hUtil.setTimeCorrectionFormat(ref ds, timeFormat);
+                    hUtil.setTimeCorrectionFormat(ref dob, timeFormat);
 
                     droidHelper.createHoro(DroidModel.placeFields.zoneHour, DroidModel.placeFields.zoneMinte,
                         DroidModel.placeFields.posNeg, DroidModel.placeFields.northSouth, DroidModel.placeFields.longDegree,
                         DroidModel.placeFields.longMinute, DroidModel.placeFields.latDegree, DroidModel.placeFields.latMinute,
-                        DroidModel.placeFields.eastWest, ds, timeFormat, sex, swarna, pruchchaka, ashtaMangalaNo,
+                        DroidModel.placeFields.eastWest, dob, timeFormat, sex, swarna, pruchchaka, ashtaMangalaNo,
                         janmaRashi, numTambula, sprushtanga, DroidModel.placeFields.placeName);
 
                     Intent display = new Intent(this, typeof(AstroLiteGold.SelectOption));
