@@ -150,9 +150,9 @@ namespace AstroLiteGold
             mVibrator = (Vibrator)GetSystemService(Context.VibratorService);
             mVibrator.Vibrate(50);
 
-            Intent matchIntent = new Intent(this, typeof(CurrentDayPanchanga));
+            Intent panchangaIntent = new Intent(this, typeof(CurrentDayPanchanga));
 
-            StartActivity(matchIntent);
+            StartActivity(panchangaIntent);
         }
         /// <summary>
         ///  the event handler for the ibSett_Click 
@@ -166,9 +166,9 @@ namespace AstroLiteGold
             mVibrator = (Vibrator)GetSystemService(Context.VibratorService);
             mVibrator.Vibrate(50);
 
-            Intent matchIntent = new Intent(this, typeof(UserSettings));
+            Intent settIntent = new Intent(this, typeof(UserSettings));
             
-            StartActivity(matchIntent);
+            StartActivity(settIntent);
         }
 
         /// <summary>
