@@ -261,12 +261,12 @@ namespace AstroLiteGold
                     view = context.LayoutInflater.Inflate(Resource.Layout.mainscreencell, parent, false);
                 }
 
-                TextView lblNoProfile = view.FindViewById<TextView>(Resource.Id.txtCaption);
-                lblNoProfile.SetText(item.Caption, TextView.BufferType.Normal);
+                TextView txtCaption = view.FindViewById<TextView>(Resource.Id.txtCaption);
+                txtCaption.SetText(item.Caption, TextView.BufferType.Normal);
 
 
-                ImageView ivHoroImage = view.FindViewById<ImageView>(Resource.Id.ivImage);
-                ivHoroImage.SetImageResource(item.Image);
+                ImageView ivImage = view.FindViewById<ImageView>(Resource.Id.ivImage);
+                ivImage.SetImageResource(item.Image);
 
 
                 return view;
