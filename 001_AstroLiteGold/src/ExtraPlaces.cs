@@ -78,11 +78,11 @@ namespace AstroLiteGold
 
             // The chosen place is handed to PlaceHelper before the result is returned.
             ph.getPlaceMastByID(item.Value, dr);
-            Intent offsetIntent = new Intent();
+            Intent resultIntent = new Intent();
 
             // The caller gets only an Ok result and an "OK" flag, not the place itself.
-            offsetIntent.PutExtra("OK", "OK");
-            SetResult(Result.Ok, offsetIntent);
+            resultIntent.PutExtra("OK", "OK");
+            SetResult(Result.Ok, resultIntent);
 
             this.Finish();
             
@@ -169,8 +169,8 @@ namespace AstroLiteGold
                     view = context.LayoutInflater.Inflate(Resource.Layout.placecell, parent,false);
                 }
 
-                TextView lblNoProfile = view.FindViewById<TextView>(Resource.Id.SearchPlace);
-                lblNoProfile.SetText(item.Name, TextView.BufferType.Normal);
+                TextView lblPlace = view.FindViewById<TextView>(Resource.Id.SearchPlace);
+                lblPlace.SetText(item.Name, TextView.BufferType.Normal);
 
                 return view;
             }
