@@ -88,11 +88,11 @@ namespace AstroLiteGold
                 string tag = textView.Tag.ToString();
                 if (!string.IsNullOrEmpty(tag))
                 {
-                    Intent offsetIntent = new Intent(this, typeof(AntarDasha));
+                    Intent antarDashaIntent = new Intent(this, typeof(AntarDasha));
                     // AntarDasha reads this extra under the same "DashaID" key, so both names must
                     // stay in step.
-                    offsetIntent.PutExtra("DashaID", tag);
-                    StartActivity(offsetIntent);
+                    antarDashaIntent.PutExtra("DashaID", tag);
+                    StartActivity(antarDashaIntent);
                 }
             };
 
