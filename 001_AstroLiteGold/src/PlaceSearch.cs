@@ -88,9 +88,9 @@ namespace AstroLiteGold
                 DroidModel.placeFields.zoneHour = Double.Parse(lblZH.Text);
                 DroidModel.placeFields.zoneMinte = Double.Parse(lblZM.Text);
                 DroidModel.placeFields.posNeg = lblPN.Text;
-                var nextActivity = new Intent();
-                nextActivity.PutExtra("OK", "OK");
-                SetResult(Result.Ok, nextActivity);
+                var resultIntent = new Intent();
+                resultIntent.PutExtra("OK", "OK");
+                SetResult(Result.Ok, resultIntent);
                 Finish();               
             }
             
