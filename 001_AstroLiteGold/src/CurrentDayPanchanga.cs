@@ -56,21 +56,21 @@ namespace AstroLiteGold
 
             DayPanchanga dpanc = new DayPanchanga();
             
-            Bitmap b = dpanc.getDayPanchanga(bmImg, tfPanchanga, fullFavName, file);
+            Bitmap bmPanchanga = dpanc.getDayPanchanga(bmImg, tfPanchanga, fullFavName, file);
 
             MemoryStream stream = new MemoryStream();
             // The bitmap is encoded as PNG, although the data URI below labels it image/jpeg.
-            b.Compress(Bitmap.CompressFormat.Png, 100, stream);
+            bmPanchanga.Compress(Bitmap.CompressFormat.Png, 100, stream);
 
             byte[] img = stream.ToArray();
 
             // The image is embedded inline as base64, so the page needs no file on disk.
             string data = Base64.EncodeToString(img, Base64Flags.Default);
-            string fullurl = "<img src=\"data:image/jpeg;base64," + data + "\" /> " +
+            string html = "<img src=\"data:image/jpeg;base64," + data + "\" /> " +
                 "<br><br> <h2 > <a href=\"More\"> More.... </a>";
 
-            webView.LoadData(fullurl, "text/html", "UTF-8");
-            webView.LoadDataWithBaseURL("file:///android_asset/", fullurl, "text/html", "UTF-8", "");
+            webView.LoadData(html, "text/html", "UTF-8");
+            webView.LoadDataWithBaseURL("file:///android_asset/", html, "text/html", "UTF-8", "");
             webView.SetWebViewClient(new MonkeyWebViewClient(this));
             webView.Settings.BuiltInZoomControls = true;
             webView.Settings.SetSupportZoom(true);
