@@ -214,12 +214,12 @@ namespace AstroLiteGold
 				txtName.RequestFocusFromTouch ();
 				return false;
 			}
-			if (!int.TryParse (numLatdeg.Text, out _) || int.Parse (numLatdeg.Text.ToString ()) < 0 || int.Parse (numLatdeg.Text.ToString ()) > 90) {				
+			if (!int.TryParse (numLatdeg.Text, out _) || int.Parse (numLatdeg.Text) < 0 || int.Parse (numLatdeg.Text) > 90) {				
 				numLatdeg.SetBackgroundColor (Android.Graphics.Color.ParseColor ("#ccffccff"));
 				numLatdeg.RequestFocusFromTouch ();
 				return false;
 			}
-			if (!int.TryParse (numLatMt.Text, out _) || int.Parse (numLatMt.Text.ToString ()) < 0 || int.Parse (numLatMt.Text.ToString ()) > 59) {				
+			if (!int.TryParse (numLatMt.Text, out _) || int.Parse (numLatMt.Text) < 0 || int.Parse (numLatMt.Text) > 59) {				
 				numLatMt.SetBackgroundColor (Android.Graphics.Color.ParseColor ("#ccffccff"));
 				numLatMt.RequestFocusFromTouch ();
 				return false;
@@ -229,12 +229,12 @@ namespace AstroLiteGold
 				domainNS.RequestFocusFromTouch ();
 				return false;
 			}
-			if (!int.TryParse (numLongDeg.Text, out _) || int.Parse (numLongDeg.Text.ToString ()) < 0 || int.Parse (numLongDeg.Text.ToString ()) > 180) {				
+			if (!int.TryParse (numLongDeg.Text, out _) || int.Parse (numLongDeg.Text) < 0 || int.Parse (numLongDeg.Text) > 180) {				
 				numLongDeg.SetBackgroundColor (Android.Graphics.Color.ParseColor ("#ccffccff"));
 				numLongDeg.RequestFocusFromTouch ();
 				return false;
 			}
-			if (!int.TryParse (numLongMt.Text, out _) || int.Parse (numLongMt.Text.ToString ()) < 0 || int.Parse (numLongMt.Text.ToString ()) > 59) {				
+			if (!int.TryParse (numLongMt.Text, out _) || int.Parse (numLongMt.Text) < 0 || int.Parse (numLongMt.Text) > 59) {				
 				numLongMt.SetBackgroundColor (Android.Graphics.Color.ParseColor ("#ccffccff"));
 				numLongMt.RequestFocusFromTouch ();
 				return false;
