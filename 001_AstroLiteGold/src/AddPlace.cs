@@ -164,20 +164,20 @@ namespace AstroLiteGold
 				plDataSet.ReadXml (path, XmlReadMode.ReadSchema);
 			} 
 			if (plValidate ()) {
-				string parsName = txtName.Text;
-				int parsLatDeg = int.Parse (numLatdeg.Text);
-				int parsLatMt = int.Parse (numLatMt.Text);
-				string parsLatMeridion = domainNS.Text;
-				int parseLongDeg = int.Parse (numLongDeg.Text);
-				int parseLongMt = int.Parse (numLongMt.Text);
-				string parseLongMeridion = domainEW.Text;
+				string placeName = txtName.Text;
+				int latDeg = int.Parse (numLatdeg.Text);
+				int latMt = int.Parse (numLatMt.Text);
+				string northSouth = domainNS.Text;
+				int longDeg = int.Parse (numLongDeg.Text);
+				int longMt = int.Parse (numLongMt.Text);
+				string eastWest = domainEW.Text;
 				// zoneTime holds hours, minutes and a third part, in the order the zone picker
 				// sends them. Validation has already rejected any empty part.
 				int zonehr = int.Parse(zoneTime[0]);
 				int zonemn = int.Parse(zoneTime[1]);
 				string zoneDiff = zoneTime[2];
 				try {
-					bool isSucceeded = placeHelper.addPlaceToFav (parsName, parsLatDeg, parsLatMt, parsLatMeridion, parseLongDeg, parseLongMt, parseLongMeridion,
+					bool isSucceeded = placeHelper.addPlaceToFav (placeName, latDeg, latMt, northSouth, longDeg, longMt, eastWest,
 						                   zonehr, zonemn, zoneDiff, plDataSet);
 					if (isSucceeded) {
 						plDataSet.WriteXml (path, XmlWriteMode.WriteSchema);
