@@ -162,10 +162,10 @@ namespace AstroLiteGold
 
                 
 
-                tView.Text = arry[position,1].ToString();
+                tView.Text = arry[position,1];
                 // The tag has to be set even on recycled views, otherwise a click would open the
                 // period of the row that view showed before.
-                tView.Tag = arry[position,0].ToString();
+                tView.Tag = arry[position,0];
                 return tView;
             }
 
