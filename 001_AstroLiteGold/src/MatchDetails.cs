@@ -105,15 +105,15 @@ namespace AstroLiteGold
             //Spinner Calculation
             spTFFemale = FindViewById<Spinner>(Resource.Id.spTFFemale);
             spTFFemale.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spTFFemale_ItemSelected);
-            ArrayAdapter Fadapter = ArrayAdapter.CreateFromResource(this, Resource.Array.cal, Android.Resource.Layout.SimpleSpinnerItem);
-            Fadapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-            spTFFemale.Adapter = Fadapter;
+            ArrayAdapter femaleAdapter = ArrayAdapter.CreateFromResource(this, Resource.Array.cal, Android.Resource.Layout.SimpleSpinnerItem);
+            femaleAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            spTFFemale.Adapter = femaleAdapter;
 
             spTFMale = FindViewById<Spinner>(Resource.Id.spTFMale);
             spTFMale.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spTFMale_ItemSelected);
-            ArrayAdapter Madapter = ArrayAdapter.CreateFromResource(this, Resource.Array.cal, Android.Resource.Layout.SimpleSpinnerItem);
-            Madapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-            spTFMale.Adapter = Madapter;
+            ArrayAdapter maleAdapter = ArrayAdapter.CreateFromResource(this, Resource.Array.cal, Android.Resource.Layout.SimpleSpinnerItem);
+            maleAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            spTFMale.Adapter = maleAdapter;
 
             // Both people start at the current date and time, so the date check passes; only the
             // missing place keeps the models null at first.
