@@ -102,21 +102,21 @@ namespace AstroLiteGold
             {
                 try
                 {
-                    DataSet dsTemp = new DataSet();
+                    DataSet favDs = new DataSet();
                     String path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "LATLON.xml");
                     if (File.Exists(path))
                     {
-                        dsTemp.ReadXml(path, XmlReadMode.ReadSchema);
-                        DataRow searchResult = dsTemp.Tables[0].Rows.Find(txtPlaceSearched.Text);
+                        favDs.ReadXml(path, XmlReadMode.ReadSchema);
+                        DataRow searchResult = favDs.Tables[0].Rows.Find(txtPlaceSearched.Text);
                         if(searchResult==null)
                         {
-                            DataRow dataRowNew = dsTemp.Tables[0].NewRow();
+                            DataRow dataRowNew = favDs.Tables[0].NewRow();
                             dataRowNew["placecode"] = txtPlaceSearched.Text; dataRowNew["place"] = txtPlaceSearched.Text;
                             dataRowNew["lat1"] = lblLatDeg.Text; dataRowNew["lat2"] = lblLatMt.Text; dataRowNew["long1"] = lblLongDeg.Text;
                             dataRowNew["long2"] = lblLongMt.Text; dataRowNew["latns"] = lblNS.Text; dataRowNew["longew"] = lblEW.Text;
                             dataRowNew["p_m"] = lblPN.Text; dataRowNew["zoont"] = lblZH.Text; dataRowNew["zoonmt"] = lblZM.Text;
-                            dsTemp.Tables[0].Rows.Add(dataRowNew);
-                            dsTemp.WriteXml(path,XmlWriteMode.WriteSchema);
+                            favDs.Tables[0].Rows.Add(dataRowNew);
+                            favDs.WriteXml(path,XmlWriteMode.WriteSchema);
                             showMsg("Succeeded!...");
                         }
                         else
