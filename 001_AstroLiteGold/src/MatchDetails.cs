@@ -477,24 +477,24 @@ namespace AstroLiteGold
             if (plValidation("f"))
             {
 
-                DateTime f;
-                f = fDate.Date;
-                f = f.AddHours(fHour);
-                f = f.AddMinutes(fMinute);
+                DateTime fDob;
+                fDob = fDate.Date;
+                fDob = fDob.AddHours(fHour);
+                fDob = fDob.AddMinutes(fMinute);
                 // The time is adjusted by reference using the chosen time format before the chart
                 // is built. dob is set to the adjusted value below.
-                horoUtil.setTimeCorrectionFormat(ref f, tfFemale);
+                horoUtil.setTimeCorrectionFormat(ref fDob, tfFemale);
                 // If validation fails, the model is set to null so that btnGO shows the "enter
                 // details" message and does not score stale data.
                 melaMeliModelFemale = getRashiNakshathra(femalePlace.zoneHour, femalePlace.zoneMinte, femalePlace.posNeg
                                                     , femalePlace.northSouth
                                                     , femalePlace.longDegree, femalePlace.longMinute
                                                     , femalePlace.latDegree, femalePlace.latMinute, femalePlace.eastWest
-                                                    , f, "f", HoroCommon.ConfigValue.langCode);
+                                                    , fDob, "f", HoroCommon.ConfigValue.langCode);
 
                 lblFDet1.Text = melaMeliModelFemale.nakName + ":" + melaMeliModelFemale.padaNo;
                 lblFDet2.Text = melaMeliModelFemale.rashiName;
-                melaMeliModelFemale.dob = f;
+                melaMeliModelFemale.dob = fDob;
             }
             else
                 melaMeliModelFemale = null;
@@ -504,19 +504,19 @@ namespace AstroLiteGold
         {
             if (plValidation("m"))
             {
-                DateTime m;
-                m = mDate.Date;
-                m = m.AddHours(mHour);
-                m = m.AddMinutes(mMinute);
-                horoUtil.setTimeCorrectionFormat(ref m, tfMale);
+                DateTime mDob;
+                mDob = mDate.Date;
+                mDob = mDob.AddHours(mHour);
+                mDob = mDob.AddMinutes(mMinute);
+                horoUtil.setTimeCorrectionFormat(ref mDob, tfMale);
                 melaMeliModelMale = getRashiNakshathra(malePlace.zoneHour, malePlace.zoneMinte, malePlace.posNeg
                                                    , malePlace.northSouth
                                                    , malePlace.longDegree, malePlace.longMinute
                                                    , malePlace.latDegree, malePlace.latMinute, malePlace.eastWest
-                                                   , m, "m", HoroCommon.ConfigValue.langCode);
+                                                   , mDob, "m", HoroCommon.ConfigValue.langCode);
                 lblMDet1.Text = melaMeliModelMale.nakName + " : " + melaMeliModelMale.padaNo;
                 lblMDet2.Text = melaMeliModelMale.rashiName;
-                melaMeliModelMale.dob = m;
+                melaMeliModelMale.dob = mDob;
 
             }
             else
