@@ -535,8 +535,7 @@ namespace AstroLiteGold
             melaMeliModel.nakName = panchangaDB.nakshathraNames(melaMeliModel.nakNo);
             //Pada No
             double dvPada = (melaMeliModel.personHoro.plnt[2]) * (0.075);
-            int padaPointNum = (int)((dvPada - (int)(dvPada)) * 4 + 1);
-            melaMeliModel.padaNo = padaPointNum;
+            melaMeliModel.padaNo = (int)((dvPada - (int)(dvPada)) * 4 + 1);
 
             //Rashi No
             melaMeliModel.rashiNo = (int)(melaMeliModel.personHoro.plnt[2] / 30) + 1;
