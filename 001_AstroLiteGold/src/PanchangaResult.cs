@@ -18,8 +18,7 @@ namespace AstroLiteGold
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.Panchanga_Result);
             webView = FindViewById<WebView>(Resource.Id.WebView);
-            var value = Intent.GetStringExtra("data");
-            showHTML(value);
+            showHTML(Intent.GetStringExtra("data"));
         }
 
         void showHTML(String data)
