@@ -40,14 +40,14 @@ namespace AstroLiteGold
             SetContentView(Resource.Layout.placelist);
 
             //searchString
-            string srcString = Intent.GetStringExtra("start");
+            string searchString = Intent.GetStringExtra("start");
 
             //readXml file into a DataSet
             using (System.IO.Stream asset = this.Assets.Open("LATLON.xml", Android.Content.Res.Access.Streaming))
                 moreDs.ReadXml(asset, System.Data.XmlReadMode.ReadSchema);
             
             // Create your application here
-            listAdapter = new CustomListAdapter(this, moreDs, srcString);
+            listAdapter = new CustomListAdapter(this, moreDs, searchString);
 
             // Get our list view
             ListView listView = FindViewById<ListView>(Resource.Id.listView);
