@@ -1066,8 +1066,8 @@ namespace PrashnaMarga
             double dasaPraih1 = grahaYears[yogadiInt] - dasaPraih;
 
             // Dates advance through AddDays by the grahaYears values.
-            DateTime dt = dob.AddDays(dasaPraih1);
-            DateTime dt1;
+            DateTime dashaEndDt = dob.AddDays(dasaPraih1);
+            DateTime dashaStartDt;
 
             bool firstPeriod = true;
             // i starts at the old yogadiInt while the bound uses the incremented value, so nine
@@ -1081,21 +1081,21 @@ namespace PrashnaMarga
                 }
                 else
                 {
-                    dt = dt.AddDays(grahaYears[i]);
+                    dashaEndDt = dashaEndDt.AddDays(grahaYears[i]);
                 }
                 // Each start is the end minus that period's length. Only the first row can start
                 // before dob; it is clamped to dob.
-                dt1 = dt.AddDays(-(grahaYears[i]));
+                dashaStartDt = dashaEndDt.AddDays(-(grahaYears[i]));
                 DataRow r = ds.Tables["TDasha"].NewRow();
-                if (dt1 < dob)
+                if (dashaStartDt < dob)
                 {
                     r["StartDt"] = horoUtil.getDateString(dob, "D");
                 }
                 else
                 {
-                    r["StartDt"] = horoUtil.getDateString(dt1, "D");
+                    r["StartDt"] = horoUtil.getDateString(dashaStartDt, "D");
                 }
-                r["EndDt"] = horoUtil.getDateString(dt, "D");
+                r["EndDt"] = horoUtil.getDateString(dashaEndDt, "D");
                 r["Dasha"] = grahaNames[nakGrahaNo[i]];
                 ds.Tables["TDasha"].Rows.Add(r);
             }
