@@ -953,14 +953,14 @@ namespace HoroScope
         {
             string retStr = string.Empty;
             DateTime now = DateTime.Now.Date;
-            DateTime d2 = dob.Date;
-            TimeSpan t1 = now.Subtract(d2);
+            DateTime dobDate = dob.Date;
+            TimeSpan age = now.Subtract(dobDate);
             // An approximate age, using an average year of 365.25 days and an average month of
             // 30.4375 days. For example, 400 days gives 1 year, 1 month and 4 days. It can be off
             // by a day near month edges.
-            int yearVal = (int)(t1.Days / 365.25);
-            int monthVal = (int)((t1.Days % 365.25) / 30.4375);
-            int daysVal = (int)((t1.Days % 365.25) % 30.4375);
+            int yearVal = (int)(age.Days / 365.25);
+            int monthVal = (int)((age.Days % 365.25) / 30.4375);
+            int daysVal = (int)((age.Days % 365.25) % 30.4375);
             // Language codes are compared here without regard to case, but elsewhere exactly. An
             // unknown code returns an empty string.
             if (ConfigValue.langCode.ToLower() == "kan")
